@@ -12,8 +12,8 @@ namespace Perception.ZENLELIX.ColorPicker
 	internal class HSB_ColorComparer : ColorComparer
 	{
 		/// <summary>
-		/// Only the sign of the weighted sum is returned. Alpha has the largest weight, then hue
-		/// and saturation, and brightness the least.
+		/// Only the sign of the weighted sum is returned. Alpha has the largest weight, then hue,
+		/// then saturation, and brightness the least.
 		/// </summary>
 		public override int Compare(Color c1, Color c2)
 		{
@@ -21,7 +21,7 @@ namespace Perception.ZENLELIX.ColorPicker
 			float hDiff = c1.GetHue() - c2.GetHue();
 			float sDiff = c1.GetSaturation() - c2.GetSaturation();
 			float bDiff = c1.GetBrightness() - c2.GetBrightness();
-			return Math.Sign((((eAlphaDiff*360 + hDiff + sDiff)*255) + bDiff)*255);
+			return Math.Sign((((eAlphaDiff*360 + hDiff)*255 + sDiff)*255 + bDiff)*255);
 		}
 	}
 
