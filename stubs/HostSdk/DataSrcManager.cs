@@ -20,6 +20,9 @@ namespace DataSrcManager
         String = 0x10,
         DataSourceGroup = 0x20,
         TimeMarks = 0x40,
+        WaveformRawData = dvpe_linear_master_source,
+        WaveformDataBank = 0x80,
+        WaveformUserData = 0x100,
         All = -1,
     }
 
