@@ -119,7 +119,13 @@ namespace DataSrcManager
         }
     }
 
-    public class PoolEntry
+    public interface IPoolEntry
+    {
+        string Name { get; }
+        IDataSrc DataSource { get; }
+    }
+
+    public class PoolEntry : IPoolEntry
     {
         private IDataSrc m_DataSource;
 

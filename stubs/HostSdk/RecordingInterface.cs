@@ -7,7 +7,26 @@ using System.Linq;
 
 namespace RecordingInterface
 {
-    public enum DataSourceDataType { WT_DOUBLE = 1, TimeMarks = 2 }
+    /// <summary>
+    /// Recorded channels are WT_DOUBLE under all their spellings; values written by
+    /// PoolValuesManager are dsdtMeasurement (or dsdtString).
+    /// </summary>
+    public enum DataSourceDataType
+    {
+        WT_DOUBLE = 1,
+        dsdtTriggerBinary = WT_DOUBLE,
+        DataSourceDataType_DigitalRecording = WT_DOUBLE,
+        DataSourceDataTypeElectro = WT_DOUBLE,
+        TimeMarks = 2,
+        dsdtTriggerAscii = 3,
+        DataSourceDataType_HybridRecording = dsdtTriggerAscii,
+        DataSourceDataTypeRDBElectro = dsdtTriggerAscii,
+        dsdtMeasurement = 4,
+        NUMERICAL = dsdtMeasurement,
+        DTNumeric = dsdtMeasurement,
+        dsdtString = 5,
+        STRING = dsdtString,
+    }
 
     public enum DataSourceStatus { STATIC, DYNAMIC }
 
@@ -15,9 +34,85 @@ namespace RecordingInterface
 
     public enum SegmentRelation { SegContinuous, SegDiscontinuous }
 
-    public enum TimeMarkType { Trigger = 1, Event = 2 }
+    /// <summary>
+    /// Mark types under the spellings of the parts; each line is one value (aliases), so the names
+    /// one switch uses stay distinct.
+    /// </summary>
+    public enum TimeMarkType
+    {
+        Trigger = 1, TimeMarkType_NormTrig = Trigger, tmTriggerBinary = Trigger, TimeMarkType_Trig = Trigger, TimeMarkTypeCross = Trigger, TimeMarkType_TTL = Trigger,
+        Event = 2, TimeMarkType_EventMark = Event, tmEvent = Event, TimeMarkType_Event = Event, TimeMarkTypeEvent = Event,
+        TimeMarkType_MultTrig = 3, tmTriggerAscii = TimeMarkType_MultTrig,
+        TimeMarkType_NYTrig = 4, TimeMarkTypeStim = TimeMarkType_NYTrig,
+        Baseline = 5, TimeMarkType_BeginRecording = Baseline,
+        RecEnd = 6, TimeMarkType_EndRecording = RecEnd,
+        Marker = 7, TimeMarkType_Marker = Marker, TimeMarkType_Module = Marker,
+        Analog = 8, TimeMarkType_AcquisitionState = Analog,
+        Vos = 9, TimeMarkType_VoltageOutputExceeded = Vos,
+        TimeMarkType_BookMark = 10,
+        TimeMarkType_VoiceMark = 11,
+    }
 
-    public enum EventMarkType { Unknown, RecordingStart, RecordingEnd }
+    /// <summary>Event kinds; a mark line's type X gives EventMarkType_X (either spelling).</summary>
+    public enum EventMarkType
+    {
+        Unknown = 0,
+        EventMarkType_RecordingStart = 1, EventMarkType_RecStart = EventMarkType_RecordingStart,
+        EventMarkType_RecordingEnd = 2, EventMarkType_RecStop = EventMarkType_RecordingEnd,
+        EventMarkType_SyncLost = 3,
+        EventMarkType_SyncRecovered = 4,
+        EventMarkType_ChannelLinkLost = 5, EventMarkType_ChLinkLost = EventMarkType_ChannelLinkLost,
+        EventMarkType_ChannelLinkRecovered = 6, EventMarkType_ChLinkRecovered = EventMarkType_ChannelLinkRecovered,
+        EventMarkType_ChannelLinkBad = 7, EventMarkType_ChLinkBad = EventMarkType_ChannelLinkBad,
+        EventMarkType_RecorderMemTestFailed = 8, EventMarkType_MemTestFailed = EventMarkType_RecorderMemTestFailed,
+        EventMarkType_RecordingSuspended = 9, EventMarkType_RecSuspended = EventMarkType_RecordingSuspended,
+        EventMarkType_RecordingPaused = 10, EventMarkType_RecPaused = EventMarkType_RecordingPaused,
+        EventMarkType_ChannelOverload = 11, EventMarkType_ChOverload = EventMarkType_ChannelOverload,
+        EventMarkType_ChannelOverloadEnd = 12, EventMarkType_ChOverloadEnd = EventMarkType_ChannelOverloadEnd,
+        EventMarkType_InputFreqTooHigh = 13, EventMarkType_InputFrequencyTooHigh_Start = EventMarkType_InputFreqTooHigh,
+        EventMarkType_InputFreqTooHighEnd = 14, EventMarkType_InputFrequencyTooHigh_End = EventMarkType_InputFreqTooHighEnd,
+        EventMarkType_InputFreqTooLow = 15, EventMarkType_InputFrequencyTooLow_Start = EventMarkType_InputFreqTooLow,
+        EventMarkType_InputFreqTooLowEnd = 16, EventMarkType_InputFrequencyTooLow_End = EventMarkType_InputFreqTooLowEnd,
+        EventMarkType_CycleDetectCyclesLost = 17, EventMarkType_CDCyclesLost = EventMarkType_CycleDetectCyclesLost,
+        EventMarkType_CycleDetectCyclesRecovered = 18, EventMarkType_CDCyclesRecovered = EventMarkType_CycleDetectCyclesRecovered,
+        EventMarkType_CycleDetectCyclesOverLoad = 19, EventMarkType_CDCyclesOverload_Start = EventMarkType_CycleDetectCyclesOverLoad,
+        EventMarkType_CycleDetectCyclesOverLoadEnd = 20, EventMarkType_CDCyclesOverload_End = EventMarkType_CycleDetectCyclesOverLoadEnd,
+        EventMarkType_SwTrigMissed = 21, EventMarkType_TrigMissed = EventMarkType_SwTrigMissed,
+        EventMarkType_TimeJumpGapStart = 22, EventMarkType_TimeJump_Gap_Start = EventMarkType_TimeJumpGapStart,
+        EventMarkType_TimeJumpGapEnd = 23, EventMarkType_TimeJump_Gap_End = EventMarkType_TimeJumpGapEnd,
+        EventMarkType_TimeJumpOverlapStart = 24, EventMarkType_TimeJump_Overlap_Start = EventMarkType_TimeJumpOverlapStart,
+        EventMarkType_TimeJumpOverlapEnd = 25, EventMarkType_TimeJump_Overlap_End = EventMarkType_TimeJumpOverlapEnd,
+        EventMarkType_TimeJumpDuringSweep = 26, EventMarkType_TimeJump_DuringSweep = EventMarkType_TimeJumpDuringSweep,
+        EventMarkType_PTPSyncMasterInfo = 27, EventMarkType_PTP_SyncMaster_Info = EventMarkType_PTPSyncMasterInfo,
+        EventMarkType_PTPSyncMasterChanged = 28, EventMarkType_PTP_SyncMaster_Changed = EventMarkType_PTPSyncMasterChanged,
+        EventMarkType_AngleOverLoad = 29, EventMarkType_AngleOverload_Start = EventMarkType_AngleOverLoad,
+        EventMarkType_AngleOverLoadEnd = 30, EventMarkType_AngleOverload_End = EventMarkType_AngleOverLoadEnd,
+        EventMarkType_NoRefPulse = 31, EventMarkType_NoRefPulse_Start = EventMarkType_NoRefPulse,
+        EventMarkType_NoRefPulseEnd = 32, EventMarkType_NoRefPulse_End = EventMarkType_NoRefPulseEnd,
+        EventMarkType_PTPSyncNoAccurateMaster = 33, EventMarkType_PTP_NoAccurateMaster = EventMarkType_PTPSyncNoAccurateMaster,
+        EventMarkType_GPSSatellitesLost = 34, EventMarkType_GPS_Satellites_Lost = EventMarkType_GPSSatellitesLost,
+        EventMarkType_GPSSatellitesRestored = 35, EventMarkType_GPS_Satellites_Restored = EventMarkType_GPSSatellitesRestored,
+        EventMarkType_PTPSyncNoGMR1000 = 36,
+        EventMarkType_PTPSyncNoOTMC100 = 37,
+        EventMarkType_SweepTruncatedTimeJump = 38,
+        RecordingStart = EventMarkType_RecordingStart,
+        RecordingEnd = EventMarkType_RecordingEnd,
+    }
+
+    public enum TriggerSourceInfo
+    {
+        TriggerSourceInfo_Unknown = 0, TriggerSourceInfo_UnKnown = TriggerSourceInfo_Unknown,
+        TriggerSourceInfo_NoTrigger, TriggerSourceInfo_None = TriggerSourceInfo_NoTrigger,
+        TriggerSourceInfo_Auto,
+        TriggerSourceInfo_Bus,
+        TriggerSourceInfo_Channel,
+        TriggerSourceInfo_Display,
+        TriggerSourceInfo_External,
+        TriggerSourceInfo_Manual,
+        TriggerSourceInfo_NoData,
+        TriggerSourceInfo_Mask,
+        TriggerSourceInfo_MyChannel,
+    }
 
     public interface IProperty
     {
@@ -77,6 +172,7 @@ namespace RecordingInterface
     public interface ITrigger : ITimeMark
     {
         string Name { get; }
+        TriggerSourceInfo TriggerSource { get; }
     }
 
     public interface IEventMark : ITimeMark
@@ -278,6 +374,7 @@ namespace RecordingInterface
             public string Name { get; set; } = "";
             public EventMarkType EventType { get; set; }
             public string EventInfo { get; set; } = "";
+            public TriggerSourceInfo TriggerSource { get; set; } = TriggerSourceInfo.TriggerSourceInfo_External;
         }
 
         private class MarkList : ITimeMarks
@@ -305,7 +402,7 @@ namespace RecordingInterface
             else
             {
                 m.MarkType = TimeMarkType.Event;
-                m.EventType = Enum.TryParse(type, true, out EventMarkType et) ? et : EventMarkType.Unknown;
+                m.EventType = Enum.TryParse("EventMarkType_" + type, true, out EventMarkType et) || Enum.TryParse(type, true, out et) ? et : EventMarkType.Unknown;
             }
             lock (Marks) Marks.Add(m);
         }
@@ -314,6 +411,31 @@ namespace RecordingInterface
         {
             lock (Marks) data = new MarkList(Marks.Where(m => m.Time >= start && m.Time <= end).ToList());
         }
+    }
+
+    /// <summary>A single value (number or text) published to the pool, e.g. by PoolValuesManager.</summary>
+    public class ValueDataSource : DataSourceBase
+    {
+        private object m_Value;
+
+        public ValueDataSource(string name, object value, string unit)
+        {
+            Name = name;
+            SetValue(value, unit);
+        }
+
+        public override object Value => m_Value;
+
+        public void SetValue(object value, string unit)
+        {
+            m_Value = value;
+            YUnit = unit ?? "";
+            DataType = value is string ? DataSourceDataType.dsdtString : DataSourceDataType.dsdtMeasurement;
+        }
+
+        public override object GetValueAtTime(double t) => m_Value;
+
+        public override void Data(double start, double end, out object data) { data = m_Value; }
     }
 
     /// <summary>The data manager that the host hands to its components.</summary>
