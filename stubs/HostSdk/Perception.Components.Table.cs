@@ -104,17 +104,6 @@ namespace Perception.Components
         IUserTable UserTable { get; }
     }
 
-    /// <summary>Mouse and drag events a component passes on to its sheet.</summary>
-    public interface ISheetComponentDragDrop
-    {
-        event MouseEventHandler ComponentMouseDown;
-        event MouseEventHandler ComponentMouseMove;
-        event DragEventHandler ComponentDragEnter;
-        event DragEventHandler ComponentDragDrop;
-        event DragEventHandler ComponentDragOver;
-        event EventHandler ComponentDragLeave;
-    }
-
     public interface ISettingsControl
     {
     }

@@ -16,6 +16,34 @@ using RecordingInterface;
 
 namespace Perception.ILO.Engine
 {
+    public delegate void AcquisitionStateChangedDelegate(object Sender, int Running, int OneShot, int Stopping, int Paused, int Idle);
+
+    /// <summary>The acquisition system (plain: there is no hardware, so no state ever changes).</summary>
+    public static class CtrlAcquisitionSystemFactory
+    {
+        private static readonly CtrlAcquisitionSystem s_System = new CtrlAcquisitionSystem();
+        public static CtrlAcquisitionSystem Create() => s_System;
+    }
+
+    public class CtrlAcquisitionSystem
+    {
+        public CtrlGroups Groups { get; } = new CtrlGroups();
+    }
+
+    public class CtrlGroups
+    {
+        public CtrlGroup GroupAll { get; } = new CtrlGroup();
+    }
+
+    public class CtrlGroup
+    {
+        public event AcquisitionStateChangedDelegate AcquisitionStateChanged;
+
+        /// <summary>Raises AcquisitionStateChanged (for tests; the stand-in never acquires).</summary>
+        public void OnAcquisitionStateChanged(int running, int oneShot, int stopping, int paused, int idle)
+            => AcquisitionStateChanged?.Invoke(this, running, oneShot, stopping, paused, idle);
+    }
+
     public static class RecordingManagerFactory
     {
         private static readonly RecordingManager s_Manager = new RecordingManager();
