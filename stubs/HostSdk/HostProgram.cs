@@ -60,6 +60,39 @@ namespace Perception
         private class ComponentManagerImpl : Manager<ISheetComponent>, IComponentManager
         {
             protected override string NameOf(ISheetComponent item) => item.UserName;
+
+            public Perception.Components.IDisplay ActiveDisplay { get; private set; }
+            public event EventHandler<Perception.Components.GenericEventArgs<Perception.Components.IDisplay>> ActiveDisplayChanged;
+
+            /// <summary>A registered display becomes the active display when it gets the focus.</summary>
+            public override void Add(ISheetComponent item)
+            {
+                base.Add(item);
+                if (item is Perception.Components.IDisplay display)
+                {
+                    display.Enter -= DisplayEnter;
+                    display.Enter += DisplayEnter;
+                }
+            }
+
+            public override void Remove(ISheetComponent item)
+            {
+                base.Remove(item);
+                if (item is Perception.Components.IDisplay display)
+                {
+                    display.Enter -= DisplayEnter;
+                    if (ActiveDisplay == display) SetActiveDisplay(null);
+                }
+            }
+
+            private void DisplayEnter(object sender, EventArgs e) => SetActiveDisplay(sender as Perception.Components.IDisplay);
+
+            private void SetActiveDisplay(Perception.Components.IDisplay display)
+            {
+                if (ActiveDisplay == display) return;
+                ActiveDisplay = display;
+                ActiveDisplayChanged?.Invoke(this, new Perception.Components.GenericEventArgs<Perception.Components.IDisplay>(display));
+            }
         }
 
         private class SheetManagerImpl : Manager<ISheet>, ISheetManager

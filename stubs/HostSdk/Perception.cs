@@ -27,7 +27,12 @@ namespace Perception
         ReadOnlyCollection<U> GetAllOfType<U>() where U : class;
     }
 
-    public interface IComponentManager : IManager<ISheetComponent> { }
+    public interface IComponentManager : IManager<ISheetComponent>
+    {
+        /// <summary>The registered display that last got the focus, or null.</summary>
+        Perception.Components.IDisplay ActiveDisplay { get; }
+        event EventHandler<Perception.Components.GenericEventArgs<Perception.Components.IDisplay>> ActiveDisplayChanged;
+    }
 
     public interface ISheetManager : IManager<ISheet> { }
 
@@ -47,6 +52,9 @@ namespace Perception
         /// <summary>Host settings by name; null for a name that is not set.</summary>
         Hashtable Settings { get; }
     }
+
+    /// <summary>What a component lets the user change; the stand-in never restricts.</summary>
+    public enum RestrictionsType { None, eRestrictionsNone = None }
 
     public enum CommonOption { Copy, Cut, Paste, Default, Print, Delete, Load, CopyImageToClipboard }
 

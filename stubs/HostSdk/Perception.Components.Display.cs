@@ -1,0 +1,668 @@
+// Stand-in for the host's SDK: the time display (the host's ActiveX time display program) with
+// its object model (TimeView, TimeDisplayLib), the display component (Perception.Components),
+// its helpers (Perception.UserKeys.DisplayHelper) and the wrapping control
+// (Perception.Controls.PerceptionDisplay). Pages, panes, traces, cursors and markers hold their
+// state for real; the drawing is a plain plot of the first page's traces with the cursors, and a
+// left click sets cursor 1, a right click cursor 2. Collections are 1-based.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DataSrcManager;
+using Perception.Common;
+using Perception.Components;
+using RecordingInterface;
+
+namespace TimeView
+{
+    /// <summary>The display's view modes; the stand-in draws all alike, so they are one value.</summary>
+    public enum AcquisitionView { enmAcquisitionNone, Trace = enmAcquisitionNone, Over = enmAcquisitionNone, avReview = enmAcquisitionNone, ViewAnalysis4 = enmAcquisitionNone, XYRecordingView }
+
+    public enum ReviewModeType { None, enmReviewNone = None, Normal = None, Review = None, RealTime, SweepView }
+
+    public enum ActionType { Autoscale, ACTION_YAUTO = Autoscale, atVertFit = Autoscale, ACTION_FREQUENCY_RESPONSE }
+
+    /// <summary>The view a marker is shown in; the automatic view is the combined one.</summary>
+    public enum DisplayModeType { tmPrimaryAndSecondaryDisplay, enmModeAuto = tmPrimaryAndSecondaryDisplay, tmPrimaryDisplay, enmModeManual = tmPrimaryDisplay }
+
+    public enum MarkerDrawingType { mdtTimeMarker, mdtTraceMarker, LineLabelMarkerType }
+
+    public enum LabelAlignment { laRight, laLeft }
+
+    public enum TraceScaleType { Normal, PercentOffset }
+
+    public interface IDView { }
+
+    public interface IDCursor
+    {
+        double time { get; set; }
+    }
+
+    public interface IDCursors
+    {
+        int Count { get; }
+        int ActiveIndex { get; set; }
+        IDCursor this[int index] { get; }
+    }
+
+    public interface ISlopeCursor
+    {
+        uint Color { get; set; }
+        bool Show { get; set; }
+        void SetLocation(double x1, double y1, double x2, double y2);
+    }
+
+    public interface IDTrace
+    {
+        string Name { get; }
+        DTraceProp TraceProp { get; }
+        DisplayMarkers DisplayMarkers { get; }
+        void Activate();
+        void Delete();
+    }
+
+    public interface IDPane
+    {
+        DTraces Traces { get; }
+    }
+
+    public interface IDPage
+    {
+        DPanes Panes { get; }
+        DisplayMarkers DisplayMarkers { get; }
+    }
+
+    /// <summary>A 1-based list of display items.</summary>
+    public class DCollection<T> : IEnumerable<T>
+    {
+        internal readonly List<T> Items = new List<T>();
+        internal Action Changed;
+
+        public int Count => Items.Count;
+        public T this[int index] => index >= 1 && index <= Items.Count ? Items[index - 1] : default(T);
+        public IEnumerator<T> GetEnumerator() => Items.ToList().GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+        internal void Remove(T item) { Items.Remove(item); Changed?.Invoke(); }
+    }
+
+    public class CDCursor : IDCursor
+    {
+        internal Action Changed;
+        private double m_dTime;
+
+        public double time
+        {
+            get { return m_dTime; }
+            set { m_dTime = value; Changed?.Invoke(); }
+        }
+    }
+
+    /// <summary>A vertical (time) cursor.</summary>
+    public class DCursor : CDCursor { }
+
+    /// <summary>The two vertical cursors; ActiveIndex is the one a click moves first.</summary>
+    public class DCursors : IDCursors
+    {
+        private readonly DCursor[] m_Cursors = { new DCursor(), new DCursor() };
+
+        internal DCursors(Action changed) { foreach (DCursor c in m_Cursors) c.Changed = changed; }
+
+        public int Count => m_Cursors.Length;
+        public int ActiveIndex { get; set; } = 1;
+        public DCursor this[int index] => m_Cursors[index - 1];
+        IDCursor IDCursors.this[int index] => this[index];
+    }
+
+    /// <summary>A horizontal cursor; Location is a fraction of the active trace's range, 0 at its top.</summary>
+    public class DHorizontalCursor
+    {
+        public double Location { get; set; } = 0.5;
+    }
+
+    public class DHorizontalCursors
+    {
+        private readonly DHorizontalCursor[] m_Cursors = { new DHorizontalCursor { Location = 0.25 }, new DHorizontalCursor { Location = 0.75 } };
+
+        public bool Visible { get; set; }
+        public int ActiveIndex { get; set; } = 1;
+        public DHorizontalCursor this[int index] => m_Cursors[index - 1];
+    }
+
+    /// <summary>A line from (time, fraction of range) to (time, fraction of range).</summary>
+    public class SlopeCursor : ISlopeCursor
+    {
+        public uint Color { get; set; }
+        public bool Show { get; set; }
+        public double X1, Y1, X2, Y2;
+        public void SetLocation(double x1, double y1, double x2, double y2) { X1 = x1; Y1 = y1; X2 = x2; Y2 = y2; }
+    }
+
+    public class DSlopeCursors
+    {
+        private readonly SlopeCursor[] m_Cursors = { new SlopeCursor(), new SlopeCursor(), new SlopeCursor() };
+
+        public bool Visible { get; set; }
+        public SlopeCursor this[int index] => m_Cursors[index - 1];
+        internal IEnumerable<SlopeCursor> All => m_Cursors;
+    }
+
+    /// <summary>A label at a time (and value) on a page or a trace.</summary>
+    public class DisplayMarker
+    {
+        internal DisplayMarkers Owner;
+        private readonly Dictionary<DisplayModeType, Tuple<LabelAlignment, double, double>> m_Labels = new Dictionary<DisplayModeType, Tuple<LabelAlignment, double, double>>();
+
+        public MarkerDrawingType DrawingType { get; set; }
+        /// <summary>A time, or the pool name of a number holding the time.</summary>
+        public object MarkerStartSourceX { get; set; }
+        public object MarkerStartSourceY { get; set; }
+        public string UnformattedText { get; set; } = "";
+        public string Text => UnformattedText;
+        public DisplayModeType Mode { get; internal set; }
+
+        /// <summary>The marker's time: MarkerStartSourceX itself, or the value of the pool entry it names.</summary>
+        public double Time
+        {
+            get
+            {
+                if (MarkerStartSourceX is string name)
+                {
+                    PoolEntries pool = new DataManager().PoolEntries;
+                    object v = pool.EntryExists(name) ? pool[name].DataSource?.Value : null;
+                    return v is double d ? d : double.NaN;
+                }
+                return MarkerStartSourceX is double t ? t : double.NaN;
+            }
+        }
+
+        public void GetLabelPosition(DisplayModeType mode, out LabelAlignment alignment, out double x, out double y)
+        {
+            Tuple<LabelAlignment, double, double> p;
+            if (!m_Labels.TryGetValue(mode, out p)) p = Tuple.Create(LabelAlignment.laRight, 0.0, 0.5);
+            alignment = p.Item1; x = p.Item2; y = p.Item3;
+        }
+
+        public void SetLabelPosition(DisplayModeType mode, LabelAlignment alignment, double x, double y)
+        {
+            m_Labels[mode] = Tuple.Create(alignment, x, y);
+            Owner?.Changed?.Invoke();
+        }
+
+        /// <summary>Removes the marker from its page or trace.</summary>
+        public void Delete() => Owner?.Remove(this);
+    }
+
+    public class DisplayMarkers : DCollection<DisplayMarker>
+    {
+        public DisplayMarker AddMarker(DisplayModeType mode)
+        {
+            var m = new DisplayMarker { Owner = this, Mode = mode };
+            Items.Add(m);
+            Changed?.Invoke();
+            return m;
+        }
+    }
+
+    /// <summary>The properties of a trace: its pool source, colour and vertical range.</summary>
+    public class DTraceProp
+    {
+        private double m_dFixedHigh = double.NaN, m_dFixedLow = double.NaN, m_dInputHigh = double.NaN, m_dInputLow = double.NaN;
+
+        public string DataSourceName { get; set; } = "";
+
+        /// <summary>The pool entry's data source (looked up at each call), or null.</summary>
+        public IDataSrc DataSrc
+        {
+            get
+            {
+                PoolEntries pool = new DataManager().PoolEntries;
+                return pool.EntryExists(DataSourceName) ? pool[DataSourceName].DataSource : null;
+            }
+        }
+
+        public bool ShowZeroLine { get; set; }
+        public uint PrimaryColor { get; set; } = (uint)ColorTranslator.ToOle(Color.Red);
+        public bool OverridePrimaryColor { get; set; }
+        public bool FixedScale { get; set; }
+        public TraceScaleType ScaleType { get; set; }
+        public DTrace ScaleTrace { get; set; }
+
+        public void GetFixedRange(ref double high, ref double low) { high = m_dFixedHigh; low = m_dFixedLow; }
+        public void SetFixedRange(double high, double low) { m_dFixedHigh = high; m_dFixedLow = low; }
+
+        /// <summary>The range set by SetInputRange, else the data's minimum and maximum.</summary>
+        public void GetInputRange(ref double high, ref double low)
+        {
+            if (!double.IsNaN(m_dInputHigh)) { high = m_dInputHigh; low = m_dInputLow; return; }
+            var mm = new Perception.WavCalc.WavFastMinMax(DataSrc, double.MinValue, double.MaxValue);
+            mm.Exec();
+            mm.Result(out low, out high);
+        }
+
+        public void SetInputRange(double high, double low) { m_dInputHigh = high; m_dInputLow = low; }
+
+        /// <summary>The shown range: the fixed range when FixedScale is set, else the input range.</summary>
+        public void GetRange(out double min, out double max)
+        {
+            double high = double.NaN, low = double.NaN;
+            if (FixedScale) GetFixedRange(ref high, ref low);
+            if (double.IsNaN(high) || double.IsNaN(low)) GetInputRange(ref high, ref low);
+            if (high == low) { high += 1; low -= 1; }
+            min = low; max = high;
+        }
+    }
+
+    /// <summary>A trace: a pool source drawn in a pane.</summary>
+    public class DTrace : IDTrace
+    {
+        internal DPane Pane;
+
+        /// <summary>The last part of the source name ("Formula.Signal" gives "Signal").</summary>
+        public string Name
+        {
+            get
+            {
+                string n = TraceProp.DataSourceName ?? "";
+                return n.Substring(n.LastIndexOf('.') + 1);
+            }
+        }
+
+        public DTraceProp TraceProp { get; } = new DTraceProp();
+        public DisplayMarkers DisplayMarkers { get; } = new DisplayMarkers();
+
+        /// <summary>Makes this the display's active trace.</summary>
+        public void Activate() => Pane?.Page?.Layout?.Owner?.SetActiveTrace(this);
+
+        public void Delete()
+        {
+            DTimeDisplay owner = Pane?.Page?.Layout?.Owner;
+            Pane?.Traces.Remove(this);
+            Pane = null;
+            owner?.TraceRemoved(this);
+        }
+    }
+
+    public class DTraces : DCollection<DTrace> { }
+
+    public class DPane : IDPane
+    {
+        internal DPage Page;
+        public DTraces Traces { get; } = new DTraces();
+    }
+
+    public class DPanes : DCollection<DPane> { }
+
+    public class DPage : IDPage
+    {
+        internal DLayout Layout;
+        public DPanes Panes { get; } = new DPanes();
+        public DisplayMarkers DisplayMarkers { get; } = new DisplayMarkers();
+
+        public DPane AddPane()
+        {
+            var pane = new DPane { Page = this };
+            pane.Traces.Changed = () => Layout?.Owner?.Refresh();
+            Panes.Items.Add(pane);
+            return pane;
+        }
+
+        /// <summary>Removes the page with its traces.</summary>
+        public void Delete()
+        {
+            foreach (DPane pane in Panes) foreach (DTrace t in pane.Traces) t.Delete();
+            Layout?.Pages.Remove(this);
+        }
+    }
+
+    public class DPages : DCollection<DPage>
+    {
+        internal DLayout Layout;
+
+        public DPage ActivePage => Count > 0 ? this[1] : null;
+
+        /// <summary>Makes sure there is a first page with one pane.</summary>
+        public void InitPages()
+        {
+            if (Count == 0) Add();
+            if (this[1].Panes.Count == 0) this[1].AddPane();
+        }
+
+        internal DPage Add()
+        {
+            var page = new DPage { Layout = Layout };
+            page.DisplayMarkers.Changed = Layout.Owner.Refresh;
+            Items.Add(page);
+            return page;
+        }
+    }
+
+    /// <summary>The display's layout: pages and the horizontal and slope cursors.</summary>
+    public class DLayout
+    {
+        internal DTimeDisplay Owner;
+
+        internal DLayout(DTimeDisplay owner)
+        {
+            Owner = owner;
+            Pages = new DPages { Layout = this };
+            Pages.Changed = owner.Refresh;
+            Pages.InitPages();
+        }
+
+        public DPages Pages { get; }
+        public DHorizontalCursors HorizontalCursors { get; } = new DHorizontalCursors();
+        public DSlopeCursors SlopeCursors { get; } = new DSlopeCursors();
+        public int SweepID { get; set; }
+    }
+
+    /// <summary>The shown time range (double.NaN: the traces' whole range).</summary>
+    public class DTimeController
+    {
+        public double StartTime { get; set; } = double.NaN;
+        public double EndTime { get; set; } = double.NaN;
+    }
+}
+
+namespace TimeDisplayLib
+{
+    /// <summary>The display program's object interface.</summary>
+    public interface ITimeDisplay
+    {
+        TimeView.DLayout Layout { get; }
+    }
+}
+
+namespace TimeView
+{
+    /// <summary>The display program's object: layout, cursors and the active trace.</summary>
+    public class DTimeDisplay : TimeDisplayLib.ITimeDisplay
+    {
+        private readonly Action m_Refresh;
+        private DTrace m_ActiveTrace;
+
+        internal DTimeDisplay(Action refresh, Action activeTraceChanged)
+        {
+            m_Refresh = refresh;
+            ActiveTraceChanged = activeTraceChanged;
+            Cursors = new DCursors(refresh);
+            CtlLayout = new DLayout(this);
+        }
+
+        internal Action ActiveTraceChanged;
+        internal void Refresh() => m_Refresh?.Invoke();
+
+        public DLayout CtlLayout { get; }
+        public DLayout Layout => CtlLayout;
+        public DCursors Cursors { get; }
+        public DTimeController TimeController { get; } = new DTimeController();
+        public ReviewModeType ReviewType { get; set; }
+
+        public DTrace ActiveTrace => m_ActiveTrace;
+
+        /// <summary>The stand-in has no separate views: always null.</summary>
+        public void GetView(DisplayModeType mode, out IDView view) { view = null; }
+
+        internal void SetActiveTrace(DTrace trace)
+        {
+            if (m_ActiveTrace == trace) return;
+            m_ActiveTrace = trace;
+            ActiveTraceChanged?.Invoke();
+            Refresh();
+        }
+
+        internal void TraceRemoved(DTrace trace)
+        {
+            if (m_ActiveTrace == trace) SetActiveTrace(AllTraces().LastOrDefault());
+            Refresh();
+        }
+
+        internal IEnumerable<DTrace> AllTraces() => CtlLayout.Pages.SelectMany(p => p.Panes).SelectMany(p => p.Traces);
+    }
+}
+
+namespace Perception.Components
+{
+    using TimeView;
+
+    /// <summary>A display component registered with the host.</summary>
+    public interface IDisplay : ISheetComponent { }
+
+    /// <summary>Event data carrying one value.</summary>
+    public class GenericEventArgs<T> : EventArgs
+    {
+        public GenericEventArgs(T data) { Data = data; }
+        public T Data { get; }
+    }
+
+    /// <summary>The time display component: a plain plot of the first page with its cursors.</summary>
+    public class Display : UserControl, IDisplay
+    {
+        private string m_strUserName = "";
+
+        public Display()
+        {
+            TimeDisplay = new DTimeDisplay(Invalidate, () => ActiveTraceChanged?.Invoke(this, EventArgs.Empty));
+            SetStyle(ControlStyles.Selectable | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);
+            BackColor = Color.Black;
+            TabStop = true;
+        }
+
+        public event EventHandler ActiveTraceChanged;
+        public event EventHandler UserNameChanged;
+        public event EventHandler DeleteRequested;
+        public event EventHandler ToolItemsUpdated;
+        public event EventHandler RebuildDynamicMenuRequested;
+
+        public DTimeDisplay TimeDisplay { get; }
+        /// <summary>The display program's object (TimeDisplayLib.ITimeDisplay).</summary>
+        public object ComInterface => TimeDisplay;
+
+        public string UserName
+        {
+            get { return m_strUserName; }
+            set { m_strUserName = value ?? ""; UserNameChanged?.Invoke(this, EventArgs.Empty); }
+        }
+
+        public bool IsActive { get; set; }
+        public AcquisitionView AcquisitionView { get; set; }
+        public ReviewModeType ReviewType { get { return TimeDisplay.ReviewType; } set { TimeDisplay.ReviewType = value; } }
+        public bool CursorWindowShowing { get; set; }
+        public bool StatisticsWindowShowing { get; set; }
+        public bool SingleView { get; set; }
+        public bool AutoExpandOnRecordingFinished { get; set; }
+
+        public ToolStripItem[] GetDynamicMenu() => null;
+        public ToolStripItem[] GetDynamicToolBar() => null;
+        public void UpdateDynamicMenuStatus() { }
+        public void UpdateDynamicToolBarStatus() { }
+        public void PostLoad() { }
+
+        /// <summary>Adds each pool source as a trace in the first pane of the first page.</summary>
+        public void AddDataSources(List<string> names)
+        {
+            foreach (string n in names) Perception.UserKeys.DisplayHelper.AddTrace(this, 1, 1, n);
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            Focus();
+            double t0, t1;
+            if (!TimeRange(out t0, out t1) || Width < 2) return;
+            int cursor = e.Button == MouseButtons.Right ? 2 : 1;
+            TimeDisplay.Cursors[cursor].time = t0 + (t1 - t0) * e.X / (Width - 1);
+            TimeDisplay.Cursors.ActiveIndex = cursor;
+        }
+
+        /// <summary>The shown time range: the controller's, else the traces' sweeps.</summary>
+        private bool TimeRange(out double t0, out double t1)
+        {
+            t0 = TimeDisplay.TimeController.StartTime;
+            t1 = TimeDisplay.TimeController.EndTime;
+            if (!double.IsNaN(t0) && !double.IsNaN(t1) && t1 > t0) return true;
+            t0 = double.MaxValue; t1 = double.MinValue;
+            foreach (DTrace t in TimeDisplay.AllTraces())
+            {
+                IDataSweeps s = t.TraceProp.DataSrc?.Sweeps;
+                if (s == null || s.Count == 0) continue;
+                t0 = Math.Min(t0, s.StartTime);
+                t1 = Math.Max(t1, s.EndTime);
+            }
+            return t1 > t0;
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            Graphics g = e.Graphics;
+            DPage page = TimeDisplay.CtlLayout.Pages.ActivePage;
+            double t0, t1;
+            if (page == null || page.Panes.Count == 0 || !TimeRange(out t0, out t1))
+            {
+                g.DrawString(UserName + ": drop or add a trace", Font, Brushes.Gray, 4, 4);
+                return;
+            }
+            Func<double, float> x = t => (float)((t - t0) / (t1 - t0) * (Width - 1));
+            int h = Height / page.Panes.Count;
+            for (int p = 1; p <= page.Panes.Count; p++)
+            {
+                int top = (p - 1) * h, row = 0;
+                g.DrawRectangle(Pens.DimGray, 0, top, Width - 1, h - 1);
+                foreach (DTrace trace in page.Panes[p].Traces)
+                {
+                    double min, max;
+                    trace.TraceProp.GetRange(out min, out max);
+                    Func<double, float> y = v => (float)(top + (max - v) / (max - min) * (h - 1));
+                    var pen = new Pen(ColorTranslator.FromOle((int)trace.TraceProp.PrimaryColor));
+                    if (trace.TraceProp.ShowZeroLine && min < 0 && max > 0) g.DrawLine(Pens.DimGray, 0, y(0), Width, y(0));
+                    var proc = new Perception.WavCalc.DataSourceProcessor(trace.TraceProp.DataSrc, t0, t1);
+                    while (proc.GetNextSegment())
+                    {
+                        var s = proc.Segment;
+                        int step = Math.Max(1, s.Count / Math.Max(1, Width * 2));
+                        var pts = new List<PointF>();
+                        for (int i = 0; i < s.Count; i += step)
+                            if (!double.IsNaN(s.Values[i])) pts.Add(new PointF(x(s.TimeAt(i)), y(s.Values[i])));
+                        if (pts.Count > 1) g.DrawLines(pen, pts.ToArray());
+                    }
+                    string label = trace.Name + (trace == TimeDisplay.ActiveTrace ? " (active)" : "");
+                    g.DrawString(label, Font, new SolidBrush(pen.Color), 4, top + 4 + 14 * row++);
+                    foreach (DisplayMarker m in trace.DisplayMarkers.Concat(page.DisplayMarkers))
+                        if (!double.IsNaN(m.Time)) g.DrawString("▼" + m.Text, Font, Brushes.Orange, x(m.Time), top + h / 2);
+                    if (trace != TimeDisplay.ActiveTrace) continue;
+                    if (TimeDisplay.CtlLayout.HorizontalCursors.Visible)
+                        for (int c = 1; c <= 2; c++)
+                            g.DrawLine(Pens.LightGreen, 0, top + (float)TimeDisplay.CtlLayout.HorizontalCursors[c].Location * (h - 1), Width, top + (float)TimeDisplay.CtlLayout.HorizontalCursors[c].Location * (h - 1));
+                    if (TimeDisplay.CtlLayout.SlopeCursors.Visible)
+                        foreach (SlopeCursor sc in TimeDisplay.CtlLayout.SlopeCursors.All.Where(c => c.Show))
+                            g.DrawLine(Pens.Aqua, x(sc.X1), top + (float)sc.Y1 * (h - 1), x(sc.X2), top + (float)sc.Y2 * (h - 1));
+                }
+            }
+            for (int c = 1; c <= 2; c++)
+            {
+                float cx = x(TimeDisplay.Cursors[c].time);
+                g.DrawLine(c == 1 ? Pens.Yellow : Pens.Cyan, cx, 0, cx, Height);
+                g.DrawString("C" + c + " " + TimeDisplay.Cursors[c].time.ToString("0.#####") + " s", Font, c == 1 ? Brushes.Yellow : Brushes.Cyan, cx + 2, Height - 16 * c);
+            }
+        }
+    }
+}
+
+namespace Perception.UserKeys
+{
+    using Perception.Components;
+    using TimeView;
+
+    /// <summary>Helpers to set up a display's traces, panes and time range.</summary>
+    public static class DisplayHelper
+    {
+        /// <summary>Removes all traces, pages and markers; one page with one pane stays.</summary>
+        public static void ClearDisplay(Display display)
+        {
+            DPages pages = display.TimeDisplay.CtlLayout.Pages;
+            while (pages.Count > 0) pages[1].Delete();
+            pages.InitPages();
+        }
+
+        /// <summary>Adds a pane to the first page.</summary>
+        public static void AddPane(Display display)
+        {
+            display.TimeDisplay.CtlLayout.Pages.InitPages();
+            display.TimeDisplay.CtlLayout.Pages[1].AddPane();
+            display.Invalidate();
+        }
+
+        /// <summary>Adds the pool source as a trace in that page and pane (created if missing) and makes it active.</summary>
+        public static DTrace AddTrace(Display display, short page, short pane, string dataSourceName)
+        {
+            if (string.IsNullOrEmpty(dataSourceName)) return null;
+            DPages pages = display.TimeDisplay.CtlLayout.Pages;
+            pages.InitPages();
+            while (pages.Count < page) pages.Add();
+            DPage pg = pages[page];
+            while (pg.Panes.Count < pane) pg.AddPane();
+            var trace = new DTrace { Pane = pg.Panes[pane] };
+            trace.TraceProp.DataSourceName = dataSourceName;
+            pg.Panes[pane].Traces.Items.Add(trace);
+            display.TimeDisplay.SetActiveTrace(trace);
+            return trace;
+        }
+
+        /// <summary>Autoscale: every trace takes its data's range again.</summary>
+        public static void DoAction(Display display, ActionType action)
+        {
+            if (action == ActionType.Autoscale)
+                foreach (DTrace t in display.TimeDisplay.AllTraces()) t.TraceProp.SetInputRange(double.NaN, double.NaN);
+            display.Invalidate();
+        }
+
+        public static void SetDisplayTime(Display display, double start, double end)
+        {
+            display.TimeDisplay.TimeController.StartTime = start;
+            display.TimeDisplay.TimeController.EndTime = end;
+            display.Invalidate();
+        }
+
+        /// <summary>The active trace's data source, or null.</summary>
+        public static IDataSrc GetActiveDataSource(Display display) => display?.TimeDisplay.ActiveTrace?.TraceProp.DataSrc;
+
+        /// <summary>The first trace with that name or source name, or null.</summary>
+        public static DTrace GetDisplayTrace(Display display, string name)
+        {
+            return display.TimeDisplay.AllTraces().FirstOrDefault(t => t.Name == name || t.TraceProp.DataSourceName == name);
+        }
+
+        /// <summary>The registered display with that user name, or null.</summary>
+        public static Display GetDisplayByUserName(string userName)
+        {
+            return ProgramProvider.Program?.ComponentManager.GetAllOfType<Display>().FirstOrDefault(d => d.UserName == userName);
+        }
+    }
+}
+
+namespace Perception.Controls
+{
+    using Perception.Components;
+    using TimeView;
+
+    /// <summary>A control hosting one time display (pDisplay), set up by the designer.</summary>
+    public class PerceptionDisplay : UserControl
+    {
+        public PerceptionDisplay()
+        {
+            pDisplay = new Display { Dock = DockStyle.Fill };
+            Controls.Add(pDisplay);
+        }
+
+        public Display pDisplay { get; }
+
+        public string UserName { get { return pDisplay.UserName; } set { pDisplay.UserName = value; } }
+        public AcquisitionView AcquisitionView { get { return pDisplay.AcquisitionView; } set { pDisplay.AcquisitionView = value; } }
+        public ReviewModeType ReviewType { get { return pDisplay.ReviewType; } set { pDisplay.ReviewType = value; } }
+        public bool CursorWindowShowing { get { return pDisplay.CursorWindowShowing; } set { pDisplay.CursorWindowShowing = value; } }
+        public bool SingleView { get { return pDisplay.SingleView; } set { pDisplay.SingleView = value; } }
+        public RestrictionsType Restrictions { get; set; }
+    }
+}
