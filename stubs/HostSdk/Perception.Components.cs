@@ -10,7 +10,7 @@ using Perception.Sheets;
 namespace Perception
 {
     /// <summary>How far a component may be changed by the user.</summary>
-    public enum RestrictionsType { None, Full = None, ReadOnly, Read = ReadOnly }
+    public enum RestrictionsType { None, Full = None, eRestrictionsNone = None, ReadOnly, Read = ReadOnly }
 
     /// <summary>Mouse and drag events a component passes on to its host.</summary>
     public interface ISheetComponentDragDrop

@@ -53,9 +53,6 @@ namespace Perception
         Hashtable Settings { get; }
     }
 
-    /// <summary>What a component lets the user change; the stand-in never restricts.</summary>
-    public enum RestrictionsType { None, eRestrictionsNone = None }
-
     public enum CommonOption { Copy, Cut, Paste, Default, Print, Delete, Load, CopyImageToClipboard }
 
     public enum PrintOption { All, Selected }
