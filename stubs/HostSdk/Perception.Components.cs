@@ -1,6 +1,5 @@
-// Stand-in for the host's SDK: the component contract beside ISheetComponent (restrictions,
-// drag and drop of components) and the host's shared dialogs (Perception.Components.AboutBox,
-// Perception.Controls.EditSheetName). Plain.
+// Stand-in for the host's SDK: component restrictions, the meter component, and the host's
+// shared dialogs (Perception.Components.AboutBox, Perception.Controls.EditSheetName). Plain.
 using System;
 using System.Drawing;
 using System.Linq;
