@@ -1,5 +1,5 @@
-// Stand-in for the host's SDK: component restrictions, the meter component, and the host's
-// shared dialogs (Perception.Components.AboutBox, Perception.Controls.EditSheetName). Plain.
+// Stand-in for the host's SDK: component restrictions and drag events, the meter component, the
+// host's shared dialogs (Perception.Components.AboutBox, Perception.Controls.EditSheetName). Plain.
 using System;
 using System.Drawing;
 using System.Linq;
