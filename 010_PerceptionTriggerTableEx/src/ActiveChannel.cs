@@ -489,7 +489,7 @@ namespace Perception.TriggerTableEx
 
             if (m_TimeMarks != null)
             {
-                m_TimeMarks.GetUTCTime(ref nHours, ref nMinutes, ref dSeconds, ref bUTC);
+                m_TimeMarks.GetUTCTime(out nHours, out nMinutes, out dSeconds, out bUTC);
                 if (bUTC == false)
                 {
                     nHours = 0;
@@ -681,7 +681,7 @@ namespace Perception.TriggerTableEx
             double seconds = 0;
             if (m_TimeMarks != null)
             {
-                m_TimeMarks.GetUTCTime(ref hours, ref minutes, ref seconds, ref bUTC);
+                m_TimeMarks.GetUTCTime(out hours, out minutes, out seconds, out bUTC);
                 if (bUTC == false)
                 {
                     hours = 0;

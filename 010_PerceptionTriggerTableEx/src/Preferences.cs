@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 using Common = Perception.Common;
-using BasicMath = Perception.Common.BasicMath;
-using GraphFilter = Perception.Controls.GraphFilter;
 
 namespace Perception.TriggerTableEx
 {

@@ -620,7 +620,7 @@ namespace Perception.TriggerTableEx
                 return false;
             }
             // Scans backwards from the newest marker. An exact time and type match returns true.
-            // Otherwise nIndex is the last marker earlier than aTime, and nNumber is one past the
+            // Otherwise nIndex is the position after the last marker earlier than aTime, and nNumber is one past the
             // nearest earlier marker of the same type.
             for (int num = m_TimeMarkers.Count - 1; num >= 0; num--)
             {
@@ -642,7 +642,7 @@ namespace Perception.TriggerTableEx
                             break;
                         }
                     }
-                    nIndex = num;
+                    nIndex = num + 1;
                     return false;
                 }
                 if (aTime < m_TimeMarkers[num].Time && m_TimeMarkers[num].MarkerType == aTimeMarkType)
@@ -661,7 +661,7 @@ namespace Perception.TriggerTableEx
 
         internal string GetTimeString(Timemarker aTimeMarker)
         {
-            if (m_Preferences.TimemarkerTimeFormat == TrigTimeFormat.FromStart)
+            if (m_Preferences.TimemarkerTimeFormat == TrigTimeFormat.Relative)
             {
                 return Time.ConvertSecondsToString(aTimeMarker.Time, m_Preferences.TimemarkerDecimals);
             }
@@ -909,8 +909,8 @@ namespace Perception.TriggerTableEx
                     // on Number holds the sweep ID, or -1 when no sweep is found.
                     timemarker.Number = FindSweepID(timemarker);
                     // A new marker is appended when the list was empty (nIndex -1) or nIndex is
-                    // the last index; any other position goes through Insert.
-                    if (nIndex < 0 || nIndex == m_TimeMarkers.Count - 1)
+                    // the end of the list; any other position goes through Insert.
+                    if (nIndex < 0 || nIndex == m_TimeMarkers.Count)
                     {
                         m_TimeMarkers.Add(timemarker);
                         OnTimeMarkerAdded?.Invoke(this, m_TimeMarkers.Count, timemarker.Number, timemarker);
@@ -918,9 +918,10 @@ namespace Perception.TriggerTableEx
                     else
                     {
                         m_TimeMarkers.Insert(nIndex, timemarker);
+                        OnTimeMarkerInserted?.Invoke(this, nIndex, timemarker.Number, timemarker);
                         // After an insert, every later marker of the same type is replaced by a
                         // fresh copy with a recomputed sweep number, and each replacement is
-                        // reported at its index before the insert itself is reported.
+                        // reported at its index after the insert itself is reported.
                         for (int j = nIndex + 1; j < m_TimeMarkers.Count; j++)
                         {
                             if (m_TimeMarkers[j].MarkerType == aTimeMarkerType)
@@ -944,7 +945,6 @@ namespace Perception.TriggerTableEx
                                 }
                             }
                         }
-                        OnTimeMarkerInserted?.Invoke(this, nIndex, timemarker.Number, timemarker);
                     }
                 }
                 else

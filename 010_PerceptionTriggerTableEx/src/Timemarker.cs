@@ -1,11 +1,8 @@
 using System.Windows.Forms;
 
 using Common = Perception.Common;
-using Helper = Perception.TriggerTableEx.Helper;
-using RecordingInterface = Perception.RecordingFile.RecHelper;
 
 using Interfaces = Perception.Interfaces;
-using ILO = Microsoft.Iris.LiveObjectLib;
 
 namespace Perception.TriggerTableEx
 {

@@ -1,6 +1,5 @@
 using Perception.Common;
 using Perception.Components;
-using Perception.Components.Dialog.SetupForms;
 using Perception.Controls;
 using Perception.Controls.Extended_Controls;
 using Perception.Interfaces;

@@ -18,7 +18,6 @@ using Perception.ILO;
 using Perception.Core;
 using Perception.Controls;
 using Perception.Common;
-using Perception.TimeEditControls;
 using Perception.TriggerTableEx.Properties;
 
 namespace Perception.TriggerTableEx
@@ -27,7 +26,8 @@ namespace Perception.TriggerTableEx
 	/// Table panel listing a recording's time markers. UserTable is 1-based with the column titles
 	/// in row 1, so marker k (0-based) sits in UserTable row k + 2 and in dataGridView row k + 1.
 	/// </summary>
-	public class TriggerTableEx : TriggerBaseTableEx, ITriggerTableEx
+	[Serializable]
+	public class TriggerTableEx : TriggerBaseTableEx, ITriggerTableEx, ISerializable
 	{
 
 		/// <summary>
@@ -427,7 +427,7 @@ namespace Perception.TriggerTableEx
 			{
 				UserTable.Columns[1].Cells[nRow].OriginalText = TriggerNumber.ToString() + TimeMarker2ShortString(aTimemarker.MarkerType);
 				UserTable.Columns[2].Cells[nRow].OriginalText = strTime;
-				UserTable.Columns[4].Cells[nRow].OriginalText = SweepId.ToString();
+				UserTable.Columns[4].Cells[nRow].OriginalText = SweepId < 0 ? "" : SweepId.ToString();
 				UserTable.Columns[(int)COL_TIMEMARKER_EVENTINFO].Cells[nIndex + 2].OriginalText = aTimemarker.Info;
 				UserTable.Columns[(int)COL_TIMEMARKER_EVENTTYPE].Cells[nIndex + 2].OriginalText = aTimemarker.EventType;
 				return true;
@@ -481,11 +481,6 @@ namespace Perception.TriggerTableEx
 		{
 			info.AddValue("UserName", this.UserName);
 			info.AddValue("TriggerTable", GetTriggerTableXMLString());
-
-			// Ce n'est pas sur ISerializable que l'on peut dire si le composant
-			// est dans un time-view normal ou IntraSpect puisque dans ce 2nd cas
-			// cette fonction n'est pas appellée
-			this.InitTriggerReader();
 		}
 
 		/// <summary>
@@ -590,8 +585,8 @@ namespace Perception.TriggerTableEx
 
 
 			UserTable.Columns[(int)COL_TIMEMARKER_SWEEP].Cells[1].OriginalText = "Sweep";
-			UserTable.Columns[(int)COL_TIMEMARKER_EVENTINFO].Cells[1].OriginalText = "Type";
-			UserTable.Columns[(int)COL_TIMEMARKER_EVENTTYPE].Cells[1].OriginalText = "Info";
+			UserTable.Columns[(int)COL_TIMEMARKER_EVENTTYPE].Cells[1].OriginalText = "Type";
+			UserTable.Columns[(int)COL_TIMEMARKER_EVENTINFO].Cells[1].OriginalText = "Info";
 
 
 			for (int nCpt = 0; nCpt < nNbAdditionnalColumns; ++nCpt)
@@ -617,9 +612,9 @@ namespace Perception.TriggerTableEx
 				SetCellColorAndFont(cell, font, foreColor, backColor);
 				cell = UserTable.Rows[1].Cells[4];
 				SetCellColorAndFont(cell, font, foreColor, backColor);
-				cell = UserTable.Rows[1].Cells[6]; // Type
+				cell = UserTable.Rows[1].Cells[6]; // Info
 				SetCellColorAndFont(cell, font, foreColor, backColor);
-				cell = UserTable.Rows[1].Cells[5]; // Info
+				cell = UserTable.Rows[1].Cells[5]; // Type
 				SetCellColorAndFont(cell, font, foreColor, backColor);
 
 				for (int nCpt = 0; nCpt < nNbAdditionnalColumns; ++nCpt)

@@ -1,0 +1,18 @@
+namespace Perception.TriggerTableEx.Properties
+{
+    /// <summary>
+    /// The component's application settings (it has none of its own yet).
+    /// </summary>
+    internal sealed partial class Settings : global::System.Configuration.ApplicationSettingsBase
+    {
+        private static Settings defaultInstance = ((Settings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
+
+        public static Settings Default
+        {
+            get
+            {
+                return defaultInstance;
+            }
+        }
+    }
+}
