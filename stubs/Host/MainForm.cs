@@ -21,6 +21,8 @@ namespace Perception.Host
         /// <summary>Components the host creates by type, with their Sheets menu names.</summary>
         private static readonly Dictionary<string, string> ComponentTypes = new Dictionary<string, string>
         {
+            { "Perception.TriggerTableEx.TriggerTableEx", "Trigger Table (TriggerTableEx)" },
+            { "Perception.Components.Display", "Time display" },
         };
 
         private const string WorkbenchEntry = "Host.Workbench";

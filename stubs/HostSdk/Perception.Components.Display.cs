@@ -20,7 +20,7 @@ namespace TimeView
     /// <summary>The display's view modes; the stand-in draws all alike, so they are one value.</summary>
     public enum AcquisitionView { enmAcquisitionNone, Trace = enmAcquisitionNone, Over = enmAcquisitionNone, avReview = enmAcquisitionNone, ViewAnalysis4 = enmAcquisitionNone, XYRecordingView }
 
-    public enum ReviewModeType { None, enmReviewNone = None, Normal = None, Review = None, RealTime, SweepView }
+    public enum ReviewModeType { None, enmReviewNone = None, Normal = None, Review = None, RealTime, SweepView, Triggered = SweepView }
 
     public enum ActionType { Autoscale, ACTION_YAUTO = Autoscale, atVertFit = Autoscale, ACTION_FREQUENCY_RESPONSE }
 
@@ -112,6 +112,8 @@ namespace TimeView
         public int Count => m_Cursors.Length;
         public int ActiveIndex { get; set; } = 1;
         public DCursor this[int index] => m_Cursors[index - 1];
+        /// <summary>The cursor ActiveIndex names.</summary>
+        public DCursor ActiveItem => this[Math.Max(1, Math.Min(Count, ActiveIndex))];
         IDCursor IDCursors.this[int index] => this[index];
     }
 
@@ -354,7 +356,15 @@ namespace TimeView
         public DPages Pages { get; }
         public DHorizontalCursors HorizontalCursors { get; } = new DHorizontalCursors();
         public DSlopeCursors SlopeCursors { get; } = new DSlopeCursors();
-        public int SweepID { get; set; }
+        public DCursors Cursors => Owner.Cursors;
+        private int m_SweepID;
+
+        /// <summary>The sweep shown in sweep view.</summary>
+        public int SweepID
+        {
+            get { return m_SweepID; }
+            set { m_SweepID = value; Owner.Refresh(); }
+        }
     }
 
     /// <summary>The shown time range (double.NaN: the traces' whole range).</summary>
@@ -400,6 +410,12 @@ namespace TimeView
         public ReviewModeType ReviewType { get; set; }
 
         public DTrace ActiveTrace => m_ActiveTrace;
+
+        /// <summary>Display time to time relative to the trace's recording: the same in the stand-in.</summary>
+        public void ConvertDisplayTimeToRelativeTraceTime(DTrace trace, double displayTime, ref double relativeTime) { relativeTime = displayTime; }
+
+        /// <summary>Time relative to the trace's recording to display time: the same in the stand-in.</summary>
+        public void ConvertRelativeTraceTimeToDisplayTime(DTrace trace, double relativeTime, ref double displayTime) { displayTime = relativeTime; }
 
         /// <summary>The stand-in has no separate views: always null.</summary>
         public void GetView(DisplayModeType mode, out IDView view) { view = null; }
@@ -473,7 +489,14 @@ namespace Perception.Components
         public bool SingleView { get; set; }
         public bool AutoExpandOnRecordingFinished { get; set; }
 
-        public ToolStripItem[] GetDynamicMenu() => null;
+        /// <summary>A Sweep view toggle (time view otherwise).</summary>
+        public ToolStripItem[] GetDynamicMenu()
+        {
+            var item = new ToolStripMenuItem("Sweep &view") { Checked = ReviewType == ReviewModeType.SweepView };
+            item.Click += (s, e) => { ReviewType = item.Checked ? ReviewModeType.None : ReviewModeType.SweepView; item.Checked = !item.Checked; Invalidate(); };
+            return new ToolStripItem[] { item };
+        }
+
         public ToolStripItem[] GetDynamicToolBar() => null;
         public void UpdateDynamicMenuStatus() { }
         public void UpdateDynamicToolBarStatus() { }
@@ -517,6 +540,10 @@ namespace Perception.Components
         {
             base.OnPaint(e);
             Graphics g = e.Graphics;
+            DTimeController tc = TimeDisplay.TimeController;
+            string mode = ReviewType == ReviewModeType.SweepView ? "Sweep view, sweep " + TimeDisplay.CtlLayout.SweepID
+                : "Time view " + tc.StartTime.ToString("0.#####") + " .. " + tc.EndTime.ToString("0.#####") + " s, cursor " + TimeDisplay.Cursors.ActiveItem.time.ToString("0.#####") + " s";
+            TextRenderer.DrawText(g, mode, Font, new Point(4, Height - 52), Color.White);
             DPage page = TimeDisplay.CtlLayout.Pages.ActivePage;
             double t0, t1;
             if (page == null || page.Panes.Count == 0 || !TimeRange(out t0, out t1))
