@@ -47,7 +47,7 @@ namespace Perception.CalculatorTable
         private string m_strXUnits = "s";
 
         private bool m_bCalculationIntervalLimited = false;
-        private calcIntervalType m_CalcIntervalType = calcIntervalType.entire_Recording;
+        private calcIntervalType m_CalcIntervalType = calcIntervalType.CompleteRecording;
 
         private string m_strCalcIntervalDisplayName1 = "";
         private string m_strCalcIntervalDisplayName2 = "";
@@ -96,9 +96,9 @@ namespace Perception.CalculatorTable
             set
             {
                 m_CalcIntervalType = value;
-                // Every interval type other than entire_Recording turns on limiting. This flag is
+                // Every interval type other than CompleteRecording turns on limiting. This flag is
                 // what GetStartEndValues and the pool-change handlers test.
-                m_bCalculationIntervalLimited = (m_CalcIntervalType == calcIntervalType.entire_Recording) ? false : true;
+                m_bCalculationIntervalLimited = (m_CalcIntervalType == calcIntervalType.CompleteRecording) ? false : true;
             }
         }
 
@@ -225,14 +225,8 @@ namespace Perception.CalculatorTable
                     return;
                 }
                 m_PeEndTime = m_DataManager.PoolEntries[m_strEndTimePoolVariable];
-                // End-time events are hooked only for master-slave master source and linear master
-                // source entries, while the start entry is always hooked. The end value is still
-                // read once below either way.
-                if ((m_PeEndTime.EntryType == PoolEntryType.dvpe_master_slave_master_source) ||
-                    (m_PeEndTime.EntryType == PoolEntryType.dvpe_linear_master_source))
-                {
-                    HookEndTimePoolEvents();
-                }
+                // End-time events are hooked like the start entry's, whatever the entry type.
+                HookEndTimePoolEvents();
                 if (!string.IsNullOrEmpty(m_strEndTimePoolVariable))
                 {
                     GetEndTimeFromPoolEntry();

@@ -45,7 +45,7 @@ namespace Perception.CalculatorTable
         private Color m_CellColorBackgroundCalculatingOdd;
 
 
-        private Engine.RmOpenRecordings m_OpenRecordings = null;
+        private ILO.Engine.RmOpenRecordings m_OpenRecordings = null;
         private Perception.UserVariables.NumericalDataSource m_BeginTime = null;
         private Perception.UserVariables.NumericalDataSource m_EndTime = null;
         private Perception.UserVariables.StringDataSource m_CalculationInterval = null;
@@ -250,7 +250,7 @@ namespace Perception.CalculatorTable
                 return;
             }
 
-            m_CalcGridManager.GetColumn(e.Column.Index).Width = e.Column.Width;
+            m_CalcGridManager.GetVisibleColumn(e.Column.Index).Width = e.Column.Width;
         }
 
         void ReDrawRowRequest(object sender, CalcRowEventArgs e)
@@ -1299,7 +1299,7 @@ namespace Perception.CalculatorTable
                         m_CalcGridManager.RowHeaderAlignment = aAlignment;
                     }
                     else
-                        m_CalcGridManager.GetColumn(col.Index - 1).Alignment = aAlignment;
+                        m_CalcGridManager.GetVisibleColumn(col.Index - 1).Alignment = aAlignment;
                     col.Alignment = aAlignment;
                 }
             }

@@ -119,10 +119,10 @@ namespace Perception.CalculatorTable
 
 			// Interpolate linearly inside the bin to get a fractional bin index. Example: totals
 			// 10 then 30 and level 15 give (k-1) + 0.25.
-			double dIdxStart = nStart - 1 + (dLevel - adWork[nStart-1]) / (adWork[nStart] - adWork[nStart - 1]);
+			double dIdxStart = nStart - 1 + (dLevel - (nStart > 0 ? adWork[nStart-1] : 0)) / (adWork[nStart] - (nStart > 0 ? adWork[nStart - 1] : 0));
 
 			dLevel = m_dLevelHigh * (double)(nTotal) / 100.0;
-			int nEnd = adWork.Length - 1;
+			int nEnd = -1;
 			// Search from the top for the last bin whose running total is still below the high
 			// level. The crossing lies in the next bin.
 			for (int i = adWork.Length - 1; i >=0; --i)
@@ -134,7 +134,7 @@ namespace Perception.CalculatorTable
 				}
 			}
             // Same linear interpolation between bin nEnd and bin nEnd+1 for the high level.
-            double dIdxEnd = nEnd + (dLevel - adWork[nEnd]) / (adWork[nEnd+1] - adWork[nEnd]);
+            double dIdxEnd = nEnd + (dLevel - (nEnd >= 0 ? adWork[nEnd] : 0)) / (adWork[nEnd+1] - (nEnd >= 0 ? adWork[nEnd] : 0));
 			// Map the fractional bin index back to a signal value. Each bin is (upper - lower) /
 			// bins wide.
 			m_dMinValue = dLowerBound + dIdxStart * (dUpperBound - dLowerBound) / m_nBins;

@@ -292,6 +292,8 @@ namespace Perception.CalculatorTable.Calculations
                 }
                 CalculatorJob aJob = m_Jobs[0];
                 
+                try
+                {
                 OnJobCalculationStarted(aJob);
 
                 aJob.Execute();
@@ -304,10 +306,13 @@ namespace Perception.CalculatorTable.Calculations
                 SetProgress(progressPercentage);
 
                 OnJobCalculationFinished(aJob);
-
+                }
+                finally
+                {
                 // Removal comes after the finished event, so handlers still see the job in the
-                // queue.
+                // queue; a job that throws is removed all the same.
                 m_Jobs.Remove(aJob);
+                }
             }
 
             return true;

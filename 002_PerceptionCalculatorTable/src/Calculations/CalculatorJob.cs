@@ -244,7 +244,7 @@ namespace Perception.CalculatorTable.Calculations
                 m_CalcRow.SetCellStatus(m_CalculatorType, cellstatus.invalid);
                 return false;
             }
-            WavCalc.WavStatPeak2Peak aCalc = new WavCalc.WavStatPeak2Peak(ds, m_dBeginTime, m_dEndTime, m_dLevelLow, m_dLevelHigh, m_nBins);
+            WavStatPeak2Peak aCalc = new WavStatPeak2Peak(ds, m_dBeginTime, m_dEndTime, m_dLevelLow, m_dLevelHigh, m_nBins);
             
             if (aCalc.Exec() != WavCalcResult.OK)
             {
@@ -326,7 +326,7 @@ namespace Perception.CalculatorTable.Calculations
                 m_CalcRow.SetCellStatus(m_CalculatorType, cellstatus.invalid);
                 return false;
             }
-            aStat.Result(ref m_dMean, ref m_dRMS, ref m_dSigma);
+            aStat.Result(out m_dMean, out m_dRMS, out m_dSigma);
             m_bCalcResult = true;
             m_CalcRow.SetCellStatus(m_CalculatorType, cellstatus.valid);
             return true;
@@ -483,7 +483,7 @@ namespace Perception.CalculatorTable.Calculations
             }
             // The duty cycle is required by Result but is not kept by this job.
             double dDutyCycle = 0.0;
-            aCalc.Result(ref this.m_dPeriod, ref this.m_dFrequency, ref dDutyCycle, ref this.m_lCycles);
+            aCalc.Result(out this.m_dPeriod, out this.m_dFrequency, out dDutyCycle, out this.m_lCycles);
 
             m_bCalcResult = true;
             m_CalcRow.SetCellStatus(m_CalculatorType, cellstatus.valid);
