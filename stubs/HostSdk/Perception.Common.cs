@@ -1,8 +1,22 @@
-// Stand-in for the host's SDK: common helpers (Perception.Common): the program provider and the
+// Stand-in for the host's SDK: common helpers (Perception.Common): the program provider, a colour helper and the
 // format in which pool names are dragged from the host's data list onto sheets and components.
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
+
+namespace Perception.Common.Helpers
+{
+    public static class ColorHelper
+    {
+        /// <summary>The colour with each component reduced by <paramref name="percent"/> percent.</summary>
+        public static Color Darker(Color color, float percent)
+        {
+            float f = 1 - percent / 100f;
+            return Color.FromArgb(color.A, (int)(color.R * f), (int)(color.G * f), (int)(color.B * f));
+        }
+    }
+}
 
 namespace Perception.Common
 {

@@ -21,6 +21,12 @@ namespace Perception.Controls.Extended_Controls
             TextRenderer.DrawText(e.Graphics, Name, Font, new Point(4, 4), SystemColors.ActiveCaptionText);
         }
     }
+
+    /// <summary>A panel that paints double-buffered.</summary>
+    public class DoubleBufferedPanel : Panel
+    {
+        public DoubleBufferedPanel() { DoubleBuffered = true; }
+    }
 }
 
 namespace Perception.Controls.Setup_Controls
