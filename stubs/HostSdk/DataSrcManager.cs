@@ -23,6 +23,10 @@ namespace DataSrcManager
         WaveformRawData = dvpe_linear_master_source,
         WaveformDataBank = 0x80,
         WaveformUserData = 0x100,
+        Stimuli = dvpe_linear_master_source,
+        Number = peReal,
+        ptentryRealSignals = dvpe_linear_master_source | dvpe_master_slave_master_source | WaveformDataBank,
+        ptentryVirtualSignals = peReal | peDoubleArray | String | WaveformUserData,
         All = -1,
     }
 

@@ -26,6 +26,12 @@ namespace Perception.Common
         public static IProgram Program { get; set; }
     }
 
+    /// <summary>The host's named colours.</summary>
+    public static class ColorHelper
+    {
+        public static readonly System.Drawing.Color SELDAVIK_MACHINE_BLUE = System.Drawing.Color.FromArgb(43, 101, 149);
+    }
+
     public static class DragDrop
     {
         /// <summary>Clipboard format of dragged pool names: the names, one per line.</summary>

@@ -1,6 +1,6 @@
 // Stand-in for the host's SDK: number conversion (Perception.Core.Conversion). Numbers are
-// written with an SI prefix (1.5m, 20k) and read back from that form; the unit argument is
-// accepted but the unit itself is left to the caller.
+// written with an SI prefix and the unit (1.5ms, 20k) and read back from that form (a trailing
+// unit is ignored).
 using System;
 using System.Globalization;
 using System.Text.RegularExpressions;
@@ -11,10 +11,11 @@ namespace Perception.Core.Conversion
     {
         private const string Prefixes = "afpnµm kMGTPE";
 
-        /// <summary>The value with <paramref name="digits"/> significant digits and an SI prefix, e.g. 0.0123 → "12.3m".</summary>
+        /// <summary>The value with <paramref name="digits"/> significant digits, an SI prefix and the unit, e.g. 0.0123, "s" → "12.3ms".</summary>
         public static string ConvertDoubleToString(double value, int digits, string units)
         {
-            return Format(value, m => m.ToString("G" + Math.Max(1, digits), CultureInfo.InvariantCulture));
+            string s = Format(value, m => m.ToString("G" + Math.Max(1, digits), CultureInfo.InvariantCulture));
+            return double.IsNaN(value) || double.IsInfinity(value) ? s : s + units;
         }
 
         /// <summary>The value with at most <paramref name="decimals"/> decimals after the SI scaling, e.g. 0.01 → "10m".</summary>

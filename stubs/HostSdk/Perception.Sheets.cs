@@ -69,4 +69,61 @@ namespace Perception.Sheets
         bool Save();
         bool Save(string Location);
     }
+
+    /// <summary>A sheet that hosts its own components (tables, displays).</summary>
+    public interface IUserSheet
+    {
+        Icon Icon { get; set; }
+        Perception.Components.IDisplay ActiveDisplay { get; }
+    }
+
+    /// <summary>
+    /// Common part of the sheets: user name, initialize state, the program it was initialized
+    /// with, the dynamic items and the events. Serialization stores nothing of its own.
+    /// </summary>
+    public class SheetBase : UserControl, ISheet, System.Runtime.Serialization.ISerializable
+    {
+        private string m_strUserName = "";
+
+        public SheetBase() { }
+
+        protected SheetBase(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) { }
+
+        public event EventHandler UserNameChanged;
+        public event EventHandler ToolItemsUpdated;
+        public event EventHandler RebuildDynamicMenuRequested;
+
+        /// <summary>The program given to Initialize; null before.</summary>
+        protected IProgram IProgram { get; private set; }
+
+        public string UserName
+        {
+            get { return m_strUserName; }
+            set { m_strUserName = value ?? ""; OnUserNameChanged(EventArgs.Empty); }
+        }
+
+        public virtual string MenuName => UserName;
+        public virtual Icon Icon => null;
+        public virtual bool DeleteActiveItemSupported => false;
+        public UIState UIState { get; set; }
+        public InitializeState InitializeState { get; protected set; }
+
+        public virtual InitializeState Initialize(IProgram iProgram)
+        {
+            IProgram = iProgram;
+            return InitializeState = InitializeState.Success;
+        }
+
+        public virtual void UpdateMenuItems() { }
+        public virtual void DeleteActiveItem() { }
+        public virtual void AutoConfig() { }
+        public virtual void PostLoad() { }
+        public virtual ToolStripItem[] GetDynamicMenu() => new ToolStripItem[0];
+        public virtual ToolStripItem[] GetDynamicToolBar() => new ToolStripItem[0];
+        public virtual void GetObjectData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) { }
+
+        protected virtual void OnUserNameChanged(EventArgs e) => UserNameChanged?.Invoke(this, e);
+        protected virtual void OnToolItemsUpdated(EventArgs e) => ToolItemsUpdated?.Invoke(this, e);
+        protected virtual void OnRebuildDynamicMenuRequested(EventArgs e) => RebuildDynamicMenuRequested?.Invoke(this, e);
+    }
 }

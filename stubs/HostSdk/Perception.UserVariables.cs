@@ -52,7 +52,7 @@ namespace Perception.UserVariables
     {
         private double m_dValue = double.NaN;
 
-        public NumericalDataSource() { DataType = DataSourceDataType.WT_DOUBLE; }
+        public NumericalDataSource() { DataType = DataSourceDataType.NUMERICAL; }
 
         public new double Value
         {
@@ -73,6 +73,8 @@ namespace Perception.UserVariables
     public class StringDataSource : UserDataSource, IDataSrc
     {
         private string m_strValue = "";
+
+        public StringDataSource() { DataType = DataSourceDataType.STRING; }
 
         public new string Value
         {

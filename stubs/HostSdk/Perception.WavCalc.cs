@@ -445,7 +445,69 @@ namespace Perception.WavCalc
             return m_ExecResult;
         }
     }
+
+    /// <summary>Search direction of the find calculators; the parts' spellings are one value each.</summary>
+    public enum WavFindDirection
+    {
+        Next = 0,
+        FORWARDS = Next,
+        WavFindDirectionForward = Next,
+        Prev = 1,
+        BACKWARDS = Prev,
+        WavFindDirectionBackward = Prev,
+    }
+
+    /// <summary>Direction of a level crossing; WavFindCrossingOff accepts both.</summary>
+    public enum CrossingType { WavFindCrossingOff, WavFindCrossingRising, WavFindCrossingFalling }
+
+    /// <summary>
+    /// The first crossing of a level (linearly interpolated) from the begin time forwards, or
+    /// from the end time backwards, of the given type.
+    /// </summary>
+    public class WavFindLevelCrossing : WavBase
+    {
+        private readonly IDataSrc m_DataSource;
+        private readonly double m_dBegin, m_dEnd, m_dLevel;
+        private readonly WavFindDirection m_Direction;
+        private readonly CrossingType m_Type;
+        private double m_dPosition = double.NaN;
+        private CrossingType m_FoundType;
+
+        public WavFindLevelCrossing(IDataSrc ds, double begin, double end, WavFindDirection direction, CrossingType type, double level)
+        {
+            m_DataSource = ds; m_dBegin = begin; m_dEnd = end;
+            m_Direction = direction; m_Type = type; m_dLevel = level;
+            m_FunctionName = "FindLevelCrossing";
+        }
+
+        protected override WavCalcResult Execute()
+        {
+            if (!ReadSegments(m_DataSource, m_dBegin, m_dEnd, out List<SegmentProcessor> segments)) return Fail(m_ErrorCode);
+            bool forward = m_Direction == WavFindDirection.Next;
+            if (!forward) segments.Reverse();
+            foreach (SegmentProcessor s in segments)
+                for (int k = 1; k < s.Count; k++)
+                {
+                    int i = forward ? k : s.Count - k;
+                    double a = s.Values[i - 1] - m_dLevel, b = s.Values[i] - m_dLevel;
+                    CrossingType type = a < 0 && b >= 0 ? CrossingType.WavFindCrossingRising : a > 0 && b <= 0 ? CrossingType.WavFindCrossingFalling : CrossingType.WavFindCrossingOff;
+                    if (type == CrossingType.WavFindCrossingOff || (m_Type != CrossingType.WavFindCrossingOff && m_Type != type)) continue;
+                    m_dPosition = s.TimeAt(i - 1) + a / (a - b) * s.SampleInterval;
+                    m_FoundType = type;
+                    return Done();
+                }
+            return Fail("No level crossing found", WavCalcResult.GENERALERROR);
+        }
+
+        public WavCalcResult Result(out double position, out CrossingType type)
+        {
+            position = m_ExecResult == WavCalcResult.OK ? m_dPosition : double.NaN;
+            type = m_FoundType;
+            return m_ExecResult;
+        }
+    }
 }
+
 
 namespace WavCalc
 {
