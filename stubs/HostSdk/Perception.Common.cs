@@ -9,6 +9,9 @@ namespace Perception.Common.Helpers
 {
     public static class ColorHelper
     {
+        /// <summary>The host's title-bar blue.</summary>
+        public static readonly Color SELDAVIK_MACHINE_BLUE = Color.FromArgb(43, 101, 149);
+
         /// <summary>The colour with each component reduced by <paramref name="percent"/> percent.</summary>
         public static Color Darker(Color color, float percent)
         {
@@ -24,12 +27,6 @@ namespace Perception.Common
     public static class ProgramProvider
     {
         public static IProgram Program { get; set; }
-    }
-
-    /// <summary>The host's named colours.</summary>
-    public static class ColorHelper
-    {
-        public static readonly System.Drawing.Color SELDAVIK_MACHINE_BLUE = System.Drawing.Color.FromArgb(43, 101, 149);
     }
 
     public static class DragDrop
