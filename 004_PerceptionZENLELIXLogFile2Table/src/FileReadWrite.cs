@@ -5,7 +5,7 @@ using System.Text;
 
 namespace Perception.ZENLELIX.LogFile2Table
 {
-    class FileReadWrite
+    public class FileReadWrite
     {
         public static string ReadFile(string FilePath)
         {

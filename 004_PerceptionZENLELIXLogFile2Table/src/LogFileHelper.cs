@@ -298,7 +298,7 @@ namespace Perception.ZENLELIX.LogFile2Table
         EndOfField--;
 
         // Found a '!", but it was the last character in the string
-        if (EndOfField > aFieldPos)
+        if (EndOfField >= aFieldPos)
         {
           return cText.Substring(aFieldPos, EndOfField - aFieldPos + 1);
         }
@@ -388,11 +388,9 @@ namespace Perception.ZENLELIX.LogFile2Table
             logFormat = Perception.Common.Parser.GetFormatedValue(XmlConvert.ToDouble(logFieldValue), formatting, "");  // Used this method to format the value
           }
 
-          // The formatted value replaces the whole first {...} definition in the original text,
-          // while ParsedString keeps "{XXX}" in that place for the final replace.
-          logFieldValue = cText;
-          AddOrReplaceCompleteFieldInText(ref logFieldValue, logFormat);
-          ReturnValue = logFieldValue;
+          // The formatted value stands for the whole first {...} definition; ParsedString keeps
+          // "{XXX}" in that place for the final replace.
+          ReturnValue = logFormat;
           bFound = true;
         }
 

@@ -93,7 +93,12 @@ namespace Perception.ZENLELIX.LogFile2Table
       // Add nessary rows
       dataGridView1.RowCount = 2;
 
-      m_LogTableSetup = aLogTableSetup;
+      // The dialog edits a copy, so Cancel leaves the caller's setup untouched.
+      var xmlScratch = new System.Xml.XmlDocument();
+      var nodeScratch = xmlScratch.CreateElement("LogTableSetup");
+      aLogTableSetup.SaveToXml(xmlScratch, nodeScratch);
+      m_LogTableSetup = new LogTableSetup();
+      m_LogTableSetup.LoadFromXml(nodeScratch);
       ShowLogTableSetup();
     }
 
@@ -506,7 +511,7 @@ namespace Perception.ZENLELIX.LogFile2Table
 
         // Write font
         if (cell0.Style != null && cell0.Style.Font != null)
-          headerSetup.Font = cell0.Style.Font;
+          headerSetup.Font = new Font(cell0.Style.Font, cell0.Style.Font.Style);
 
         if (cell0.Value != null)
         {
@@ -533,7 +538,7 @@ namespace Perception.ZENLELIX.LogFile2Table
 
           // Write font
           if (cell.Style != null && cell.Style.Font != null)
-            cellSetup.Font = cell.Style.Font;
+            cellSetup.Font = new Font(cell.Style.Font, cell.Style.Font.Style);
 
           if (cell.Value != null)
           {
@@ -582,14 +587,15 @@ namespace Perception.ZENLELIX.LogFile2Table
           if (fLogFieldSetup.OutputString != @"{}")
           {
             dataGridView1.CurrentCell.Value = fLogFieldSetup.OutputString;
-            if (dataGridView1.SelectedCells.Count > 1)
+            if (dataGridView1.SelectedCells.Count > 1 && fLogFieldSetup.OutputString.Contains("!Value,"))
             {
               var valuestring = fLogFieldSetup.OutputString;
               // With several cells selected, the part of the new text from "!Value," onward is
               // copied to the other selected cells. Each of them keeps its own text up to its own
               // "!Value," or, lacking that, up to its "}". Example: new "{A!Value,X}" gives
               // "!Value,X}", and another cell holding "{B}" becomes "{B!Value,X}". A marker at
-              // position 0, or no marker at all, leaves that cell unchanged.
+              // position 0, or no marker at all, leaves that cell unchanged. New text without
+              // "!Value," is not copied.
               var idx = valuestring.IndexOf("!Value,");
               var substr = valuestring.Substring(idx);
 

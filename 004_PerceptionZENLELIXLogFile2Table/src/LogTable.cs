@@ -747,7 +747,6 @@ namespace Perception.ZENLELIX.LogFile2Table
       if (aCellSetup.Font != null)
       {
         UpdateUserTableFontCell(aUserTableCell, aCellSetup, aCellSetup.Font, aCellSetup.Font.Style);
-        aUserTableCell.Font = new Font(aCellSetup.Font, aCellSetup.Font.Style);
       }
       else
       {
@@ -1217,7 +1216,6 @@ namespace Perception.ZENLELIX.LogFile2Table
       this.Controls.Add(this.sideBar1);
       this.Name = "LogTable";
       this.Size = new System.Drawing.Size(847, 536);
-      this.Load += new System.EventHandler(this.LogTable_Load);
       this.ResumeLayout(false);
     }
 

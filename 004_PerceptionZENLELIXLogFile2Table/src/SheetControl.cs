@@ -70,7 +70,7 @@ namespace Perception.ZENLELIX.LogFile2Table
     #endregion Helper Classes
     [SheetInfoRetrieverAttribute(typeof(SheetControlInfoRetriever))]
     [SheetInformationProviderAttribute(typeof(SheetControlInfoProvider))]
-    public class SheetControl : UserControl, ILogFile2TableSheet
+    public class SheetControl : UserControl, ILogFile2TableSheet, ISaveLoadSheet, ICommon
     {
         private IProgram m_iProgram = null;
         private InitializeState m_InitializeState = InitializeState.NotInitialized;
@@ -331,6 +331,10 @@ namespace Perception.ZENLELIX.LogFile2Table
 
             try
             {
+				// The name is set before SaveToStream, so the XML node is written under the same
+				// name as the key the workbench stores the stream under.
+				m_strDataName = GetRootName(strFile);
+
                 if (!SaveToStream(ms))
                 {
                     return false;
@@ -341,11 +345,6 @@ namespace Perception.ZENLELIX.LogFile2Table
                     if (ShowError) PerceptionMessageBox.Show(this, String.Format(Resources.IDS_ERRORSAVINGFILE, strFile), Resources.TXT_TITLE_ERROR_SAVE_TO_FILE, PerceptionMessageBoxButtons.OK, PerceptionMessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                     return false;
                 }
-				
-				// SaveToStream above has already written the XML node under the data name held
-				// before this call. The name set here is the key the workbench stores the stream
-				// under, and the node name used by the next save.
-				m_strDataName = GetRootName(strFile);
 
                 if (!m_iProgram.Workbench.SaveData(strFile, m_strDataName, ms))
                 {
@@ -480,10 +479,10 @@ namespace Perception.ZENLELIX.LogFile2Table
 			if(String.IsNullOrEmpty(m_strDataName))
 				m_strDataName = GetRootName(TEST_LOGTABLE);
             XmlNode nodeMe = XmlHelper.GetNode(xmlRoot, m_strDataName);
-            // If the node for this sheet's own name is missing, suffixes 2 to 19 are tried in
-            // order and the first one found is loaded. Suffix 1 is not part of this search. With
-            // no match, nothing is changed and false is returned.
-            for(int i = 2; (nodeMe == null) && (i < 20); i++)
+            // If the node for this sheet's own name is missing, suffixes 1 to 19 are tried in
+            // order and the first one found is loaded. With no match, nothing is changed and
+            // false is returned.
+            for(int i = 1; (nodeMe == null) && (i < 20); i++)
             {
 				string entryName = Resources.IDS_XMLROOTENTRYNAME + i.ToString();
 				nodeMe = XmlHelper.GetNode(xmlRoot, entryName);
@@ -714,7 +713,6 @@ namespace Perception.ZENLELIX.LogFile2Table
                     percLib32.PERC_ASSERT_FAILURE();
                 }
             }
-            dataStream.Close();
         }
 
         public void Cut()
