@@ -3,8 +3,8 @@ namespace Perception.Sheets.STLVerification
     using System;
     using System.Windows.Forms;
     using RecordingInterface;
-    using PerceptionCommonInterfaces;
     using TimeView;
+    using Perception.Controls;
     using Perception.Common;
     using DataSrcManager;
     using Perception.WavCalc;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using RecordingInterface ;
 using DataSrcManager ;
-using Perception.Core;
 using Perception.Core.Conversion;
 
 
@@ -217,7 +216,7 @@ namespace Perception.Sheets.STLVerification
                     SetText("---");
                     return;
                 }
-                string cValue = String.Format("{0}{1}", FloatingPoint.ConvertDoubleToString(dVal, m_nSignif, cUnits), cUnits);
+                string cValue = FloatingPoint.ConvertDoubleToString(dVal, m_nSignif, cUnits);
                 SetText(cValue);
             }
             else if (m_Pooltype == pooltype.Integer)

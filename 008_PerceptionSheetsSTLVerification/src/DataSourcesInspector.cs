@@ -3,18 +3,12 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Perception.Components;
 using Perception.Common;
-using Perception.Core;
-using Perception.Common.ProgramProvider;
 using System.ComponentModel;
 using Perception.Interfaces;
 using Perception.Common.Helpers;
-using Perception.Core.Settings;
-using Perception.Common.Modules;
 using Perception.Sheets.STLVerification.Properties;
 using Perception.UserKeys;
 using System.Drawing;
-using Perception.Components.Graph;
-using Perception.Common.UserMessages;
 
 namespace Perception.Sheets.STLVerification
 {
@@ -728,7 +722,7 @@ namespace Perception.Sheets.STLVerification
             aTraceDispMarker.UnformattedText = MarkerLabel;
             double X = 0, Y = 0;
             TimeView.LabelAlignment Alignment = default(TimeView.LabelAlignment);
-            aTraceDispMarker.GetLabelPosition(aDispModeType, ref Alignment, ref X, ref Y);
+            aTraceDispMarker.GetLabelPosition(aDispModeType, out Alignment, out X, out Y);
             // The label is moved down by 0.05 in the chart's label coordinates from its default
             // position, presumably to keep it off the marker line.
             aTraceDispMarker.SetLabelPosition(aDispModeType, Alignment, X, Y - 0.05);
@@ -771,7 +765,7 @@ namespace Perception.Sheets.STLVerification
         {
             // Checks are made in order: non-numeric type, then NaN value, then a missing display.
             // Callers dereference m_ActiveDisplay only after a true result.
-            if (aPoolType == DataPoolTextBox.pooltype.NotType)
+            if (aPoolType == DataPoolTextBox.pooltype.String)
             {
                 string strMessage = String.Format("The selected variable is not a numerical value, therefore this operation can not be continued.", Environment.NewLine);
                 PerceptionMessageBox.Show(this, strMessage, cMsgTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);

@@ -464,6 +464,10 @@ namespace Perception.Sheets.STLVerification
 			while(true)
 			{
                 object Cell = GetCell(nRow, ColumnIndex);
+                if (Cell == null)
+                {
+                    break;
+                }
                 bool IsEmpty = IsCellEmpty(Cell);
 				ReleaseComObject(Cell);
 				if (IsEmpty)

@@ -203,6 +203,7 @@ namespace Perception.Sheets.STLVerification
           MessageBox.Show(this, "Can not detect the moment of contact touch of a no-load signal.\n\n" + noLoadContactTimeCalc.ErrorCode, "STL No Load");
         else
           MessageBox.Show(this, "Can not detect the moment of contact separation of a no-load signal.\n\n" + noLoadContactTimeCalc.ErrorCode, "STL No Load");
+        return;
       }
 
       if (bCloseOperation)
@@ -596,7 +597,7 @@ namespace Perception.Sheets.STLVerification
       this.splitContainer1 = new System.Windows.Forms.SplitContainer();
       this.splitContainer2 = new System.Windows.Forms.SplitContainer();
       this.panel2 = new System.Windows.Forms.Panel();
-      this.NoLoadDisplay = new Perception.Sheets.STLVerification.PerceptionDisplay();
+      this.NoLoadDisplay = new Perception.Controls.PerceptionDisplay();
       this.pnlTitle = new System.Windows.Forms.Panel();
       this.lblTitle = new System.Windows.Forms.Label();
       this.tabControlTDG = new System.Windows.Forms.TabControl();
@@ -1424,7 +1425,7 @@ namespace Perception.Sheets.STLVerification
     private System.Windows.Forms.SplitContainer splitContainer1;
     private System.Windows.Forms.SplitContainer splitContainer2;
     private System.Windows.Forms.Panel panel2;
-    private Perception.Sheets.STLVerification.PerceptionDisplay NoLoadDisplay;
+    private Perception.Controls.PerceptionDisplay NoLoadDisplay;
     private System.Windows.Forms.Panel pnlTitle;
     private System.Windows.Forms.Label lblTitle;
     private System.Windows.Forms.TabControl tabControlTDG;

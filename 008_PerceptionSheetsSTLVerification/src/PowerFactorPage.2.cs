@@ -10,6 +10,326 @@ namespace Perception.Sheets.STLVerification
 {
   public partial class PowerFactorPage : BaseEntry
   {
+    /// <summary>
+    /// Mains frequency used when a frequency box cannot be parsed; the boxes start at "50".
+    /// </summary>
+    private double m_dFrequency = 50;
+
+    public PowerFactorPage(STLSheet aParentSheet)
+    {
+      // m_ParentSTLSheet must be set here because Initialize and SetSelected use it.
+      m_ParentSTLSheet = aParentSheet;
+      InitializeComponent();
+
+      // Replaces the designer placeholder title.
+      lblTitle.Text = "STL Power factor functions";
+    }
+
+    /// <summary>
+    /// Registers the display and the table at the component manager and loads the explanation text.
+    /// </summary>
+    public override void Initialize()
+    {
+      base.Initialize();
+      m_ParentSTLSheet.ProgramInt.ComponentManager.Add(PowerFactorDisplay.pDisplay);
+      m_ParentSTLSheet.ProgramInt.ComponentManager.Add(PowerFactorTable);
+
+      // If the explanation resource cannot be loaded, the tab just stays empty.
+      try
+      {
+        richTextBox1.Rtf = Perception.Sheets.STLVerification.Properties.Resources.TextSheet9;
+      }
+      catch
+      {
+      }
+    }
+
+    /// <summary>
+    /// Unregisters the display and the table from the component manager.
+    /// </summary>
+    protected override void OnCleaningUp()
+    {
+      base.OnCleaningUp();
+
+      m_ParentSTLSheet.ProgramInt.ComponentManager.Remove(PowerFactorDisplay.pDisplay);
+      m_ParentSTLSheet.ProgramInt.ComponentManager.Remove(PowerFactorTable);
+    }
+
+    /// <summary>
+    /// Selecting the page makes its display the sheet's active display.
+    /// </summary>
+    protected override void SetSelected(bool bSelected)
+    {
+      base.SetSelected(bSelected);
+      if (bSelected)
+      {
+        m_ParentSTLSheet.SetActiveDisplay(PowerFactorDisplay.pDisplay);
+      }
+    }
+
+    /// <summary>
+    /// Empties every read-only result box. The Tag is cleared too, because GetTextBoxDouble reads
+    /// it before the text.
+    /// </summary>
+    private void ClearOutputValues()
+    {
+      ClearOutputValues(this);
+    }
+
+    private void ClearOutputValues(Control aParent)
+    {
+      foreach (Control aControl in aParent.Controls)
+      {
+        TextBox aTextBox = aControl as TextBox;
+        if (aTextBox != null && aTextBox.ReadOnly)
+        {
+          aTextBox.Text = "";
+          aTextBox.Tag = null;
+        }
+        ClearOutputValues(aControl);
+      }
+    }
+
+    /// <summary>
+    /// The frequency of txtBoxFrequencySymmetrical, or m_dFrequency (written back) when it cannot be parsed.
+    /// </summary>
+    private double GetSymmetricalFrequency()
+    {
+      double dFrequency = m_dFrequency;
+      double dTempFreq;
+      if (Double.TryParse(txtBoxFrequencySymmetrical.Text, out dTempFreq))
+      {
+        dFrequency = dTempFreq;
+      }
+      else
+      {
+        txtBoxFrequencySymmetrical.Text = dFrequency.ToString();
+      }
+      return dFrequency;
+    }
+
+    /// <summary>
+    /// The current and voltage sources of the Preparations tab; shows why and returns false when
+    /// one is missing.
+    /// </summary>
+    private bool GetSignals(out IDataSrc dataCurrent, out IDataSrc dataVoltage)
+    {
+      dataCurrent = null;
+      dataVoltage = null;
+      if (string.IsNullOrEmpty(dssCurrent.DataSourceName) || (dataCurrent = GetDataSrc(dssCurrent.DataSourceName)) == null)
+      {
+        PerceptionMessageBox.Show(this, "Can not find a current signal, please go to the Preparations tab and enter an existing current signal", "No current signal", MessageBoxButtons.OK, MessageBoxIcon.Error);
+        return false;
+      }
+      if (string.IsNullOrEmpty(dssVoltage.DataSourceName) || (dataVoltage = GetDataSrc(dssVoltage.DataSourceName)) == null)
+      {
+        PerceptionMessageBox.Show(this, "Can not find a voltage signal, please go to the Preparations tab and enter an existing voltage signal", "No voltage signal", MessageBoxButtons.OK, MessageBoxIcon.Error);
+        return false;
+      }
+      return true;
+    }
+
+    /// <summary>
+    /// The first zero crossing of the source between dStart and dEnd, searched in the given
+    /// direction and of the given type; NaN when there is none.
+    /// </summary>
+    private static double FindZero(IDataSrc aSource, double dStart, double dEnd, WavFindDirection aDirection, ref CrossingType aType)
+    {
+      WavFindLevelCrossing aCrossing = new WavFindLevelCrossing(aSource, dStart, dEnd, aDirection, aType, 0);
+      double dPosition;
+      if (aCrossing.Exec() != WavCalcResult.OK)
+        return double.NaN;
+      aCrossing.Result(out dPosition, out aType);
+      return dPosition;
+    }
+
+    /// <summary>
+    /// Symmetrical power factor from the phase shifts between current and voltage zeros, with the
+    /// points A to G of the formula block (see LoadFormulas).
+    /// </summary>
+    private void btnStartPowerfactorCalc_Click(object sender, System.EventArgs e)
+    {
+      double dFrequency = GetSymmetricalFrequency();
+
+      Cursor.Current = Cursors.WaitCursor;
+      try
+      {
+        ClearOutputValues();
+
+        IDataSrc dataCurrent, dataVoltage;
+        if (!GetSignals(out dataCurrent, out dataVoltage))
+          return;
+
+        double dStart = chkUseCursor1AsStart.Checked ? PowerFactorDisplay.pDisplay.TimeDisplay.Cursors[1].time : Double.MinValue;
+        double dEnd = chkUseCursor2AsEnd.Checked ? PowerFactorDisplay.pDisplay.TimeDisplay.Cursors[2].time : Double.MaxValue;
+        double dQuarter = 0.25 / dFrequency;
+        string cError = "";
+
+        // C: start of the current, and its end (searched backwards as Tests does).
+        double dC, dCurrentEnd;
+        WavSTLSignalStartEnd aStartEnd = new WavSTLSignalStartEnd(dataCurrent, dStart, dEnd, dFrequency, true);
+        if (aStartEnd.Exec() != WavCalcResult.OK)
+          cError = aStartEnd.ErrorCode;
+        aStartEnd.Result(out dC);
+        aStartEnd = new WavSTLSignalStartEnd(dataCurrent, dEnd, dStart, dFrequency, false);
+        aStartEnd.Exec();
+        aStartEnd.Result(out dCurrentEnd);
+        if (double.IsNaN(dC) || double.IsNaN(dCurrentEnd))
+        {
+          MessageBox.Show(this, "Can not find the start of the current\n\n" + cError, "Power factor");
+          return;
+        }
+        SetDoubleTotextBox(edtStartofCurrent, dC, 8, "s");
+
+        // B: the last voltage zero before C; A: the zero a period earlier in the same direction.
+        CrossingType aType = CrossingType.WavFindCrossingOff;
+        double dB = FindZero(dataVoltage, Double.MinValue, dC, WavFindDirection.Prev, ref aType);
+        double dA = double.IsNaN(dB) ? double.NaN : FindZero(dataVoltage, Double.MinValue, dB - dQuarter, WavFindDirection.Prev, ref aType);
+        if (!double.IsNaN(dA))
+        {
+          SetDoubleTotextBox(edtLastVoltageZero, dB, 8, "s");
+          SetDoubleTotextBox(edtSecondLastVoltageZero, dA, 8, "s");
+          SetDoubleTotextBox(edtMainsFreq, 1 / (dB - dA), 6, "Hz");
+          WavStatistics aOpenRMS = new WavStatistics(dataVoltage, dA, dB);
+          double dMean, dRMS, dSigma;
+          if (aOpenRMS.Exec() == WavCalcResult.OK && aOpenRMS.Result(out dMean, out dRMS, out dSigma) == WavCalcResult.OK)
+            SetDoubleTotextBox(txtURMSOpen, dRMS, 6, dataVoltage.YUnit);
+        }
+
+        // Start of the calculations: the first valid crest start, then the skipped current zeros.
+        WavSTLX_FirstValidCrestSignalStart aValidStart = new WavSTLX_FirstValidCrestSignalStart(dataCurrent, dFrequency, dC, dCurrentEnd, chkAutoSkip.Checked, chkAutoSkipInvalidCrestPos.Checked);
+        if (aValidStart.Exec() != WavCalcResult.OK)
+        {
+          MessageBox.Show(this, "Can not find a valid crest after the start of the current\n\n" + aValidStart.ErrorCode, "Power factor");
+          return;
+        }
+        double dCalcStart = aValidStart.NewStart;
+        for (int i = 0; i < (int)nupSkip.Value && !double.IsNaN(dCalcStart); i++)
+        {
+          aType = CrossingType.WavFindCrossingOff;
+          dCalcStart = FindZero(dataCurrent, dCalcStart + dQuarter, dCurrentEnd, WavFindDirection.Next, ref aType);
+        }
+        SetDoubleTotextBox(edtStartofCalculations, dCalcStart, 8, "s");
+
+        // The next two crests; D and E: the next two current zeros after crest 1.
+        WavSTLCrests aCrests = new WavSTLCrests(dataCurrent, dCalcStart, dCurrentEnd);
+        object oCrests;
+        double[,] arrCrests = null;
+        if (!double.IsNaN(dCalcStart) && aCrests.Exec() == WavCalcResult.OK && aCrests.Result(out oCrests) == WavCalcResult.OK)
+          arrCrests = oCrests as double[,];
+        if (arrCrests == null || arrCrests.GetLength(1) < 2)
+        {
+          MessageBox.Show(this, "Can not find two crests after the start of the calculations", "Power factor");
+          return;
+        }
+        SetDoubleTotextBox(edtFirstCrestCurrent, arrCrests[0, 0], 8, "s");
+        SetDoubleTotextBox(edtFirstCrestCurrentValue, arrCrests[1, 0], 6, dataCurrent.YUnit);
+        SetDoubleTotextBox(edtSecondCrestCurrent, arrCrests[0, 1], 8, "s");
+        SetDoubleTotextBox(edtSecondCrestCurrentValue, arrCrests[1, 1], 6, dataCurrent.YUnit);
+
+        aType = CrossingType.WavFindCrossingOff;
+        double dD = FindZero(dataCurrent, arrCrests[0, 0], dCurrentEnd, WavFindDirection.Next, ref aType);
+        aType = CrossingType.WavFindCrossingOff;
+        double dE = double.IsNaN(dD) ? double.NaN : FindZero(dataCurrent, dD + dQuarter, dCurrentEnd, WavFindDirection.Next, ref aType);
+
+        // F: the first voltage zero after D - 1/4 period; G: the first after F + 1/4 period.
+        aType = CrossingType.WavFindCrossingOff;
+        double dF = double.IsNaN(dE) ? double.NaN : FindZero(dataVoltage, dD - dQuarter, Double.MaxValue, WavFindDirection.Next, ref aType);
+        aType = CrossingType.WavFindCrossingOff;
+        double dG = double.IsNaN(dF) ? double.NaN : FindZero(dataVoltage, dF + dQuarter, Double.MaxValue, WavFindDirection.Next, ref aType);
+        if (double.IsNaN(dG))
+        {
+          MessageBox.Show(this, "Can not find the current and voltage zeros after the first crest", "Power factor");
+          return;
+        }
+        SetDoubleTotextBox(edtFirstZeroCurrent, dD, 8, "s");
+        SetDoubleTotextBox(edtSecondZeroCurrent, dE, 8, "s");
+        SetDoubleTotextBox(edtFirstZeroVoltage, dF, 8, "s");
+        SetDoubleTotextBox(edtSecondZeroVoltage, dG, 8, "s");
+
+        // Phase shifts in degrees and the power factor in percent.
+        double dPhi1 = Math.Abs(dF - dD) * dFrequency * 360;
+        double dPhi2 = Math.Abs(dG - dE) * dFrequency * 360;
+        SetDoubleTotextBox(edtPhaseShift1, dPhi1, 6, "");
+        SetDoubleTotextBox(edtPhaseShift2, dPhi2, 6, "");
+        SetDoubleTotextBox(edtAveragePhaseShift, (dPhi1 + dPhi2) / 2, 6, "");
+        SetDoubleTotextBox(edtPowerfactor, 50 * (Math.Cos(dPhi1 * Math.PI / 180) + Math.Cos(dPhi2 * Math.PI / 180)), 6, "");
+
+        if (chkEnableAsymmetryCheck.Checked)
+          SetDoubleTotextBox(edtAsymmetry, Tests.GetAsymmetry(arrCrests[1, 0], arrCrests[1, 1]), 6, "");
+
+        // RMS values: voltage over one period from F, 3-crest and true RMS of the current.
+        WavStatistics aCloseRMS = new WavStatistics(dataVoltage, dF, dF + 1 / dFrequency);
+        double dAvg, dURMS, dSD;
+        if (aCloseRMS.Exec() == WavCalcResult.OK && aCloseRMS.Result(out dAvg, out dURMS, out dSD) == WavCalcResult.OK)
+          SetDoubleTotextBox(txtURMSClose, dURMS, 6, dataVoltage.YUnit);
+        WavSTL3CrestRMS a3CrestRMS = new WavSTL3CrestRMS(dataCurrent, arrCrests[0, 0] - 0.2 / dFrequency, Double.MaxValue, WavFindDirection.Next);
+        double dI3CrestRMS = double.NaN;
+        if (a3CrestRMS.Exec() == WavCalcResult.OK && a3CrestRMS.Result(ref dI3CrestRMS) == WavCalcResult.OK)
+          SetDoubleTotextBox(txtIRMS3Crest, dI3CrestRMS, 6, dataCurrent.YUnit);
+        WavSTLTrueRMS aTrueRMS = new WavSTLTrueRMS(dataCurrent, dCalcStart, dCurrentEnd, dFrequency, WavFindDirection.Next);
+        double dITrueRMS = double.NaN;
+        if (aTrueRMS.Exec() == WavCalcResult.OK && aTrueRMS.Result(ref dITrueRMS) == WavCalcResult.OK)
+          SetDoubleTotextBox(txtITrueRMS, dITrueRMS, 6, dataCurrent.YUnit);
+      }
+      finally
+      {
+        Cursor.Current = Cursors.Default;
+      }
+    }
+
+    /// <summary>
+    /// Asymmetry of the two crests after cursor 1 (when it is used as start) or after the start of
+    /// the current.
+    /// </summary>
+    private void button1_Click(object sender, System.EventArgs e)
+    {
+      double dFrequency = GetSymmetricalFrequency();
+
+      Cursor.Current = Cursors.WaitCursor;
+      try
+      {
+        ClearOutputValues();
+
+        IDataSrc dataCurrent, dataVoltage;
+        if (!GetSignals(out dataCurrent, out dataVoltage))
+          return;
+
+        double dStart;
+        if (chkUseCursor1AsStart.Checked)
+        {
+          dStart = PowerFactorDisplay.pDisplay.TimeDisplay.Cursors[1].time;
+        }
+        else
+        {
+          WavSTLSignalStartEnd aStart = new WavSTLSignalStartEnd(dataCurrent, Double.MinValue, Double.MaxValue, dFrequency, true);
+          aStart.Exec();
+          aStart.Result(out dStart);
+          SetDoubleTotextBox(edtStartofCurrent, dStart, 8, "s");
+        }
+
+        WavSTLCrests aCrests = new WavSTLCrests(dataCurrent, dStart, Double.MaxValue);
+        object oCrests;
+        double[,] arrCrests = null;
+        if (!double.IsNaN(dStart) && aCrests.Exec() == WavCalcResult.OK && aCrests.Result(out oCrests) == WavCalcResult.OK)
+          arrCrests = oCrests as double[,];
+        if (arrCrests == null || arrCrests.GetLength(1) < 2)
+        {
+          MessageBox.Show(this, "Can not find two crests after the start", "Asymmetry");
+          return;
+        }
+        SetDoubleTotextBox(edtFirstCrestCurrent, arrCrests[0, 0], 8, "s");
+        SetDoubleTotextBox(edtFirstCrestCurrentValue, arrCrests[1, 0], 6, dataCurrent.YUnit);
+        SetDoubleTotextBox(edtSecondCrestCurrent, arrCrests[0, 1], 8, "s");
+        SetDoubleTotextBox(edtSecondCrestCurrentValue, arrCrests[1, 1], 6, dataCurrent.YUnit);
+        SetDoubleTotextBox(edtAsymmetry, Tests.GetAsymmetry(arrCrests[1, 0], arrCrests[1, 1]), 6, "");
+      }
+      finally
+      {
+        Cursor.Current = Cursors.Default;
+      }
+    }
+
     private void btnCrestPosCheck_Click(object sender, System.EventArgs e)
     {
       double dFrequency = m_dFrequency;

@@ -3,7 +3,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using PJ.ArrangementManager;
 using Perception.Common;
 
 #endregion // Using directives
@@ -119,6 +118,55 @@ namespace Perception.Sheets.STLVerification
             {
                 (PowerFactorDisplay.pDisplay.TimeDisplay.Cursors[2]).time = dTimepos;
                 (PowerFactorDisplay.pDisplay.TimeDisplay.Cursors).ActiveIndex = 2;
+            }
+        }
+
+        private void btnFirstCrestCurrentCursor1_Click(object sender, System.EventArgs e)
+        {
+            SetCursorFromTextBox(this.edtFirstCrestCurrent, 1);
+        }
+
+        private void btnFirstCrestCurrentCursor2_Click(object sender, System.EventArgs e)
+        {
+            SetCursorFromTextBox(this.edtFirstCrestCurrent, 2);
+        }
+
+        private void btnSecondCrestCurrentCursor1_Click(object sender, System.EventArgs e)
+        {
+            SetCursorFromTextBox(this.edtSecondCrestCurrent, 1);
+        }
+
+        private void btnSecondCrestCurrentCursor2_Click(object sender, System.EventArgs e)
+        {
+            SetCursorFromTextBox(this.edtSecondCrestCurrent, 2);
+        }
+
+        private void btnLastVoltageZeroCursor1_Click(object sender, System.EventArgs e)
+        {
+            SetCursorFromTextBox(this.edtLastVoltageZero, 1);
+        }
+
+        private void btnLastVoltageZeroCursor2_Click(object sender, System.EventArgs e)
+        {
+            SetCursorFromTextBox(this.edtLastVoltageZero, 2);
+        }
+
+        private void btnSecondLastVoltageZeroCursor1_Click(object sender, System.EventArgs e)
+        {
+            SetCursorFromTextBox(this.edtSecondLastVoltageZero, 1);
+        }
+
+        /// <summary>
+        /// Moves cursor nCursor to the time in the box and makes it the active cursor. A box
+        /// without a valid time leaves the cursor where it is.
+        /// </summary>
+        private void SetCursorFromTextBox(System.Windows.Forms.TextBox aTextBox, int nCursor)
+        {
+            double dTimepos = GetTextBoxDouble(aTextBox);
+            if (!double.IsNaN(dTimepos))
+            {
+                (PowerFactorDisplay.pDisplay.TimeDisplay.Cursors[nCursor]).time = dTimepos;
+                (PowerFactorDisplay.pDisplay.TimeDisplay.Cursors).ActiveIndex = nCursor;
             }
         }
 
@@ -665,8 +713,8 @@ namespace Perception.Sheets.STLVerification
             Formulas.Formulas[nIndex].Expression = "";
 			Formulas.Formulas[nIndex].Units = " ";
 
-			AddTimingSignal(Formulas, 70);
-			AddAsymmetricalCalcuations(Formulas, 99);
+			AddTimingSignal(Formulas, 73);
+			AddAsymmetricalCalcuations(Formulas, 102);
 		}
 	}
 }

@@ -4,12 +4,9 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 // Chart support
-using ILOSupport;
-using Perception.KeyFunctions;
 using Perception.Common;
 using System.Drawing;
 using System.Drawing.Imaging;
-using Reporting;
 using Perception.Interfaces;
 using Perception.Components;
 using Perception.WavCalc;
@@ -17,18 +14,14 @@ using Perception.WavCalc.STL;
 using Perception.NavigatorTrees;
 using Perception.FormulaDatabase;
 using Perception.UserVariables;
-using Perception.WavCalc.WITS;
-using Perception.Sheets.WITS;
-using Perception.Interops;
 
-using iLOUSERTEMPLATELib;
 #if PERCEPTION_DLL
 using MeasurementInterfaces;
 using ProgressMonitorLib;
 #endif
 
 namespace Perception.Sheets.STLVerification {
-	public partial class PowerFactorPage : Perception.Sheets.BaseEntry {
+	public partial class PowerFactorPage : BaseEntry {
 
 		#region Helper functions to insert power factor formulas into the formula database
 
@@ -364,7 +357,7 @@ namespace Perception.Sheets.STLVerification {
 			PowerFactorTable.TableColumnCount = 7;
 
 			// Add the variables of the first table, the signal
-			string[] aSymmetricalLabels = new string[] { "SignalStart", "SignalEnd", "Frequency", "XStartVal", "XEndVal", "SkippedZeroCrossings", "SymmetricalPF1", "SymmetricalPF2", "Asymmetry", "PF_Frequency", "PF_Crest1", "PF_Crest2" };
+			string[] aSymmetricalLabels = new string[] { "I1_StartCurrent", "I1_EndCurrent", "F1", "I1_NewStartCalculations", "I1_StartCalculations", "SkippedZeroCrossings", "I1_PowerFactor", "PowerFactor_timing", "I1_Asymmetry", "I1_F", "I1_PF_Crest1", "I1_PF_Crest2" };
 
 			for ( int i = 0; i < aSymmetricalLabels.Length; i++) {
 				PowerFactorTable.UserTable.Columns[1].Cells[i+1].OriginalText = "{" + string.Format("Formula.{0}!Name",aSymmetricalLabels[i])	+ "}";

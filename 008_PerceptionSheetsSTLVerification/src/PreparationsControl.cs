@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using Perception.UserKeys;
 using Perception.Common;
 using Perception.ILO.Engine;
+using Perception.Controls;
 
 namespace Perception.Sheets.STLVerification
 {

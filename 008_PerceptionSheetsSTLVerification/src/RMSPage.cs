@@ -5,18 +5,18 @@ using System.Windows.Forms;
 using RecordingInterface;
 using TimeView;
 using Perception.Components;
-using Perception.Core;
 using Perception.Core.Conversion;
 using Perception.WavCalc;
 using Perception.WavCalc.STL;
 using Perception.FormulaDatabase;
+using Perception.Controls;
 
 namespace Perception.Sheets.STLVerification
 {
 	/// <summary>
 	/// Sheet page with the STL RMS functions.
 	/// </summary>
-	public class RMSPage : Perception.Components.BaseEntry
+	public class RMSPage : BaseEntry
 	{
 		double m_dNext3CrestRMS;
 		double m_dPrev3CrestRMS;
@@ -277,8 +277,8 @@ namespace Perception.Sheets.STLVerification
 			FormulaDB aFormulaDB = FormulaDB.Instance;
 
 			aFormulaDB.Formulas.Clear();
-			if (aFormulaDB.Formulas.Count < 30)
-				aFormulaDB.Formulas.Insert(aFormulaDB.Formulas.Count, 30);
+			if (aFormulaDB.Formulas.Count < 32)
+				aFormulaDB.Formulas.Insert(aFormulaDB.Formulas.Count, 32);
 
 			LoadData();
 
@@ -1255,7 +1255,7 @@ namespace Perception.Sheets.STLVerification
 			this.splitContainer1 = new System.Windows.Forms.SplitContainer();
 			this.splitContainer2 = new System.Windows.Forms.SplitContainer();
 			this.panel2 = new System.Windows.Forms.Panel();
-			this.RMSDisplay = new Perception.Sheets.STLVerification.PerceptionDisplay();
+			this.RMSDisplay = new Perception.Controls.PerceptionDisplay();
 			this.pnlTitle = new System.Windows.Forms.Panel();
 			this.lblTitle = new System.Windows.Forms.Label();
 			this.tabControlTDG = new System.Windows.Forms.TabControl();

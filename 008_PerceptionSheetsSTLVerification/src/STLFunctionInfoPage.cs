@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using Perception.FormulaDatabase.Functions;
-using Perception.WavCalc.STLVerification;
 
 namespace Perception.Sheets.STLVerification
 {

@@ -387,14 +387,14 @@ namespace Perception.Sheets.STLVerification
                 // initialized state.
                 SelectMenuUserControl(MEN_ID_INTRO);
 
-                this.InitializeState = Perception.Components.InitializeState.Success;
+                this.InitializeState = Perception.Sheets.InitializeState.Success;
                 return InitializeState;
             }
             catch (System.Exception exception)
             {
             }
             // Reached only when an exception was caught above.
-            return Perception.Components.InitializeState.Failed;
+            return Perception.Sheets.InitializeState.Failed;
         }
 
         /// <summary>

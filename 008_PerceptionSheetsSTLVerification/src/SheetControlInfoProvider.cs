@@ -1,5 +1,4 @@
 using System.Drawing;
-using Perception.DocumentArchitecture;
 
 namespace Perception.Sheets.STLVerification
 {

@@ -5,6 +5,7 @@ using System.Resources;
 using Perception.Core.Conversion;
 using Perception.Components;
 using Perception.FormulaDatabase;
+using Perception.Controls;
 
 namespace Perception.Sheets.STLVerification
 {
@@ -2618,6 +2619,16 @@ namespace Perception.Sheets.STLVerification
 			this.tabPage5.ResumeLayout(false);
 			this.ResumeLayout(false);
 
+		}
+
+		/// <summary>
+		/// The 1-based columns of the results table.
+		/// </summary>
+		private enum TableColumns
+		{
+			Name = 1,
+			Value = 2,
+			Units = 3
 		}
 	}
 }

@@ -180,7 +180,7 @@ namespace Perception.Sheets.STLVerification
         /// <param name="dCrestA">first crest</param>
         /// <param name="dCrestB">second crest</param>
         /// <returns>asymmetry in %</returns>
-        private double GetAsymmetry(double dCrestA, double dCrestB)
+        internal static double GetAsymmetry(double dCrestA, double dCrestB)
         {
             // Guards the divisions below. A zero crest reports 0% instead of dividing by zero.
             if (dCrestA == 0 || dCrestB == 0)
@@ -334,15 +334,18 @@ namespace Perception.Sheets.STLVerification
             }
         }
 
-        internal void ExportToExcell(string cSheetName)
+        internal bool ExportToExcell(string cSheetName)
         {
             ExcelController ExcelOutput = new ExcelController();
 
-            // Failures while starting the spreadsheet or adding the sheet are swallowed, and the
-            // writing below still runs.
+            // Without the spreadsheet program nothing is written and false is returned. Failures
+            // while adding the sheet are swallowed, and the writing below still runs.
             try
             {
-                ExcelOutput.StartExcel();
+                if (!ExcelOutput.StartExcel())
+                {
+                    return false;
+                }
                 if (ExcelOutput.GetSheet(cSheetName) == false)
                 {
                     ExcelOutput.AddSheet(cSheetName);
@@ -390,6 +393,7 @@ namespace Perception.Sheets.STLVerification
 
             ExcelOutput.ReleaseExcel();
             ExcelOutput = null;
+            return true;
         }
         /// <summary>
         /// Dispose(false) does nothing, so pool entries are withdrawn only by an explicit Dispose.

@@ -3,9 +3,7 @@ using System.Windows.Forms;
 
 using Perception.Common;
 using Perception.Controls;
-using Perception.Controls.TimeDisplayInterop;
 using Perception.FormulaDatabase;
-using Perception.FormulaDatabase.FunctionSupport;
 
 using RecordingInterface;
 using UserVariables;
@@ -161,7 +159,7 @@ namespace Perception.Sheets.STLVerification
             this.tabPage1 = new System.Windows.Forms.TabPage();
             this.richTextBox1 = new System.Windows.Forms.RichTextBox();
             this.tabPageTDGInit = new System.Windows.Forms.TabPage();
-            this.preparationsControl1 = new Perception.Sheets.PreparationsControl();
+            this.preparationsControl1 = new PreparationsControl();
             this.tabPage2 = new System.Windows.Forms.TabPage();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
@@ -293,7 +291,7 @@ namespace Perception.Sheets.STLVerification
             this.DisplayZENLELIXDemo.SingleView = false;
             this.DisplayZENLELIXDemo.Size = new System.Drawing.Size(1340, 627);
             this.DisplayZENLELIXDemo.TabIndex = 0;
-            this.DisplayZENLELIXDemo.UserName = "ZENLELIX Demo Display";
+            this.DisplayZENLELIXDemo.UserName = "ZENLELIX_Demo_Display";
             // 
             // pnlTitle
             // 
@@ -795,7 +793,8 @@ namespace Perception.Sheets.STLVerification
                 IDataSrc SelectedSignal = GetDataSrcActiveTrace(this.DisplayZENLELIXDemo);
 
                 // Each run replaces m_Test, so the list, the exports and the markers all use the
-                // latest detection.
+                // latest detection. The previous run's pool entries are withdrawn first.
+                m_Test?.Dispose();
                 m_Test = new Tests(SelectedSignal);
 
                 // A NaN from the text box falls back to 50 Hz, and the box is rewritten to show
@@ -925,7 +924,12 @@ namespace Perception.Sheets.STLVerification
             // "Perception - Crests" has no dot, so it passes through unchanged.
             DestinationFile = RemoveFileExtension(DestinationFile);
 
-            m_Test.ExportToExcell(DestinationFile);
+            if (!m_Test.ExportToExcell(DestinationFile))
+            {
+                Cursor = Cursors.Default;
+                PerceptionMessageBox.Show(this, "The spreadsheet program could not be started, so the crests were not exported.", "Export to Excel", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
 
             Cursor = Cursors.Default;
         }
@@ -1105,12 +1109,12 @@ namespace Perception.Sheets.STLVerification
 
       private bool SetTraceMarker(DTrace aTrace, DisplayModeType aDispModeType)
       {
-          DisplayMarker displayMarker = aTrace.DisplayMarkers.AddMarker(aDispModeType);
-          displayMarker.DrawingType = MarkerDrawingType.LineLabelMarkerType;
-
           double t = GetSelectedCrestPosition();
           if (Double.IsNaN(t))
               return false;
+
+          DisplayMarker displayMarker = aTrace.DisplayMarkers.AddMarker(aDispModeType);
+          displayMarker.DrawingType = MarkerDrawingType.LineLabelMarkerType;
 
           displayMarker.MarkerStartSourceX    = t;
           // A null value is plotted at y = 0. A non-null value must be a boxed double for the cast
