@@ -72,6 +72,7 @@ namespace Perception.Host
             BuildSheetsMenu();
             m_Menu.Items.AddRange(new ToolStripItem[] { file, m_EditMenu, m_SheetsMenu });
             m_Menu.MenuActivate += (s, e) => UpdateActiveMenuItems();
+            m_Menu.LayoutStyle = ToolStripLayoutStyle.Flow; // many borrowed items wrap instead of being cut off
 
             m_PoolList.MouseDown += (s, e) => m_DragStart = e.Location;
             m_PoolList.MouseMove += PoolList_MouseMove;
@@ -226,6 +227,7 @@ namespace Perception.Host
                 if (item == null) continue;
                 ToolStrip owner = item.Owner;
                 m_Moved.Add(Tuple.Create(item, owner, owner != null ? owner.Items.IndexOf(item) : -1));
+                owner?.Items.Remove(item); // under Mono, Add alone leaves the item in its old strip too
                 target.Items.Add(item);
             }
         }
