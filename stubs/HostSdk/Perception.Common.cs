@@ -23,6 +23,15 @@ namespace Perception.Common.Helpers
 
 namespace Perception.Common
 {
+    public static class Tools
+    {
+        /// <summary>The resource text in the invariant culture (the host logs it untranslated).</summary>
+        public static string GetInvariantResourceString(System.Resources.ResourceManager resources, string name)
+        {
+            return resources.GetString(name, System.Globalization.CultureInfo.InvariantCulture);
+        }
+    }
+
     /// <summary>The program object of the running host, set by the host before it creates sheets.</summary>
     public static class ProgramProvider
     {

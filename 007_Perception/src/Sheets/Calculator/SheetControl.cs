@@ -16,6 +16,7 @@ using Perception.Common;
 using Perception.Common.EventArgs;
 using Perception.Sheets.Calculator.Properties;
 using TimeView;
+using Perception.ZENLELIX.LogFile2Table;
 
 #endregion
 
@@ -262,7 +263,7 @@ namespace Perception.Sheets.Calculator
         /// <returns>Returns InitializeState.Initialized if the control
         /// is successfully initialized, else
         /// it will return InitializeState.Failed</returns>
-        public Perception.InitializeState Initialize(IProgram iProgram)
+        public InitializeState Initialize(IProgram iProgram)
         {
             // The table is given a name that is unique within the component manager before it is
             // added, because several calculator sheets can exist at once. A display created before
@@ -781,26 +782,27 @@ namespace Perception.Sheets.Calculator
 
         /// <summary>
         /// Updates the delimiters of the calculation interval according to the
-        /// calcIntervalType; NoCalcInterval resets them to the default range
+        /// calcIntervalType; CompleteRecording resets them to the default range
         ///</summary>
         private void UpdateCalculatorTable()
         {
-            // NoCalcInterval opens the interval to the full double range. The display and cursor
-            // modes take their bounds from the display named in CalcIntervalDisplayName2. Any
-            // other interval type leaves the bounds unchanged.
+            // CompleteRecording opens the interval to the full double range. The display mode takes
+            // its bounds from the display named in CalcIntervalDisplayName1, the cursor mode from
+            // the one in CalcIntervalDisplayName2. Any other interval type leaves the bounds
+            // unchanged.
             switch (calculatorTable1.CalcGridManager.CalcIntervalType)
             {
-                case calcIntervalType.NoCalcInterval:
+                case calcIntervalType.CompleteRecording:
                     calculatorTable1.CalcGridManager.StartTime = double.MinValue;
                     calculatorTable1.CalcGridManager.EndTime = double.MaxValue;
                     break;
-                case calcIntervalType.DisplayRange:
+                case calcIntervalType.Displayed:
                 {
-                    string varDisplayName = calculatorTable1.CalcGridManager.CalcIntervalDisplayName2;
+                    string varDisplayName = calculatorTable1.CalcGridManager.CalcIntervalDisplayName1;
                     calculatorTable1.CalcGridManager.UpdateStartEndPoolVariablesDisplayed(varDisplayName);
                 }
                 break;
-                case calcIntervalType.CursorRange:
+                case calcIntervalType.BetweenCursors:
                     {
                         string varDisplayName = calculatorTable1.CalcGridManager.CalcIntervalDisplayName2;
                         calculatorTable1.CalcGridManager.UpdateStartEndPoolVariablesBetweenCursors(varDisplayName);
