@@ -131,6 +131,8 @@ namespace Perception.Host
                     m_SheetsMenu.DropDownItems.Add(name, null, (s, e) => OpenComponent(type));
                 }
             }
+            m_SheetsMenu.DropDownItems.Add(new ToolStripSeparator());
+            m_SheetsMenu.DropDownItems.Add("&Auto configure", null, (s, e) => (ActiveItem as ISheet)?.AutoConfig());
         }
 
         public ISheet OpenSheet(Type type)

@@ -3,7 +3,8 @@
 // its helpers (Perception.UserKeys.DisplayHelper) and the wrapping control
 // (Perception.Controls.PerceptionDisplay). Pages, panes, traces, cursors and markers hold their
 // state for real; the drawing is a plain plot of the first page's traces with the cursors, and a
-// left click sets cursor 1, a right click cursor 2. Collections are 1-based.
+// left click sets cursor 1, a right click cursor 2. Collections are 1-based. The display publishes
+// its shown time range and cursor times as pool numbers (Display.<name>.View.StartTime, ...).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -370,8 +371,11 @@ namespace TimeView
     /// <summary>The shown time range (double.NaN: the traces' whole range).</summary>
     public class DTimeController
     {
-        public double StartTime { get; set; } = double.NaN;
-        public double EndTime { get; set; } = double.NaN;
+        internal Action Changed;
+        private double m_dStart = double.NaN, m_dEnd = double.NaN;
+
+        public double StartTime { get { return m_dStart; } set { m_dStart = value; Changed?.Invoke(); } }
+        public double EndTime { get { return m_dEnd; } set { m_dEnd = value; Changed?.Invoke(); } }
     }
 }
 
@@ -398,6 +402,7 @@ namespace TimeView
             ActiveTraceChanged = activeTraceChanged;
             Cursors = new DCursors(refresh);
             CtlLayout = new DLayout(this);
+            TimeController.Changed = refresh;
         }
 
         internal Action ActiveTraceChanged;
@@ -459,7 +464,7 @@ namespace Perception.Components
 
         public Display()
         {
-            TimeDisplay = new DTimeDisplay(Invalidate, () => ActiveTraceChanged?.Invoke(this, EventArgs.Empty));
+            TimeDisplay = new DTimeDisplay(() => { PublishPoolValues(); Invalidate(); }, () => ActiveTraceChanged?.Invoke(this, EventArgs.Empty));
             SetStyle(ControlStyles.Selectable | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);
             BackColor = Color.Black;
             TabStop = true;
@@ -478,7 +483,49 @@ namespace Perception.Components
         public string UserName
         {
             get { return m_strUserName; }
-            set { m_strUserName = value ?? ""; UserNameChanged?.Invoke(this, EventArgs.Empty); }
+            set { m_strUserName = value ?? ""; PublishPoolValues(); UserNameChanged?.Invoke(this, EventArgs.Empty); }
+        }
+
+        private static readonly string[] PoolValueNames = { "View.StartTime", "View.EndTime", "Cursor1.XPosition", "Cursor2.XPosition" };
+        private Perception.UserVariables.NumericalDataSource[] m_PoolValues;
+        private string m_strPoolPrefix;
+
+        /// <summary>
+        /// Publishes the shown time range and the cursor times as pool numbers
+        /// Display.&lt;UserName, spaces as _&gt;.View.StartTime, .View.EndTime, .Cursor1.XPosition and
+        /// .Cursor2.XPosition; a value is set (raising DataChanged) only when it changes.
+        /// </summary>
+        private void PublishPoolValues()
+        {
+            string prefix = "Display." + m_strUserName.Replace(' ', '_') + ".";
+            if (prefix != m_strPoolPrefix)
+            {
+                RemovePoolValues();
+                if (m_strUserName.Length == 0) return;
+                m_strPoolPrefix = prefix;
+                m_PoolValues = PoolValueNames.Select(n => Perception.UserVariables.UserDataSources.Instance.CreateNumber(prefix + n, n)).ToArray();
+                foreach (var v in m_PoolValues) v.Units = "s";
+            }
+            if (m_PoolValues == null) return;
+            double t0, t1;
+            if (!TimeRange(out t0, out t1)) t0 = t1 = double.NaN;
+            double[] values = { t0, t1, TimeDisplay.Cursors[1].time, TimeDisplay.Cursors[2].time };
+            for (int i = 0; i < values.Length; i++)
+                if (!m_PoolValues[i].Value.Equals(values[i])) m_PoolValues[i].Value = values[i];
+        }
+
+        private void RemovePoolValues()
+        {
+            if (m_PoolValues != null)
+                foreach (var v in m_PoolValues) Perception.UserVariables.UserDataSources.Instance.RemoveDatasource(v);
+            m_PoolValues = null;
+            m_strPoolPrefix = null;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) RemovePoolValues();
+            base.Dispose(disposing);
         }
 
         public bool IsActive { get; set; }

@@ -1,0 +1,139 @@
+// Helpers of the calculator tests: the sample recording opened as Host.exe opens it, a Usertable
+// sheet created and initialized as Host.exe does, waiting for calculated cells, and modal dialogs
+// driven by a timer.
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DataSrcManager;
+using Perception.CalculatorTable;
+using Perception.Common;
+using Perception.ILO.Engine;
+using Perception.Sheets.Calculator;
+using Perception.Tests;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Perception.Calculator.Tests
+{
+    static class Fx
+    {
+        internal const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+        public static string Root
+        {
+            get
+            {
+                string d = AppDomain.CurrentDomain.BaseDirectory;
+                while (!File.Exists(Path.Combine(d, "Perception.sln"))) d = Path.GetDirectoryName(d);
+                return d;
+            }
+        }
+
+        public static string Sample => Path.Combine(Root, "stubs", "Host", "samples", "calculator.csv");
+
+        /// <summary>A new program set as the host's, with the sample recording (re)opened into the pool.</summary>
+        public static HostProgram Open()
+        {
+            var program = new HostProgram();
+            ProgramProvider.Program = program;
+            Assert.True(RecordingManagerFactory.Create().OpenRecordings.OpenRecording(Sample, "", out _));
+            return program;
+        }
+
+        /// <summary>Creates a Usertable sheet as Host.exe does (new, SheetManager, Initialize) in a shown form.</summary>
+        public static SheetControl NewSheet(HostProgram program, Form form, SheetControl sheet = null)
+        {
+            sheet = sheet ?? new SheetControl();
+            program.SheetManager.Add(sheet);
+            sheet.Initialize(program);
+            sheet.Dock = DockStyle.Fill;
+            form.Controls.Add(sheet);
+            form.Show();
+            return sheet;
+        }
+
+        /// <summary>Runs the job on a new, auto-configured sheet of a new program on an STA thread.</summary>
+        public static void Sheet(Action<SheetControl, HostProgram> job, bool autoConfig = true)
+        {
+            Sta.Run(() =>
+            {
+                HostProgram program = Open();
+                using (var form = new Form { Width = 1000, Height = 500 })
+                {
+                    SheetControl sheet = NewSheet(program, form);
+                    if (autoConfig) sheet.AutoConfig();
+                    job(sheet, program);
+                }
+            });
+        }
+
+        public static CalculatorTable.CalculatorTable Table(SheetControl s) => s.calculatorTable1;
+
+        public static CalcRow Row(CalculatorTable.CalculatorTable t, string channel) => t.CalcGridManager.GridRow.First(r => r.RowHeader == channel);
+
+        /// <summary>Waits up to 10 s until the cell's value is within 2 % (or abs) of expected; asserts it.</summary>
+        public static void Near(CalculatorTable.CalculatorTable t, string channel, colType col, double expected, double abs = 0)
+        {
+            double tol = Math.Max(abs, Math.Abs(expected) * 0.02);
+            Func<double> v = () => Row(t, channel).GetCell(col).Value;
+            Sta.PumpUntil(() => Math.Abs(v() - expected) <= tol && Row(t, channel).GetCell(col).CellStatus == cellstatus.valid);
+            Assert.True(Math.Abs(v() - expected) <= tol, channel + " " + col + ": " + v() + " expected " + expected);
+        }
+
+        /// <summary>Waits until no row is dirty and no calculation runs, then a little longer.</summary>
+        public static void Settle(CalculatorTable.CalculatorTable t)
+        {
+            Sta.Pump(200);
+            Sta.PumpUntil(() => t.CalcGridManager.GridRow.All(r => !r.IsDirty) && !t.CalcGridManager.IsCalculating);
+            Sta.Pump(300);
+        }
+
+        /// <summary>The grid's texts (row-major, header row first).</summary>
+        public static string[][] Texts(CalculatorTable.CalculatorTable t)
+        {
+            var u = t.UserTable;
+            return Enumerable.Range(1, u.RowCount).Select(r => Enumerable.Range(1, u.ColumnCount).Select(c => u.Rows[r].Cells[c].OriginalText).ToArray()).ToArray();
+        }
+
+        /// <summary>The item of that name among the sheet's dynamic menu items (and their drop-downs).</summary>
+        public static ToolStripItem Item(SheetControl s, string name)
+        {
+            return s.GetDynamicMenu().First(i => i.Name == name);
+        }
+
+        public static T Ctl<T>(Control root, string name) where T : Control => (T)root.Controls.Find(name, true).First();
+
+        /// <summary>Runs open(), which shows a modal form of type F, and handles that form with drive.</summary>
+        public static void Modal<F>(Action<F> drive, Action open) where F : Form
+        {
+            bool seen = false;
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                F d = Application.OpenForms.OfType<F>().FirstOrDefault(f => f.Visible);
+                if (d == null) return;
+                timer.Stop();
+                seen = true;
+                drive(d);
+            };
+            timer.Start();
+            open();
+            timer.Dispose();
+            Assert.True(seen, typeof(F).Name + " was not shown");
+        }
+
+        /// <summary>The pool value of that entry, or null.</summary>
+        public static object Pool(string name)
+        {
+            PoolEntries pool = new DataManager().PoolEntries;
+            return pool.EntryExists(name) ? pool[name].DataSource?.Value : null;
+        }
+
+        public static object Call(object o, string method, params object[] args) => o.GetType().GetMethod(method, Any).Invoke(o, args);
+
+        public static object Field(object o, string name) => o.GetType().GetField(name, Any).GetValue(o);
+    }
+}
