@@ -221,6 +221,7 @@ namespace Perception.ZENLELIX.XYDisplay
                 {
                     pdHigh = (1.1) * pdHigh;
                     pdLow = (0.9) * pdHigh;
+                    if (pdLow > pdHigh) swap(ref pdLow, ref pdHigh);
                     return true;
                 }
             }

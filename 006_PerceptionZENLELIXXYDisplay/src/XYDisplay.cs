@@ -1112,7 +1112,7 @@ namespace Perception.ZENLELIX.XYDisplay
                 WavFastMinMax minMax = new WavFastMinMax(m_XDS, rangeStart, rangeEnd);
                 if (minMax.Exec() == WavCalcResult.WCR_SUCCEEDED)
                 {
-                    minMax.Result(ref start, ref end);
+                    minMax.Result(out start, out end);
 
                     if (XAxisLogScale)
                     {
@@ -1128,7 +1128,7 @@ namespace Perception.ZENLELIX.XYDisplay
 
                     double sm = start;
                     double lm = end;
-                    if (Perception.WavCalc.Scaling.NormalizeRange(ref sm, ref lm))
+                    if (Scaling.NormalizeRange(ref sm, ref lm))
                     {
                         start = sm;
                         end = lm; 
@@ -1183,7 +1183,7 @@ namespace Perception.ZENLELIX.XYDisplay
                 WavFastMinMax minMax = new WavFastMinMax(m_YDS, start, end);
                 if (minMax.Exec() == WavCalcResult.WCR_SUCCEEDED)
                 {
-                    minMax.Result(ref from, ref to);
+                    minMax.Result(out from, out to);
 
                     // On a log axis the limits are rounded out to whole decades and each decade is
                     // one main division; e.g. values 0.03 to 450 give 0.01 to 1000 with 5
@@ -1232,6 +1232,7 @@ namespace Perception.ZENLELIX.XYDisplay
                         {
                             from = sm;
                             to = lm;
+                            this.YLinMainDivisions = divs;
                         }
                     }
 

@@ -200,7 +200,7 @@ namespace Perception.ZENLELIX.XYDisplay
             this.xyDisplay.CurrentIndex = 0;
             this.xyDisplay.CursorValueLabelColor = System.Drawing.Color.Yellow;
             this.xyDisplay.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.xyDisplay.DotShape = NEWXYGRAPHLib.XYGraphControl.dotShape.Dot;
+            this.xyDisplay.DotShape = XYGraphControl.dotShape.Dot;
             this.xyDisplay.DotShapeExtraTraces = 20;
             this.xyDisplay.EndTime = 10000;
             this.xyDisplay.EnvelopeColor = System.Drawing.Color.Yellow;
@@ -262,7 +262,7 @@ namespace Perception.ZENLELIX.XYDisplay
             this.xyDisplay.YLinMainDivisions = 5;
             this.xyDisplay.YLinSubDivisions = 4;
             this.xyDisplay.YValue = 0F;
-            this.xyDisplay.OnCursorValueChanged += new NEWXYGRAPHLib.CursorValueChangedEventHandler(this.xyDisplay_OnCursorValueChanged);
+            this.xyDisplay.OnCursorValueChanged += new CursorValueChangedEventHandler(this.xyDisplay_OnCursorValueChanged);
             // 
             // toolStrip1
             // 

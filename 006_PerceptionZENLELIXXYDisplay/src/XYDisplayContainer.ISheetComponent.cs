@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Perception.Components;
 using Perception.Common;
 using Perception.Interfaces;
-using NEWXYGRAPHLib;
 
 namespace Perception.ZENLELIX.XYDisplay
 {

@@ -5,7 +5,6 @@ using System.Drawing.Printing;
 using System.Drawing;
 using Perception.Common.Office_Controllers;
 using Perception.Common;
-using NEWXYGRAPHLib;
 using Perception.ZENLELIX.XYDisplay.Properties;
 
 namespace Perception.ZENLELIX.XYDisplay
@@ -279,7 +278,7 @@ namespace Perception.ZENLELIX.XYDisplay
                 }
                 if (name == this.YDataSourceName)
                 {
-                    this.YDataSourceName = name;
+                    this.YDataSourceName = ""; this.YDataSourceName = name;
                     nAssignments++;
                 }
                 if (nAssignments >= 2)

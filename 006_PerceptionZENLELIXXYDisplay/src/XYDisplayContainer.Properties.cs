@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing.Design;
-using NEWXYGRAPHLib;
 using Perception.Interfaces;
 using Perception.Components;
 

@@ -15,7 +15,6 @@ using Perception.Common.Office_Controllers;
 using Perception.Controls.Extended_Controls;
 using Perception.Common;
 using Perception.Core;
-using NEWXYGRAPHLib;
 using Perception.ZENLELIX.XYDisplay.Properties;
 
 namespace Perception.ZENLELIX.XYDisplay
@@ -32,6 +31,7 @@ namespace Perception.ZENLELIX.XYDisplay
         private bool m_bShowControlBar = true;
         private Parser m_HeaderParser = null;
         private bool m_bShowCursorValue = false;
+        private bool m_bShowName = true;
 
         public ToolStripItem[] GetDynamicMenu()
         {
@@ -483,10 +483,11 @@ namespace Perception.ZENLELIX.XYDisplay
         {
             get
             {
-                return this.pnlSidebar.Visible;
+                return this.m_bShowName;
             }
             set
             {
+                this.m_bShowName = value;
                 this.pnlSidebar.Visible = value;
                 this.xyDisplay.RefreshDrawing();
             }

@@ -742,7 +742,7 @@ namespace Perception.ZENLELIX.XYDisplay
 		private void ShowProperties()
 		{
 			string strPlaceHolder = String.Empty;
-			int	position = Parser.GetPlaceHolder(txtHeaderText, ref strPlaceHolder);
+			int	position = Perception.Common.Parser.GetPlaceHolder(txtHeaderText, ref strPlaceHolder);
 
 			using (DataSourceSetupForm setupForm = new DataSourceSetupForm())
 			{

@@ -23,6 +23,7 @@ namespace Perception.Host
         {
             { "Perception.TriggerTableEx.TriggerTableEx", "Trigger Table (TriggerTableEx)" },
             { "Perception.Components.Display", "Time display" },
+            { "Perception.ZENLELIX.XYDisplay.XYDisplayContainer", "XY Display" },
         };
 
         private const string WorkbenchEntry = "Host.Workbench";
@@ -389,6 +390,9 @@ namespace Perception.Host
                     info.AddValue(s.Names[i], s.Values[i], s.Values[i]?.GetType() ?? typeof(object));
                 ConstructorInfo ctor = type.GetConstructor(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(SerializationInfo), typeof(StreamingContext) }, null);
                 object item = ctor != null ? ctor.Invoke(new object[] { info, context }) : Activator.CreateInstance(type);
+                // Without a deserialization constructor a component takes back its one saved XML setup string.
+                MethodInfo setup = ctor == null ? type.GetMethod("SetXmlSetupString", new[] { typeof(string) }) : null;
+                if (setup != null && s.Values.Length == 1 && s.Values[0] is string xml) setup.Invoke(item, new object[] { xml });
                 if (item is ISheet sheet) m_Program.SheetManager.Add(sheet);
                 if (item is ISheetComponent component) m_Program.ComponentManager.Add(component);
                 items.Add(item);

@@ -5,3 +5,5 @@ namespace Perception.Library { internal static class NamespaceAnchor { } }
 namespace Perception.Components.Dialog.SetupForms { internal static class NamespaceAnchor { } }
 
 namespace SrvIfcWrapper { internal static class NamespaceAnchor { } }
+
+namespace Perception.Interops { internal static class NamespaceAnchor { } }

@@ -1,5 +1,6 @@
-// Stand-in for the host's SDK: common helpers (Perception.Common): the program provider, a colour helper and the
-// format in which pool names are dragged from the host's data list onto sheets and components.
+// Stand-in for the host's SDK: common helpers (Perception.Common): the program provider, a colour helper, the
+// format in which pool names are dragged from the host's data list onto sheets and components,
+// and the garbage-collection helper.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -51,6 +52,16 @@ namespace Perception.Common
             if (string.IsNullOrEmpty(text)) return false;
             names.AddRange(text.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries));
             return true;
+        }
+    }
+
+    /// <summary>Forces a garbage collection, as the host does after releasing data sources.</summary>
+    public static class GCSupport
+    {
+        public static void CollectNow()
+        {
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
         }
     }
 }

@@ -1,0 +1,237 @@
+// Stand-in for the host's SDK: the XML settings helper (Perception.Common.XmlHelper), taken from
+// the fullest private copy in the parts (004's XmlHelper.cs) with float, int and Color added.
+// Numbers are written so that they read back exactly; colours are stored as their ARGB value.
+using System;
+using System.Drawing;
+using System.Globalization;
+using System.Xml;
+
+namespace Perception.Common
+{
+    /// <summary>
+    /// Reads and writes settings values as child elements of a given node. Element names go to
+    /// SelectSingleNode, so they are XPath expressions and only the first match is used.
+    /// </summary>
+    public static class XmlHelper
+    {
+        #region Create Nodes
+
+        /// <summary>
+        /// This method creates a new node in the XmlDocument.
+        /// </summary>
+        public static XmlNode CreateNode(XmlDocument xmlDoc, XmlNode xmlParent, string strName)
+        {
+            XmlNode xmlNodeTemp = xmlDoc.CreateNode(XmlNodeType.Element, strName, "");
+            if (xmlNodeTemp != null)
+                xmlParent.AppendChild(xmlNodeTemp);
+
+            return xmlNodeTemp;
+        }
+
+        /// <summary>
+        /// This method extracts an existent node from the XmlDocument.
+        /// </summary>
+        public static XmlNode GetNode(XmlNode xmlParent, string strName)
+        {
+            if (string.IsNullOrEmpty(strName))
+                return (XmlNode)null;
+            return xmlParent.SelectSingleNode(strName);
+        }
+        #endregion
+        #region Create and Fill Elements
+
+        /// <summary>
+        /// This method creates a fill an element in the XmlDocument. Bool and enum values are
+        /// written by name, e.g. "True".
+        /// </summary>
+        public static void CreateAndFillElement(XmlDocument xmlDoc, XmlNode xmlNodeParent, string ElementName, object ElementValue)
+        {
+            XmlElement element = xmlDoc.CreateElement(ElementName);
+            xmlNodeParent.AppendChild((XmlNode)element);
+            element.InnerText = ElementValue.ToString();
+        }
+
+        public static void CreateAndFillElement(XmlDocument xmlDoc, XmlNode xmlNodeParent, string ElementName, double ElementValue)
+        {
+            XmlElement element = xmlDoc.CreateElement(ElementName);
+            xmlNodeParent.AppendChild((XmlNode)element);
+            element.InnerText = XmlConvert.ToString(ElementValue);
+        }
+
+        public static void CreateAndFillElement(XmlDocument xmlDoc, XmlNode xmlNodeParent, string ElementName, float ElementValue)
+        {
+            XmlElement element = xmlDoc.CreateElement(ElementName);
+            xmlNodeParent.AppendChild((XmlNode)element);
+            element.InnerText = XmlConvert.ToString(ElementValue);
+        }
+
+        public static void CreateAndFillElement(XmlDocument xmlDoc, XmlNode xmlNodeParent, string ElementName, int ElementValue)
+        {
+            XmlElement element = xmlDoc.CreateElement(ElementName);
+            xmlNodeParent.AppendChild((XmlNode)element);
+            element.InnerText = XmlConvert.ToString(ElementValue);
+        }
+
+        /// <summary>
+        /// The colour is stored as its ARGB value.
+        /// </summary>
+        public static void CreateAndFillElement(XmlDocument xmlDoc, XmlNode xmlNodeParent, string ElementName, Color ElementValue)
+        {
+            CreateAndFillElement(xmlDoc, xmlNodeParent, ElementName, ElementValue.ToArgb());
+        }
+
+        /// <summary>
+        /// Bold 9-point Arial gives "[Font: Name=Arial, Size=9, Style=2, GraphicsUnit=Point]".
+        /// Style bits are 2 bold, 4 italic, 8 underline and 16 strikeout.
+        /// </summary>
+        public static void CreateAndFillElement(XmlDocument xmlDoc, XmlNode xmlNodeParent, string ElementName, Font ElementFont)
+        {
+            XmlElement element = xmlDoc.CreateElement(ElementName);
+            xmlNodeParent.AppendChild((XmlNode)element);
+            FontStyle style = ElementFont.Style;
+            int num = 0;
+            if ((style & FontStyle.Bold) != FontStyle.Regular)
+                num += 2;
+            if ((style & FontStyle.Italic) != FontStyle.Regular)
+                num += 4;
+            if ((style & FontStyle.Underline) != FontStyle.Regular)
+                num += 8;
+            if ((style & FontStyle.Strikeout) != FontStyle.Regular)
+                num += 16;
+            string str = "[Font: Name=" + ElementFont.FontFamily.Name + ", Size=" + ElementFont.Size.ToString("R", CultureInfo.InvariantCulture) + ", Style=" + num.ToString() + ", GraphicsUnit=" + ElementFont.Unit.ToString() + "]";
+            element.InnerText = str;
+        }
+        #endregion
+        #region Get Elements
+
+        /// <summary>
+        /// This method returns the XmlNode value of a given element and the default value if the
+        /// XmlNode doesn't exist. The same holds for the overloads below.
+        /// </summary>
+        public static bool GetElement(XmlNode xmlNode, string ElementName, bool bElementValue)
+        {
+            XmlNode xmlNode1 = xmlNode.SelectSingleNode(ElementName);
+            if (xmlNode1 == null)
+                return bElementValue;
+            return Convert.ToBoolean(xmlNode1.InnerText);
+        }
+
+        public static int GetElement(XmlNode xmlNode, string ElementName, int iElementValue)
+        {
+            XmlNode xmlNode1 = xmlNode.SelectSingleNode(ElementName);
+            if (xmlNode1 == null)
+                return iElementValue;
+            return Convert.ToInt32(xmlNode1.InnerText);
+        }
+
+        public static double GetElement(XmlNode xmlNode, string ElementName, double dElementValue)
+        {
+            var xmlNode1 = xmlNode.SelectSingleNode(ElementName);
+
+            return xmlNode1 == null ? dElementValue : XmlConvert.ToDouble(xmlNode1.InnerText);
+        }
+
+        public static float GetElement(XmlNode xmlNode, string ElementName, float fElementValue)
+        {
+            var xmlNode1 = xmlNode.SelectSingleNode(ElementName);
+
+            return xmlNode1 == null ? fElementValue : XmlConvert.ToSingle(xmlNode1.InnerText);
+        }
+
+        public static string GetElement(XmlNode xmlNode, string ElementName, string strElementValue)
+        {
+            XmlNode xmlNode1 = xmlNode.SelectSingleNode(ElementName);
+            if (xmlNode1 == null)
+                return strElementValue;
+            return xmlNode1.InnerText;
+        }
+
+        public static Color GetElement(XmlNode xmlNode, string ElementName, Color cElementValue)
+        {
+            XmlNode xmlNode1 = xmlNode.SelectSingleNode(ElementName);
+            if (xmlNode1 == null)
+                return cElementValue;
+            return Color.FromArgb(XmlConvert.ToInt32(xmlNode1.InnerText));
+        }
+
+        /// <summary>
+        /// A missing Name, Size, Style or GraphicsUnit, or an unreadable Size, returns the
+        /// default font. An unknown GraphicsUnit falls back to Point instead.
+        /// </summary>
+        public static Font GetElement(XmlNode xmlNode, string ElementName, Font dElementValue)
+        {
+            XmlNode xmlNode1 = xmlNode.SelectSingleNode(ElementName);
+            if (xmlNode1 == null)
+                return dElementValue;
+            string cString = xmlNode1.InnerText;
+            FontStyle fontStyle = FontStyle.Regular;
+            string cOutVal;
+            if (!GetPropValue(cString, "Font", "Name", out cOutVal))
+                return dElementValue;
+            string s1;
+            if (!GetPropValue(cString, "Font", "Size", out s1))
+                return dElementValue;
+            float sizeInPoints;
+            try
+            {
+                sizeInPoints = float.Parse(s1, CultureInfo.InvariantCulture);
+            }
+            catch
+            {
+                return dElementValue;
+            }
+            if (!GetPropValue(cString, "Font", "Style", out s1))
+                return dElementValue;
+            int num1 = int.Parse(s1);
+            if ((num1 & 2) != 0)
+                fontStyle |= FontStyle.Bold;
+            if ((num1 & 4) != 0)
+                fontStyle |= FontStyle.Italic;
+            if ((num1 & 8) != 0)
+                fontStyle |= FontStyle.Underline;
+            if ((num1 & 16) != 0)
+                fontStyle |= FontStyle.Strikeout;
+            GraphicsUnit unit;
+            if (!GetPropValue(cString, "Font", "GraphicsUnit", out s1))
+                return dElementValue;
+            try
+            {
+                unit = (GraphicsUnit)Enum.Parse(typeof(GraphicsUnit), s1);
+            }
+            catch
+            {
+                unit = GraphicsUnit.Point;
+            }
+            return new Font(cOutVal, sizeInPoints, fontStyle, unit);
+        }
+        #endregion
+        #region Private methods
+        /// <summary>
+        /// For "Size=9, Style=2" and property Size this yields "9"; the last property ends at "]".
+        /// </summary>
+        private static bool GetPropValue(string cString, string cClass, string cProperty, out string cOutVal)
+        {
+            cOutVal = "";
+            if (string.IsNullOrEmpty(cString) || string.IsNullOrEmpty(cClass) || !cString.Contains(cClass))
+                return false;
+            string str = cProperty + "=";
+            int startIndex2 = cString.IndexOf(str);
+            if (startIndex2 < 1)
+                return false;
+            int startIndex1 = cString.IndexOf(",", startIndex2 + 1);
+            if (startIndex1 > startIndex2)
+            {
+                int startIndex3 = startIndex2 + str.Length;
+                cOutVal = cString.Substring(startIndex3, startIndex1 - startIndex3);
+                return true;
+            }
+            int num = cString.IndexOf("]", startIndex2 + 1);
+            if (num <= startIndex2)
+                return false;
+            int startIndex4 = startIndex2 + str.Length;
+            cOutVal = cString.Substring(startIndex4, num - startIndex4);
+            return true;
+        }
+        #endregion
+    }
+}
