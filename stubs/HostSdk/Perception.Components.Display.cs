@@ -368,14 +368,15 @@ namespace TimeView
         }
     }
 
-    /// <summary>The shown time range (double.NaN: the traces' whole range).</summary>
+    /// <summary>The shown time range; until it is set, the traces' whole range (NaN without traces).</summary>
     public class DTimeController
     {
         internal Action Changed;
+        internal Func<Tuple<double, double>> TracesRange;
         private double m_dStart = double.NaN, m_dEnd = double.NaN;
 
-        public double StartTime { get { return m_dStart; } set { m_dStart = value; Changed?.Invoke(); } }
-        public double EndTime { get { return m_dEnd; } set { m_dEnd = value; Changed?.Invoke(); } }
+        public double StartTime { get { return double.IsNaN(m_dStart) && TracesRange != null ? TracesRange().Item1 : m_dStart; } set { m_dStart = value; Changed?.Invoke(); } }
+        public double EndTime { get { return double.IsNaN(m_dEnd) && TracesRange != null ? TracesRange().Item2 : m_dEnd; } set { m_dEnd = value; Changed?.Invoke(); } }
     }
 }
 
@@ -403,6 +404,16 @@ namespace TimeView
             Cursors = new DCursors(refresh);
             CtlLayout = new DLayout(this);
             TimeController.Changed = refresh;
+            TimeController.TracesRange = () =>
+            {
+                double t0 = double.MaxValue, t1 = double.MinValue;
+                foreach (IDataSweeps s in AllTraces().Select(t => t.TraceProp.DataSrc?.Sweeps).Where(s => s != null && s.Count > 0))
+                {
+                    t0 = Math.Min(t0, s.StartTime);
+                    t1 = Math.Max(t1, s.EndTime);
+                }
+                return t1 > t0 ? Tuple.Create(t0, t1) : Tuple.Create(double.NaN, double.NaN);
+            };
         }
 
         internal Action ActiveTraceChanged;
@@ -468,6 +479,21 @@ namespace Perception.Components
             SetStyle(ControlStyles.Selectable | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);
             BackColor = Color.Black;
             TabStop = true;
+            AllowDrop = true;
+        }
+
+        /// <summary>Pool names dragged from the host's list become traces.</summary>
+        protected override void OnDragEnter(DragEventArgs e)
+        {
+            base.OnDragEnter(e);
+            if (e.Data.GetDataPresent(Perception.Common.DragDrop.DataSourceNamesFormat)) e.Effect = DragDropEffects.Copy;
+        }
+
+        protected override void OnDragDrop(DragEventArgs e)
+        {
+            base.OnDragDrop(e);
+            var names = new List<string>();
+            if (Perception.Common.DragDrop.GetDataSourceNames(e, names)) AddDataSources(names);
         }
 
         public event EventHandler ActiveTraceChanged;
