@@ -109,9 +109,11 @@ namespace Perception
                 if (string.IsNullOrEmpty(file) || string.IsNullOrEmpty(name) || stream == null) return false;
                 try
                 {
-                    using (var zip = ZipFile.Open(file, File.Exists(file) ? ZipArchiveMode.Update : ZipArchiveMode.Create))
+                    bool exists = File.Exists(file);
+                    using (var zip = ZipFile.Open(file, exists ? ZipArchiveMode.Update : ZipArchiveMode.Create))
                     {
-                        zip.GetEntry(name)?.Delete();
+                        // A new archive (Create mode) has no entries to look up.
+                        if (exists) zip.GetEntry(name)?.Delete();
                         using (var s = zip.CreateEntry(name).Open())
                         {
                             if (stream.CanSeek) stream.Position = 0;
