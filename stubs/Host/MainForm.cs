@@ -133,7 +133,7 @@ namespace Perception.Host
                 }
             }
             m_SheetsMenu.DropDownItems.Add(new ToolStripSeparator());
-            m_SheetsMenu.DropDownItems.Add("&Auto configure", null, (s, e) => (ActiveItem as ISheet)?.AutoConfig());
+            m_SheetsMenu.DropDownItems.Add("&Auto configure", null, (s, e) => { (ActiveItem as ISheet)?.AutoConfig(); RefreshDynamicItems(); });
         }
 
         public ISheet OpenSheet(Type type)

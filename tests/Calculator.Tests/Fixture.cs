@@ -60,6 +60,7 @@ namespace Perception.Calculator.Tests
         {
             Sta.Run(() =>
             {
+                System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
                 HostProgram program = Open();
                 using (var form = new Form { Width = 1000, Height = 500 })
                 {
@@ -71,6 +72,34 @@ namespace Perception.Calculator.Tests
         }
 
         public static CalculatorTable.CalculatorTable Table(SheetControl s) => s.calculatorTable1;
+
+        public static DataGridView Grid(CalculatorTable.CalculatorTable t) => (DataGridView)Field(t, "dataGridView");
+
+        /// <summary>Makes the grid cell (row r, column c; 0 is the header) the current and only selected cell.</summary>
+        public static void Select(CalculatorTable.CalculatorTable t, int r, int c)
+        {
+            DataGridView g = Grid(t);
+            g.ClearSelection();
+            g.CurrentCell = g.Rows[r].Cells[c];
+            g.Rows[r].Cells[c].Selected = true;
+        }
+
+        /// <summary>Clicks a private menu item of the table (its context menu).</summary>
+        public static void Click(CalculatorTable.CalculatorTable t, string item) => ((ToolStripItem)Field(t, item)).PerformClick();
+
+        /// <summary>Opens Calculator Table Properties from the sheet's menu; drive sets the dialog, then OK.</summary>
+        public static void Properties(SheetControl s, Action<CalculatorTablePropertiesForm> drive)
+        {
+            Modal<CalculatorTablePropertiesForm>(d => { drive(d); Ctl<Button>(d, "btnOK").PerformClick(); }, () => Item(s, "dymi_TableProperties").PerformClick());
+        }
+
+        /// <summary>Waits until the cell is calculated (valid) and returns its value.</summary>
+        public static double Valid(CalculatorTable.CalculatorTable t, string channel, colType col)
+        {
+            Func<CalcCell> c = () => Row(t, channel).GetCell(col);
+            Assert.True(Sta.PumpUntil(() => c().CellStatus == cellstatus.valid && !double.IsNaN(c().Value)), channel + " " + col + " not calculated");
+            return c().Value;
+        }
 
         public static CalcRow Row(CalculatorTable.CalculatorTable t, string channel) => t.CalcGridManager.GridRow.First(r => r.RowHeader == channel);
 
