@@ -594,8 +594,8 @@ namespace Perception.ZENLELIX.XYDisplay
         private void SetupAxis(Axis axis, float fFrom, float fTo, bool bLog, int nDivisions, int nSubDivisions, bool bShowSub,
             string strFormat, bool bGrid, bool bSubGrid, bool bBlack, Color line, Color grid)
         {
-            double dMin = Math.Min(Decimal(fFrom), Decimal(fTo));
-            double dMax = Math.Max(Decimal(fFrom), Decimal(fTo));
+            double dMin = Math.Min(Shortest(fFrom), Shortest(fTo));
+            double dMax = Math.Max(Shortest(fFrom), Shortest(fTo));
             if (bLog && dMax <= 0)
                 dMax = 1;
             if (bLog && dMin <= 0)
@@ -648,7 +648,7 @@ namespace Perception.ZENLELIX.XYDisplay
         /// <summary>
         /// The float as the double of its shortest text, so -1.3F gives -1.3 and not -1.29999995.
         /// </summary>
-        private static double Decimal(float f)
+        private static double Shortest(float f)
         {
             return double.Parse(f.ToString("R", CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
         }

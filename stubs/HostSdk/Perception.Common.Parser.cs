@@ -1,7 +1,8 @@
 // Stand-in for the host's SDK: the placeholder parser (Perception.Common.Parser). Texts hold
 // placeholders of the form {name!Value[,format][!Units]}; parsing puts in the last value of the
-// pool entry "name" in that .NET number format (default G), followed by " " and its unit when
-// !Units is given. An unknown name gives "".
+// pool entry "name" in that format (GetFormatedValue: the host's patterns such as "#.###k", or a
+// .NET number format; none gives the general form), followed by " " and its unit when !Units is
+// given. An unknown name gives "".
 using System;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -69,7 +70,7 @@ namespace Perception.Common
             object value = source.Value;
             string text;
             if (value is double)
-                text = ((double)value).ToString(string.IsNullOrEmpty(format) ? "G" : format);
+                text = GetFormatedValue((double)value, format, source.YUnit);
             else
                 text = Convert.ToString(value);
             return units ? text + " " + source.YUnit : text;
