@@ -620,8 +620,8 @@ namespace Perception.TriggerTableEx
                 return false;
             }
             // Scans backwards from the newest marker. An exact time and type match returns true.
-            // Otherwise nIndex is the position after the last marker earlier than aTime, and nNumber is one past the
-            // nearest earlier marker of the same type.
+            // Otherwise nIndex is the position after the last marker earlier than aTime, and
+            // nNumber is one past the nearest earlier marker of the same type.
             for (int num = m_TimeMarkers.Count - 1; num >= 0; num--)
             {
                 if (m_TimeMarkers[num].Time == aTime && m_TimeMarkers[num].MarkerType == aTimeMarkType)
