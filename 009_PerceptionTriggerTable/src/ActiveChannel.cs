@@ -1,7 +1,7 @@
 using System;
 using System.Diagnostics;
 using RecordingInterface;
-using Perception.ZENLELIX.Support;
+using Perception.Common;
 using Perception.Interfaces;
 
 

@@ -651,7 +651,7 @@ namespace Perception.TriggerTable
         /// Searches from the newest marker backwards and returns true only when both time and type
         /// match exactly. Otherwise it returns where to insert: nNumber is the number of the
         /// nearest earlier marker of the same type plus one, and dPreviousTime is that marker's
-        /// time. Example: Cross #1 at 1.0 and #2 at 3.0, new Cross at 5.0 gives nIndex 1, nNumber
+        /// time. Example: Cross #1 at 1.0 and #2 at 3.0, new Cross at 5.0 gives nIndex 2, nNumber
         /// 3, dPreviousTime 3.0. An empty list gives nIndex -1 and dPreviousTime -1.
         /// </summary>
         private bool FindTimeMarker(double aTime, TimeMarkType aTimeMarkType, out int nIndex, out int nNumber, out double dPreviousTime)
@@ -693,7 +693,7 @@ namespace Perception.TriggerTable
                             break;
                         }
                     }
-                    nIndex = i;
+                    nIndex = i + 1;
                     return false;
                 }
                 if (aTime < m_TimeMarkers[i].Time)
@@ -888,7 +888,7 @@ namespace Perception.TriggerTable
 
                     // An empty list or a slot after the last marker appends. OnTimeMarkerAdded
                     // gets the new count; OnTimeMarkerInserted below gets the zero-based index.
-                    if ((nIndex < 0) || (nIndex == m_TimeMarkers.Count - 1))
+                    if ((nIndex < 0) || (nIndex == m_TimeMarkers.Count))
                     {
                         m_TimeMarkers.Add(trigger);
                         if (OnTimeMarkerAdded != null)

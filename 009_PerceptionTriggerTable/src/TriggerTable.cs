@@ -22,9 +22,10 @@ namespace Perception.TriggerTable
     /// header row. UserTable rows and columns are 1-based with row 1 as the header; dataGridView is
     /// 0-based, so user-table row n is grid row n-1.
     /// </summary>
+    [Serializable]
     public class TriggerTable :
-           TriggerBaseTable,              // Form with Data Grid
-           ITriggerTable                  // Functionality common to all user tables
+           Perception.TriggerTableEx.TriggerBaseTableEx,              // Form with Data Grid
+           ITriggerTable, ISerializable   // Functionality common to all user tables
     {
         /// <summary>
         /// 1-based user-table column numbers. Subtract 1 to index dataGridView.Columns.
@@ -422,6 +423,7 @@ namespace Perception.TriggerTable
 
             info.AddValue("TriggerTable", GetTriggerTableXMLString());
             InitTriggerReader();
+            RefreshTriggerTable();
         }
 
         /// <summary>
@@ -1381,7 +1383,7 @@ namespace Perception.TriggerTable
             this.micCopyToClipBoard.Image = global::Perception.TriggerTable.Properties.Resources.PasteInClipBoard;
             this.micCopyToClipBoard.Name = "micCopyToClipBoard";
             this.micCopyToClipBoard.Size = new System.Drawing.Size(251, 22);
-            this.micCopyToClipBoard.Text = "&Copy Calculator Table to Clipboard";
+            this.micCopyToClipBoard.Text = "&Copy Trigger Table to Clipboard";
             this.micCopyToClipBoard.Click += new System.EventHandler(this.OnCopyToClipboard);
             // 
             // toolStripMenuItem1

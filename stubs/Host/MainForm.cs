@@ -22,6 +22,7 @@ namespace Perception.Host
         private static readonly Dictionary<string, string> ComponentTypes = new Dictionary<string, string>
         {
             { "Perception.TriggerTableEx.TriggerTableEx", "Trigger Table (TriggerTableEx)" },
+            { "Perception.TriggerTable.TriggerTable", "TriggerTable" },
             { "Perception.Components.Display", "Time display" },
             { "Perception.ZENLELIX.XYDisplay.XYDisplayContainer", "XY Display" },
         };

@@ -21,7 +21,7 @@ namespace TimeView
     /// <summary>The display's view modes; the stand-in draws all alike, so they are one value.</summary>
     public enum AcquisitionView { enmAcquisitionNone, Trace = enmAcquisitionNone, Over = enmAcquisitionNone, avReview = enmAcquisitionNone, ViewAnalysis4 = enmAcquisitionNone, XYRecordingView }
 
-    public enum ReviewModeType { None, enmReviewNone = None, Normal = None, Review = None, RealTime, SweepView, Triggered = SweepView }
+    public enum ReviewModeType { None, enmReviewNone = None, Normal = None, Review = None, RealTime, SweepView, Triggered = SweepView, Interval = None }
 
     public enum ActionType { Autoscale, ACTION_YAUTO = Autoscale, atVertFit = Autoscale, ACTION_FREQUENCY_RESPONSE }
 

@@ -318,30 +318,30 @@ namespace Perception.Components
         private static string s_Current;
 
         /// <summary>Writes the table as a new sheet: file Excel_&lt;name&gt;.txt.</summary>
-        public void Post(IUserTable table, string name) => s_Current = OfficeFile.Write("Excel_" + name, table, false);
+        public void Post(IOfficeTable table, string name) => s_Current = OfficeFile.Write("Excel_" + name, table, false);
 
         /// <summary>Appends the table below the last sheet written.</summary>
-        public void Append(IUserTable table, string name) => s_Current = OfficeFile.Write(s_Current ?? "Excel_" + name, table, true);
+        public void Append(IOfficeTable table, string name) => s_Current = OfficeFile.Write(s_Current ?? "Excel_" + name, table, true);
 
         /// <summary>Writes the table at the current cell: appended to the last sheet written.</summary>
-        public void CopyToCurrentCell(IUserTable table) => s_Current = OfficeFile.Write(s_Current ?? "Excel", table, true);
+        public void CopyToCurrentCell(IOfficeTable table) => s_Current = OfficeFile.Write(s_Current ?? "Excel", table, true);
     }
 
     /// <summary>Stand-in for the word processor: writes the table to a text file.</summary>
     public class TableToWord
     {
         /// <summary>Writes file Word_&lt;name&gt;.txt.</summary>
-        public void Post(IUserTable table, string name) => OfficeFile.Write("Word_" + name, table, false);
+        public void Post(IOfficeTable table, string name) => OfficeFile.Write("Word_" + name, table, false);
     }
 
     internal static class OfficeFile
     {
         /// <summary>Writes (or appends) the rows, cells tab-separated; returns the file's path.</summary>
-        internal static string Write(string nameOrPath, IUserTable table, bool append)
+        internal static string Write(string nameOrPath, IOfficeTable table, bool append)
         {
             string path = Path.IsPathRooted(nameOrPath) ? nameOrPath : Path.Combine(Folder, Safe(nameOrPath) + ".txt");
             var sb = new StringBuilder();
-            foreach (string[] row in UserTableGrid.Texts(table)) sb.Append(string.Join("\t", row)).Append("\r\n");
+            foreach (string[] row in UserTableGrid.Texts((IUserTable)table)) sb.Append(string.Join("\t", row)).Append("\r\n");
             lock (typeof(OfficeFile))
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(path));

@@ -1,7 +1,8 @@
 // Stand-in for the host's SDK: the recording manager (Perception.ILO.Engine). Opening a
 // recording reads the CSV format of the README into the shared data pool:
 //   Time [s],<channel> [<unit>],...        header, then one line of samples per time
-//   #mark,<time>,<type>,<info>              a trigger (type "trigger") or an event mark
+//   #mark,<time>,<type>,<info>              a trigger (type "trigger") or an event mark; a trigger
+//                                           named after a channel is a channel trigger
 //   #sweep,<start>,<end>                    a sweep (without any: one sweep over all samples)
 //   #start,<UTC date-time>                  the recording's absolute start
 // Each channel becomes pool entry "<channel>" and "Active.<channel>"; the marks become entry
@@ -16,8 +17,6 @@ using RecordingInterface;
 
 namespace Perception.ILO.Engine
 {
-    public delegate void AcquisitionStateChangedDelegate(object Sender, int Running, int OneShot, int Stopping, int Paused, int Idle);
-
     /// <summary>The acquisition system (plain: there is no hardware, so no state ever changes).</summary>
     public static class CtrlAcquisitionSystemFactory
     {
@@ -37,6 +36,8 @@ namespace Perception.ILO.Engine
 
     public class CtrlGroup
     {
+        public delegate void AcquisitionStateChangedDelegate(object Sender, int Running, int OneShot, int Stopping, int Paused, int Idle);
+
         public event AcquisitionStateChangedDelegate AcquisitionStateChanged;
 
         /// <summary>Raises AcquisitionStateChanged (for tests; the stand-in never acquires).</summary>
@@ -180,6 +181,9 @@ namespace Perception.ILO.Engine
                 ch.PropertyList.Set("TimeMarksDS", marks.Name);
                 channels.Add(ch);
             }
+            // A trigger named after one of the channels is that channel's trigger.
+            foreach (TimeMarksDataSource.Mark m in marks.Marks)
+                if (m.MarkType == TimeMarkType.Trigger && channels.Any(c => c.Name == m.Name)) m.TriggerSource = TriggerSourceInfo.TriggerSourceInfo_Channel;
             marks.StartUtc = start ?? File.GetLastWriteTimeUtc(fileName);
             marks.Sweeps = channels[0].Sweeps;
             rec.Channels = channels;

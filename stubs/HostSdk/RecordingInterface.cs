@@ -181,6 +181,13 @@ namespace RecordingInterface
         string EventInfo { get; }
     }
 
+    /// <summary>Mark kinds the stand-in's recordings never hold (declared for the parts' type tests).</summary>
+    public interface IBookMark : ITimeMark { }
+
+    public interface IMarker : ITimeMark { }
+
+    public interface IVoiceMark : ITimeMark { }
+
     public interface ITimeMarks
     {
         int Count { get; }
