@@ -131,6 +131,8 @@ namespace Perception.ZENLELIX.WordOrganizer
                 {
                     m_aComboBox[i].Items.Add(SelectedColumns[i]);
                     m_aComboBox[i].SelectedItem = SelectedColumns[i];
+                    if (m_PropertyList.FindIndex(item => item == SelectedColumns[i]) < 0)
+                        m_PropertyList.Add(SelectedColumns[i]);
                 }
             }
 

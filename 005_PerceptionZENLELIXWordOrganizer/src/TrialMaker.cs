@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using Microsoft.Win32;
+using Perception.ZENLELIX.LogFile2Table;
 
 namespace Perception.ZENLELIX.WordOrganizer
 {

@@ -59,7 +59,7 @@ namespace Perception.ZENLELIX.WordOrganizer
           m_Path = value;
           if (m_Watcher != null)
           {
-            m_Watcher.Path = value;
+            if (Directory.Exists(value)) m_Watcher.Path = value;
             HookFileSystemWather();
 
           }
@@ -146,6 +146,15 @@ namespace Perception.ZENLELIX.WordOrganizer
         FileInfo info = new FileInfo(e.FullPath);
         if (!info.Exists)
           return ;
+
+        for (int iLii = 0; iLii < listView1.Items.Count; iLii++)
+        {
+          if (listView1.Items[iLii].Text == e.OldName)
+          {
+            listView1.Items[iLii].Remove();
+            break;
+          }
+        }
 
         // check if item is already in view? count is so high just skip it
         if (IsInListview(e.Name))
@@ -474,10 +483,7 @@ namespace Perception.ZENLELIX.WordOrganizer
       folderBrowserDialog1.SelectedPath = txtPath.Text;
       if (folderBrowserDialog1.ShowDialog(this) == DialogResult.OK)
       {
-        // The field is set directly instead of through DocPath, so the watcher path and the saved
-        // setting are not updated here.
-        m_Path = folderBrowserDialog1.SelectedPath;
-        txtPath.Text = m_Path;
+        DocPath = folderBrowserDialog1.SelectedPath;
 
         UpdateListViewAndSaveCurrentColumnWidths();
       }
@@ -1036,7 +1042,10 @@ namespace Perception.ZENLELIX.WordOrganizer
         else
         {
           cTitle = Resources.IDS_TITLE_CONFIRM_MULTIPLE_DELETE;
-          cMsg = string.Format(Resources.IDS_ARE_YOU_SURE_TO_DELETE_THESE_FILES, listView1.SelectedIndices.Count);
+          List<string> aNames = new List<string>();
+          foreach (ListViewItem item in listView1.SelectedItems)
+            aNames.Add(item.Text);
+          cMsg = string.Format(Resources.IDS_ARE_YOU_SURE_TO_DELETE_THESE_FILES, m_Path, listView1.SelectedIndices.Count, string.Join(Environment.NewLine, aNames));
 
         }
         if (PerceptionMessageBox.Show(this, cMsg, cTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != System.Windows.Forms.DialogResult.Yes)

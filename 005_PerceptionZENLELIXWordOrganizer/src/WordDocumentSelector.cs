@@ -514,7 +514,7 @@ namespace Perception.ZENLELIX.WordOrganizer
         {
             int iCount = listView1.SelectedItems.Count;
 
-            if (iCount < (listView1.Items.Count - 1))
+            if (iCount > 0)
             {
                 ListViewItem[] SelectedItems = new ListViewItem[listView1.SelectedItems.Count];
                 int[] aIndices = new int[listView1.SelectedItems.Count];

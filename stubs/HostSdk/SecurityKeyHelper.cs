@@ -4,6 +4,9 @@ namespace Perception
 {
     public enum SecurityKeyOptions : long { ZENLELIX_DEMO = 0x400000 }
 
+    /// <summary>Licence options by their system names.</summary>
+    public enum Option : long { SysOption_ZENLELIXDemo = 0x400000 }
+
     public class SecurityKeyHelper
     {
         private static readonly SecurityKeyHelper s_Instance = new SecurityKeyHelper();
