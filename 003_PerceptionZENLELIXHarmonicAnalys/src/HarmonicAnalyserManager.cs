@@ -4,6 +4,7 @@ using Perception.WavCalc;
 
 using Perception.UserKeys;
 using Perception.XmlTools;
+using XmlHelper = Perception.Common.XmlHelper;
 using DataSrcManager;
 using System;
 using System.Collections.Generic;
@@ -337,7 +338,7 @@ namespace Perception.ZENLELIX.HarmonicAnalysis
                         m_TraceHarmonics.Add(traceHarmonics);
                     }
                     // Init must be inside loop , it also clears prev results
-                    traceHarmonics.SetCalculationParameters(dCycleStart[i], dCycleEnd[i], mInitialHarmonic:0, mMaxHarmonics:NumberOfHarmonics, mNumberOfCycles:NumberOfUsedCycles,bAlwaysCalculate);
+                    traceHarmonics.SetCalculationParameters(dCycleStart[i], dCycleEnd[i], 0, NumberOfHarmonics, NumberOfUsedCycles,bAlwaysCalculate);
                 }
             }
 
@@ -463,9 +464,9 @@ namespace Perception.ZENLELIX.HarmonicAnalysis
             // Forward searches run from dStart to double.MaxValue and backward searches from
             // double.MinValue to dStart, always for level 0.
             if (bForward)     
-                myLevelCrossing = new WavFindLevelCrossing(iCycle, dStart, double.MaxValue, WavFindDirection.WavFindDirectionForward, CrossingType.WavFindCrossingOff, 0);
+                myLevelCrossing = new WavFindLevelCrossing(iCycle, dStart, double.MaxValue, WavFindDirection.WavFindDirectionForward, CrossingType.WavFindCrossingFalling, 0);
             else
-                myLevelCrossing = new WavFindLevelCrossing(iCycle, double.MinValue, dStart, WavFindDirection.WavFindDirectionBackward, CrossingType.WavFindCrossingOff, 0);
+                myLevelCrossing = new WavFindLevelCrossing(iCycle, double.MinValue, dStart, WavFindDirection.WavFindDirectionBackward, CrossingType.WavFindCrossingFalling, 0);
 
             double position;
             CrossingType crossingType;

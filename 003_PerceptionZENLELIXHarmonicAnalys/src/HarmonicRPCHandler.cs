@@ -1,7 +1,6 @@
 using System;
 using Perception.RPC_Callback;
 using Perception.ZENLELIX.HarmonicAnalysis;
-using PerceptionCommon;
 using Perception.Common;
 
 namespace Perception.ZENLELIX.HarmonicAnalysis
@@ -251,7 +250,7 @@ namespace Perception.ZENLELIX.HarmonicAnalysis
         /// Set Number of cycles
         /// </summary>
         [RPCGenericAttribute(RPCMethodType.Set)]
-        private void GetNumberOfUsedCycles(Int32 nNumberOfUsedCycles)
+        private void SetNumberOfUsedCycles(Int32 nNumberOfUsedCycles)
         {
             if (m_iHarmAnalysis != null)
             {

@@ -47,7 +47,7 @@ namespace Perception.ZENLELIX.HarmonicAnalysis
 			this.aboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.splitContainer1 = new System.Windows.Forms.SplitContainer();
 			this.splitContainer2 = new System.Windows.Forms.SplitContainer();
-			this.display1 = new Perception.ZENLELIX.Support.PerceptionDisplay();
+			this.display1 = new Perception.Controls.PerceptionDisplay();
 			this.xyDisplayContainer1 = new Perception.ZENLELIX.XYDisplay.XYDisplayContainer();
 			this.table1 = new Perception.Components.Table();
 			this.timer1 = new System.Windows.Forms.Timer(this.components);
@@ -202,10 +202,10 @@ namespace Perception.ZENLELIX.HarmonicAnalysis
 			this.xyDisplayContainer1.CursorValueLabelColor = System.Drawing.Color.Yellow;
 			this.xyDisplayContainer1.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.xyDisplayContainer1.DotShape = Perception.ZENLELIX.XYDisplay.XYGraphControl.dotShape.None;
-			this.xyDisplayContainer1.DotShapeExtraTraces = ((uint)(20u));
+			this.xyDisplayContainer1.DotShapeExtraTraces = ((int)(20u));
 			this.xyDisplayContainer1.EndTime = 10000;
 			this.xyDisplayContainer1.EnvelopeColor = System.Drawing.Color.Yellow;
-			this.xyDisplayContainer1.EnvelopeLineWidth = ((uint)(1u));
+			this.xyDisplayContainer1.EnvelopeLineWidth = ((int)(1u));
 			this.xyDisplayContainer1.FixedReportSize = false;
 			this.xyDisplayContainer1.ForeHeaderColor = System.Drawing.SystemColors.HighlightText;
 			this.xyDisplayContainer1.GraphBackgroundColor = System.Drawing.Color.Black;
@@ -221,7 +221,7 @@ namespace Perception.ZENLELIX.HarmonicAnalysis
 			this.xyDisplayContainer1.Location = new System.Drawing.Point(0, 0);
 			this.xyDisplayContainer1.Name = "xyDisplayContainer1";
 			this.xyDisplayContainer1.ReplaceTraceColor = false;
-			this.xyDisplayContainer1.ReportColorSetting = Perception.ZENLELIX.XYDisplay.ReportColorSetting.ScreenColorsCopy;
+			this.xyDisplayContainer1.ReportColorSetting = Perception.ZENLELIX.XYDisplay.ReportColorSetting.AsIs;
 			this.xyDisplayContainer1.ReportGrid = false;
 			this.xyDisplayContainer1.ReportHeight = 400;
 			this.xyDisplayContainer1.ReportSubGrid = false;
@@ -274,7 +274,7 @@ namespace Perception.ZENLELIX.HarmonicAnalysis
 			this.table1.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.table1.Location = new System.Drawing.Point(0, 0);
 			this.table1.Name = "table1";
-			this.table1.Restrictions = Perception.Interfaces.RestrictionsType.None;
+			this.table1.Restrictions = Perception.RestrictionsType.None;
 			this.table1.RestrictionsID_Callback = null;
 			this.table1.Size = new System.Drawing.Size(224, 556);
 			this.table1.TabIndex = 1;
@@ -363,7 +363,7 @@ namespace Perception.ZENLELIX.HarmonicAnalysis
 		private System.Windows.Forms.ToolStripMenuItem aboutToolStripMenuItem;
 		private System.Windows.Forms.SplitContainer splitContainer1;
 		private System.Windows.Forms.SplitContainer splitContainer2;
-		private Support.PerceptionDisplay display1;
+		private Controls.PerceptionDisplay display1;
 		private XYDisplay.XYDisplayContainer xyDisplayContainer1;
 		private Components.Table table1;
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
@@ -380,7 +380,7 @@ namespace Perception.ZENLELIX.HarmonicAnalysis
 		private Perception.Sheets.InitializeState m_InitializeState;
 		private Perception.Sheets.UIState m_UIState = Sheets.UIState.Hidden;
 
-		private Perception.Components.ISheetComponent m_ActiveComponent; 
+		private Perception.ISheetComponent m_ActiveComponent; 
 
 		private bool m_bWorkbenchLoaded = false;
 		private bool _Timer2Busy = false;

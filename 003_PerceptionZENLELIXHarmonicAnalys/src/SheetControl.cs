@@ -17,17 +17,13 @@ using Perception.Common.EventArgs;
 using Perception.Common.Helpers;
 using Perception.Components;
 using Perception.Components.Helpers;
-using Perception.Components.UserPage;
-using Perception.Components.UserPage.Readers;
 using Perception.Core.ExtensionMethods;
 using Perception.ZENLELIX.HarmonicAnalysis.Properties;
-using Perception.ZENLELIX.Support;
+using Perception.ZENLELIX.LogFile2Table;
 using Perception.ZENLELIX.XYDisplay;
 using Perception.Interfaces;
 using Perception.Sheets;
 using Perception.UserKeys;
-using Perception.UtilityFunctions.DataStructures;
-using Perception.UtilityFunctions.Memory;
 using Perception.Win32;
 using Perception.XmlTools;
 using Perception.XmlTools.Enumerations;
@@ -222,15 +218,15 @@ namespace Perception.ZENLELIX.HarmonicAnalysis
 		{
 			if (sender is Perception.Components.Display)
 			{
-				m_ActiveComponent = sender as Perception.Components.ISheetComponent;
+				m_ActiveComponent = sender as Perception.ISheetComponent;
 			}
 			else if (sender is Perception.Components.Table)
 			{
-				m_ActiveComponent = sender as Perception.Components.ISheetComponent;
+				m_ActiveComponent = sender as Perception.ISheetComponent;
 			}
 			else if (sender is Perception.ZENLELIX.XYDisplay.XYDisplayContainer)
 			{
-				m_ActiveComponent = sender as Perception.Components.ISheetComponent;
+				m_ActiveComponent = sender as Perception.ISheetComponent;
 			}
 			else
 			{
@@ -476,16 +472,16 @@ namespace Perception.ZENLELIX.HarmonicAnalysis
 			if (splitContainer1.SplitterDistance != 0)
 			{
 				// The value is saved as total size divided by splitter distance, not as a pixel
-				// count. For example, a height of 556 with a distance of 278 is saved as 2.0. A
+				// count. For example, a width of 556 with a distance of 278 is saved as 2.0. A
 				// zero distance is skipped to avoid dividing by zero, and no element is written
 				// for it.
-				splitterDistance = 1.0 * splitContainer1.Height / splitContainer1.SplitterDistance;
+				splitterDistance = 1.0 * splitContainer1.Width / splitContainer1.SplitterDistance;
 				XmlHelper.CreateAndFillElement(xmlDoc, xmlParent, NODE_NAME_SPLITTERDISTANCE_1, splitterDistance);
 			}
 
 			if (splitContainer2.SplitterDistance != 0)
 			{
-				splitterDistance = 1.0 * splitContainer2.Width / splitContainer2.SplitterDistance;
+				splitterDistance = 1.0 * splitContainer2.Height / splitContainer2.SplitterDistance;
 				XmlHelper.CreateAndFillElement(xmlDoc, xmlParent, NODE_NAME_SPLITTERDISTANCE_2, splitterDistance);
 			}
 
@@ -577,7 +573,7 @@ namespace Perception.ZENLELIX.HarmonicAnalysis
 			double splitterDistance;
 			if (splitContainer1.SplitterDistance != 0)
 			{
-				splitterDistance = 1.0 * splitContainer1.Height / splitContainer1.SplitterDistance;
+				splitterDistance = 1.0 * splitContainer1.Width / splitContainer1.SplitterDistance;
 			}
 			else
 			{
@@ -590,7 +586,7 @@ namespace Perception.ZENLELIX.HarmonicAnalysis
 
 			if (splitContainer2.SplitterDistance != 0)
 			{
-				splitterDistance = 1.0 * splitContainer1.Width / splitContainer2.SplitterDistance;
+				splitterDistance = 1.0 * splitContainer2.Height / splitContainer2.SplitterDistance;
 			}
 			else
 			{
@@ -608,15 +604,15 @@ namespace Perception.ZENLELIX.HarmonicAnalysis
 			if (m_SplitterDistance1 > 0)
 			{
 				// The stored value is a ratio, not pixels. It is divided back into the current
-				// size so the split keeps its proportion after a resize. For example, a height of
+				// size so the split keeps its proportion after a resize. For example, a width of
 				// 600 with a ratio of 2.0 gives a splitter distance of 300. A ratio of zero or
 				// less, including the initial -1, leaves the splitter where it is.
-				splitContainer1.SplitterDistance = (int)(splitContainer1.Height / m_SplitterDistance1);
+				splitContainer1.SplitterDistance = (int)(splitContainer1.Width / m_SplitterDistance1);
 			}
 
 			if (m_SplitterDistance2 > 0)
 			{
-				splitContainer2.SplitterDistance = (int)(splitContainer2.Width / m_SplitterDistance2);
+				splitContainer2.SplitterDistance = (int)(splitContainer2.Height / m_SplitterDistance2);
 			}
 		}
 
@@ -741,7 +737,7 @@ namespace Perception.ZENLELIX.HarmonicAnalysis
 			AxTimeDisplay ctlDisplay = display1.pDisplay.TimeDisplay;
 			if (ctlDisplay != null)
 			{
-				ctlDisplay.ConvertDisplayTimeToRelativeTraceTime(ctlDisplay.ActiveTrace, aTime, out dRelativeTime); 
+				ctlDisplay.ConvertDisplayTimeToRelativeTraceTime(ctlDisplay.ActiveTrace, aTime, ref dRelativeTime); 
 			}
 			return dRelativeTime;
 		}
@@ -823,7 +819,6 @@ namespace Perception.ZENLELIX.HarmonicAnalysis
 					{
 						if (lDTraces[i].TraceProp.DataSrc == lDataSources[idxActiveTraces])
 						{
-							idxActiveTraces = i;
 							ActiveTrace = lDTraces[i];
 							break;
 						}
@@ -1206,7 +1201,7 @@ namespace Perception.ZENLELIX.HarmonicAnalysis
 				xyDisplayContainer1.LabelX = "";
 				xyDisplayContainer1.LabelY = "";
 				xyDisplayContainer1.LineColor = Color.Black;
-				xyDisplayContainer1.ReportColorSetting = ReportColorSetting.ScreenColorsCopy;
+				xyDisplayContainer1.ReportColorSetting = ReportColorSetting.AsIs;
 				xyDisplayContainer1.ReportGrid = false;
 				xyDisplayContainer1.ReportHeight = 400;
 				xyDisplayContainer1.ReportSubGrid = false;
@@ -1600,7 +1595,7 @@ namespace Perception.ZENLELIX.HarmonicAnalysis
 				// Only run the first time to Auto-configure Table and spectrum
 				if (!m_bWorkbenchLoaded)
 				{
-					if(string.IsNullOrEmpty(xyDisplayContainer1.XDataSourceName))
+					if(string.IsNullOrEmpty(xyDisplayContainer1.YDataSourceName))
 					{
 						AutoConfigTable(false);
 						AutoConfigSpectrumDisplay();

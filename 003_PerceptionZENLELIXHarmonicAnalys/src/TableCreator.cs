@@ -491,8 +491,7 @@ namespace Perception.ZENLELIX.HarmonicAnalysis
                 {
                     int nOffsetRow = iRow * (m_nTraceBlockHeight + 1);
                     int nOffsetCol = iCol * (m_nTraceBlockWidth + 1);
-                    // When there are more grid slots than traces, this returns early, skipping the
-                    // Tag and the reset of the auto-config flags below.
+                    // When there are more grid slots than traces, the spare slots stay empty.
                     if (nCounter < TableTraceDataBlock.Count)
                     {
                         FillTableTraceBlock(aUserTable, TableTraceDataBlock[nCounter], nOffsetRow, nOffsetCol);
@@ -500,12 +499,12 @@ namespace Perception.ZENLELIX.HarmonicAnalysis
                     }
                     else
                     {
-                        return true;
+                        break;
                     }
                 }
             }
             aUserTable.Tag = "Wizard";
-            // ParentSheet must be set by this point; it is used only on the full-grid path.
+            // ParentSheet must be set by this point.
             ParentSheet.ResetAutoConfigConfirmFlags();
             return true;
         }

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Perception.ZENLELIX.HarmonicAnalysis.Properties;
-using Perception.ZENLELIX.Support;
 using Perception.Common;
 using Perception.Components;
 using Perception.Sheets;

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
 using Perception.ZENLELIX.HarmonicAnalysis.Properties;
-using Perception.ZENLELIX.Support;
 using Perception.Common;
 using Perception.Components;
 using Perception.WavCalc;

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using System.Xml;
 using Perception.ZENLELIX.HarmonicAnalysis.Properties;
 using Perception.XmlTools;
+using XmlHelper = Perception.Common.XmlHelper;
 
 namespace Perception.ZENLELIX.HarmonicAnalysis
 {

@@ -1,6 +1,7 @@
 // The host stand-in program's main window: a Sheets menu of the plug-ins beside Host.exe, a tab
 // per open sheet or component with its dynamic menu and toolbar items, recordings, workbenches,
-// an Edit menu calling ICommon, and the data pool's names to drag onto sheets.
+// an Edit menu calling ICommon, a Tools menu (script actions, remote calls), and the data pool's
+// names to drag onto sheets.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -12,6 +13,7 @@ using System.Windows.Forms;
 using DataSrcManager;
 using Perception.Common;
 using Perception.ILO.Engine;
+using Perception.Interfaces;
 using Perception.Sheets;
 
 namespace Perception.Host
@@ -37,6 +39,9 @@ namespace Perception.Host
         private readonly ToolStripStatusLabel m_Status = new ToolStripStatusLabel("No recording loaded");
         private readonly ToolStripMenuItem m_SheetsMenu = new ToolStripMenuItem("&Sheets");
         private readonly ToolStripMenuItem m_EditMenu = new ToolStripMenuItem("&Edit");
+        private readonly ToolStripMenuItem m_ToolsMenu = new ToolStripMenuItem("&Tools");
+        private readonly ToolStripMenuItem m_ReadOnly = new ToolStripMenuItem("&Read-only");
+        private readonly Dictionary<Type, IScriptAction> m_ScriptActions = new Dictionary<Type, IScriptAction>();
         private readonly List<Tuple<ToolStripItem, ToolStrip, int>> m_Moved = new List<Tuple<ToolStripItem, ToolStrip, int>>();
         private readonly string[] m_StartRecordings;
         private System.Drawing.Point m_DragStart;
@@ -46,6 +51,9 @@ namespace Perception.Host
             m_StartRecordings = recordings ?? new string[0];
             ProgramProvider.Program = m_Program;
             m_Program.SheetDeleteRequested += sheet => CloseTab(sheet as Control);
+            // A sheet a part adds (e.g. a new user sheet) gets its tab once the part is done with it.
+            m_Program.SheetAdded += sheet => { if (IsHandleCreated) BeginInvoke((Action)(() => { if (TabOf(sheet) == null && m_Program.SheetManager.GetAllOfType<ISheet>().Contains(sheet)) AddTab(sheet); })); };
+            m_Program.SheetVisibilityRequested += (sheet, visible) => { TabPage page = TabOf(sheet); if (page != null && visible) m_Tabs.SelectedTab = page; };
 
             Text = "Host";
             Size = new System.Drawing.Size(1100, 750);
@@ -72,7 +80,8 @@ namespace Perception.Host
             };
 
             BuildSheetsMenu();
-            m_Menu.Items.AddRange(new ToolStripItem[] { file, m_EditMenu, m_SheetsMenu });
+            BuildToolsMenu();
+            m_Menu.Items.AddRange(new ToolStripItem[] { file, m_EditMenu, m_SheetsMenu, m_ToolsMenu });
             m_Menu.MenuActivate += (s, e) => UpdateActiveMenuItems();
             m_Menu.LayoutStyle = ToolStripLayoutStyle.Flow; // many borrowed items wrap instead of being cut off
 
@@ -135,6 +144,81 @@ namespace Perception.Host
             }
             m_SheetsMenu.DropDownItems.Add(new ToolStripSeparator());
             m_SheetsMenu.DropDownItems.Add("&Auto configure", null, (s, e) => { (ActiveItem as ISheet)?.AutoConfig(); RefreshDynamicItems(); });
+            m_SheetsMenu.DropDownItems.Add(m_ReadOnly);
+            m_ReadOnly.Click += (s, e) =>
+            {
+                if (ActiveItem is IRestrictions r) r.Restrictions = r.Restrictions == RestrictionsType.ReadOnly ? RestrictionsType.None : RestrictionsType.ReadOnly;
+            };
+            m_SheetsMenu.DropDownOpening += (s, e) =>
+            {
+                m_ReadOnly.Enabled = ActiveItem is IRestrictions;
+                m_ReadOnly.Checked = (ActiveItem as IRestrictions)?.Restrictions == RestrictionsType.ReadOnly;
+            };
+        }
+
+        /// <summary>Run and Configure of each script action of the parts, and the remote-call box.</summary>
+        private void BuildToolsMenu()
+        {
+            foreach (Type t in PartTypes().Where(t => typeof(IScriptAction).IsAssignableFrom(t) && t.GetConstructor(Type.EmptyTypes) != null))
+            {
+                Type type = t;
+                string name = (Activator.CreateInstance(type) as IScriptActionInfo)?.Text ?? type.Name;
+                m_ToolsMenu.DropDownItems.Add("Run '" + name + "'", null, (s, e) => RunScriptAction(type));
+                if (typeof(IConfigurable).IsAssignableFrom(type))
+                    m_ToolsMenu.DropDownItems.Add("Configure '" + name + "'...", null, (s, e) => ((IConfigurable)ScriptAction(type)).Configure(this));
+            }
+            m_ToolsMenu.DropDownItems.Add(new ToolStripSeparator());
+            m_ToolsMenu.DropDownItems.Add("Remote &call...", null, (s, e) => RemoteCallDialog());
+        }
+
+        /// <summary>The host's one instance of the script action type (it keeps its configuration).</summary>
+        private IScriptAction ScriptAction(Type type)
+        {
+            if (!m_ScriptActions.TryGetValue(type, out IScriptAction action))
+                m_ScriptActions[type] = action = (IScriptAction)Activator.CreateInstance(type);
+            return action;
+        }
+
+        public ScriptActionResult RunScriptAction(Type type)
+        {
+            ScriptActionResult result = ScriptAction(type).RunAction(new ScriptContext { OwnerWindow = this });
+            m_Status.Text = "Script action " + type.Name + ": " + result;
+            return result;
+        }
+
+        /// <summary>The script context: failures are shown in a message box.</summary>
+        private class ScriptContext : IScriptContext
+        {
+            public IWin32Window OwnerWindow { get; set; }
+
+            public ScriptActionResult NotifyUser(IScriptAction action, string message, ScriptActionResult result)
+            {
+                PerceptionMessageBox.Show(OwnerWindow, message, (action as IScriptActionInfo)?.Text ?? "Script action", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return result;
+            }
+        }
+
+        /// <summary>A box to call a method of a registered remote-call topic with one argument.</summary>
+        private void RemoteCallDialog()
+        {
+            var rpc = (Perception.RPC_Callback.RPC_CallbackManager)m_Program.RPC_CallbackManager;
+            using (var form = new Form { Text = "Remote call", ClientSize = new System.Drawing.Size(360, 150), FormBorderStyle = FormBorderStyle.FixedDialog, StartPosition = FormStartPosition.CenterParent, MaximizeBox = false, MinimizeBox = false })
+            {
+                var topic = new ComboBox { Bounds = new System.Drawing.Rectangle(80, 10, 268, 21) };
+                topic.Items.AddRange(rpc.Topics);
+                if (topic.Items.Count > 0) topic.SelectedIndex = 0;
+                var method = new TextBox { Bounds = new System.Drawing.Rectangle(80, 38, 268, 21) };
+                var argument = new TextBox { Bounds = new System.Drawing.Rectangle(80, 66, 268, 21) };
+                var result = new Label { Bounds = new System.Drawing.Rectangle(10, 122, 340, 20), Name = "result" };
+                var call = new Button { Text = "&Call", Bounds = new System.Drawing.Rectangle(273, 94, 75, 23) };
+                call.Click += (s, e) => result.Text = rpc.Call(topic.Text, method.Text, argument.Text, out string value) + (value.Length > 0 ? ": " + value : "");
+                form.Controls.AddRange(new Control[] {
+                    new Label { Text = "Topic:", Location = new System.Drawing.Point(10, 13), AutoSize = true }, topic,
+                    new Label { Text = "Method:", Location = new System.Drawing.Point(10, 41), AutoSize = true }, method,
+                    new Label { Text = "Argument:", Location = new System.Drawing.Point(10, 69), AutoSize = true }, argument, call, result });
+                form.AcceptButton = call;
+                form.ShowDialog(this);
+            }
         }
 
         public ISheet OpenSheet(Type type)
@@ -184,6 +268,8 @@ namespace Perception.Host
             m_Tabs.SelectedTab = page;
             RefreshDynamicItems();
         }
+
+        private TabPage TabOf(object item) => m_Tabs.TabPages.Cast<TabPage>().FirstOrDefault(p => p.Tag == item);
 
         private static string NameOf(object item)
         {

@@ -150,6 +150,12 @@ namespace DataSrcManager
             }
         }
 
+        /// <summary>Detaches the source if it is this entry's; the entry stays in the pool.</summary>
+        public void RemoveDataSource(IDataSrc source)
+        {
+            if (source != null && ReferenceEquals(m_DataSource, source)) DataSource = null;
+        }
+
         public event Action<double, double> DataAdded;
         public event Action DataChanged;
         public event Action DataSourceChanged;

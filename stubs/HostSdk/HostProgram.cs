@@ -16,7 +16,7 @@ namespace Perception
         public HostProgram()
         {
             ComponentManager = new ComponentManagerImpl();
-            SheetManager = new SheetManagerImpl();
+            SheetManager = new SheetManagerImpl { ProgramOf = this };
             Workbench = new WorkbenchImpl { ProgramOf = this };
         }
 
@@ -25,9 +25,16 @@ namespace Perception
         public IWorkbench Workbench { get; }
         public IApplicationSettings ApplicationSettings => this;
         public Hashtable Settings { get; } = new Hashtable();
+        public Perception.RPC_Callback.IRPC_CallbackManager RPC_CallbackManager { get; } = new Perception.RPC_Callback.RPC_CallbackManager();
 
         /// <summary>Raised when a sheet asks to be deleted (Workbench.DeleteSheet).</summary>
         public event Action<ISheet> SheetDeleteRequested;
+
+        /// <summary>Raised when a sheet is added to the sheet manager (the host shows it in a tab).</summary>
+        public event Action<ISheet> SheetAdded;
+
+        /// <summary>Raised when a sheet's tab is to be shown (Workbench.ToggleTabVisibility).</summary>
+        public event Action<ISheet, bool> SheetVisibilityRequested;
 
         public class Manager<T> : IManager<T> where T : class
         {
@@ -97,7 +104,14 @@ namespace Perception
 
         private class SheetManagerImpl : Manager<ISheet>, ISheetManager
         {
+            internal HostProgram ProgramOf;
             protected override string NameOf(ISheet item) => item.UserName;
+
+            public override void Add(ISheet item)
+            {
+                base.Add(item);
+                ProgramOf?.SheetAdded?.Invoke(item);
+            }
         }
 
         private class WorkbenchImpl : IWorkbench
@@ -151,6 +165,13 @@ namespace Perception
             public void DeleteSheet(ISheet sheet)
             {
                 (ProgramOf as HostProgram)?.SheetDeleteRequested?.Invoke(sheet);
+            }
+
+            public void MoveSheetToParent(ISheet sheet, ISheet parent) { }
+
+            public void ToggleTabVisibility(ISheet sheet, bool visible)
+            {
+                (ProgramOf as HostProgram)?.SheetVisibilityRequested?.Invoke(sheet, visible);
             }
 
             internal IProgram ProgramOf;

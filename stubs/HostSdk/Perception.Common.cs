@@ -12,6 +12,8 @@ namespace Perception.Common.Helpers
     {
         /// <summary>The host's title-bar blue.</summary>
         public static readonly Color SELDAVIK_MACHINE_BLUE = Color.FromArgb(43, 101, 149);
+        public static readonly Color SELDAVIK_DARK_BLUE = Color.FromArgb(27, 50, 95);
+        public static readonly Color SELDAVIK_SILVER_GRAY = Color.FromArgb(154, 170, 183);
 
         /// <summary>The colour with each component reduced by <paramref name="percent"/> percent.</summary>
         public static Color Darker(Color color, float percent)

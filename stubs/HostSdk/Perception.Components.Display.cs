@@ -3,8 +3,10 @@
 // its helpers (Perception.UserKeys.DisplayHelper) and the wrapping control
 // (Perception.Controls.PerceptionDisplay). Pages, panes, traces, cursors and markers hold their
 // state for real; the drawing is a plain plot of the first page's traces with the cursors, and a
-// left click sets cursor 1, a right click cursor 2. Collections are 1-based. The display publishes
-// its shown time range and cursor times as pool numbers (Display.<name>.View.StartTime, ...).
+// left click (or drag) sets cursor 1, a right click cursor 2; a click on a trace's name makes it
+// the active trace. Collections are 1-based. The display publishes its shown time range and cursor
+// times as pool numbers (Display.<name>.View.StartTime, ...), and saves its traces and cursors
+// through IPersistStreamInit.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -88,6 +90,10 @@ namespace TimeView
         internal void Remove(T item) { Items.Remove(item); Changed?.Invoke(); }
     }
 
+    public delegate void CDCursorTimeChangedEventHandler(double time, CDCursor pThis);
+
+    public delegate void CDCursorEndMovingEventHandler(CDCursor pThis);
+
     public class CDCursor : IDCursor
     {
         internal Action Changed;
@@ -98,6 +104,15 @@ namespace TimeView
             get { return m_dTime; }
             set { m_dTime = value; Changed?.Invoke(); }
         }
+
+        /// <summary>Raised while the user moves the cursor (click or drag).</summary>
+        public event CDCursorTimeChangedEventHandler TimeChanged;
+
+        /// <summary>Raised when the user releases the cursor.</summary>
+        public event CDCursorEndMovingEventHandler EndMoving;
+
+        internal void OnTimeChanged() => TimeChanged?.Invoke(m_dTime, this);
+        internal void OnEndMoving() => EndMoving?.Invoke(this);
     }
 
     /// <summary>A vertical (time) cursor.</summary>
@@ -341,6 +356,17 @@ namespace TimeView
         }
     }
 
+    public class DPaneProp
+    {
+        /// <summary>The grid colour (OLE).</summary>
+        public uint GridColor { get; set; } = (uint)ColorTranslator.ToOle(Color.FromArgb(64, 64, 64));
+    }
+
+    public class DLayoutProp
+    {
+        public DPaneProp PaneProp { get; } = new DPaneProp();
+    }
+
     /// <summary>The display's layout: pages and the horizontal and slope cursors.</summary>
     public class DLayout
     {
@@ -357,6 +383,7 @@ namespace TimeView
         public DPages Pages { get; }
         public DHorizontalCursors HorizontalCursors { get; } = new DHorizontalCursors();
         public DSlopeCursors SlopeCursors { get; } = new DSlopeCursors();
+        public DLayoutProp LayoutProp { get; } = new DLayoutProp();
         public DCursors Cursors => Owner.Cursors;
         private int m_SweepID;
 
@@ -389,10 +416,20 @@ namespace TimeDisplayLib
     }
 }
 
+namespace AxTimeDisplayLib
+{
+    /// <summary>The display program's control as the display component hands it out (TimeDisplay).</summary>
+    public interface AxTimeDisplay
+    {
+        TimeView.DTrace ActiveTrace { get; }
+        void ConvertDisplayTimeToRelativeTraceTime(TimeView.DTrace trace, double displayTime, ref double relativeTime);
+    }
+}
+
 namespace TimeView
 {
     /// <summary>The display program's object: layout, cursors and the active trace.</summary>
-    public class DTimeDisplay : TimeDisplayLib.ITimeDisplay
+    public class DTimeDisplay : TimeDisplayLib.ITimeDisplay, AxTimeDisplayLib.AxTimeDisplay, Perception.Interfaces.IPersistStreamInit
     {
         private readonly Action m_Refresh;
         private DTrace m_ActiveTrace;
@@ -435,6 +472,58 @@ namespace TimeView
 
         /// <summary>The stand-in has no separate views: always null.</summary>
         public void GetView(DisplayModeType mode, out IDView view) { view = null; }
+
+        /// <summary>The shown time range (start and end) of any view.</summary>
+        public void GetViewTime(DisplayModeType mode, out double startTime, out double endTime)
+        {
+            startTime = TimeController.StartTime;
+            endTime = TimeController.EndTime;
+        }
+
+        /// <summary>Saves the traces (page, pane, source, colour), the active trace and the cursor times as XML text.</summary>
+        public void Save(System.Runtime.InteropServices.ComTypes.IStream pStm, bool fClearDirty)
+        {
+            var sb = new System.Text.StringBuilder();
+            var ci = System.Globalization.CultureInfo.InvariantCulture;
+            for (int p = 1; p <= CtlLayout.Pages.Count; p++)
+                for (int q = 1; q <= CtlLayout.Pages[p].Panes.Count; q++)
+                    foreach (DTrace t in CtlLayout.Pages[p].Panes[q].Traces)
+                        sb.AppendFormat(ci, "<Trace Page=\"{0}\" Pane=\"{1}\" Color=\"{2}\" Active=\"{3}\">{4}</Trace>", p, q, t.TraceProp.PrimaryColor, t == m_ActiveTrace ? 1 : 0, System.Security.SecurityElement.Escape(t.TraceProp.DataSourceName));
+            for (int c = 1; c <= Cursors.Count; c++)
+                sb.AppendFormat(ci, "<Cursor Index=\"{0}\">{1:R}</Cursor>", c, Cursors[c].time);
+            byte[] bytes = System.Text.Encoding.Unicode.GetBytes(sb.ToString());
+            pStm.Write(bytes, bytes.Length, IntPtr.Zero);
+        }
+
+        /// <summary>Replaces the traces and cursor times by those Save wrote.</summary>
+        public void Load(System.Runtime.InteropServices.ComTypes.IStream pStm)
+        {
+            pStm.Stat(out System.Runtime.InteropServices.ComTypes.STATSTG stat, 0);
+            var bytes = new byte[stat.cbSize];
+            pStm.Read(bytes, bytes.Length, IntPtr.Zero);
+            var doc = new System.Xml.XmlDocument();
+            doc.LoadXml("<Display>" + System.Text.Encoding.Unicode.GetString(bytes) + "</Display>");
+            var ci = System.Globalization.CultureInfo.InvariantCulture;
+            DPages pages = CtlLayout.Pages;
+            while (pages.Count > 0) pages[1].Delete();
+            pages.InitPages();
+            DTrace active = null;
+            foreach (System.Xml.XmlElement e in doc.DocumentElement.SelectNodes("Trace"))
+            {
+                int page = int.Parse(e.GetAttribute("Page"), ci), pane = int.Parse(e.GetAttribute("Pane"), ci);
+                while (pages.Count < page) pages.Add();
+                while (pages[page].Panes.Count < pane) pages[page].AddPane();
+                var trace = new DTrace { Pane = pages[page].Panes[pane] };
+                trace.TraceProp.DataSourceName = e.InnerText;
+                trace.TraceProp.PrimaryColor = uint.Parse(e.GetAttribute("Color"), ci);
+                pages[page].Panes[pane].Traces.Items.Add(trace);
+                if (e.GetAttribute("Active") == "1") active = trace;
+            }
+            foreach (System.Xml.XmlElement e in doc.DocumentElement.SelectNodes("Cursor"))
+                Cursors[int.Parse(e.GetAttribute("Index"), ci)].time = double.Parse(e.InnerText, ci);
+            SetActiveTrace(active ?? AllTraces().FirstOrDefault());
+            Refresh();
+        }
 
         internal void SetActiveTrace(DTrace trace)
         {
@@ -555,6 +644,7 @@ namespace Perception.Components
         }
 
         public bool IsActive { get; set; }
+        public RestrictionsType Restrictions { get; set; }
         public AcquisitionView AcquisitionView { get; set; }
         public ReviewModeType ReviewType { get { return TimeDisplay.ReviewType; } set { TimeDisplay.ReviewType = value; } }
         public bool CursorWindowShowing { get; set; }
@@ -581,15 +671,65 @@ namespace Perception.Components
             foreach (string n in names) Perception.UserKeys.DisplayHelper.AddTrace(this, 1, 1, n);
         }
 
+        private DCursor m_MovingCursor;
+
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
             Focus();
-            double t0, t1;
-            if (!TimeRange(out t0, out t1) || Width < 2) return;
+            DTrace picked = TraceAtLabel(e.Location);
+            if (picked != null)
+            {
+                picked.Activate();
+                return;
+            }
             int cursor = e.Button == MouseButtons.Right ? 2 : 1;
-            TimeDisplay.Cursors[cursor].time = t0 + (t1 - t0) * e.X / (Width - 1);
+            if (!MoveCursor(cursor, e.X)) return;
             TimeDisplay.Cursors.ActiveIndex = cursor;
+            m_MovingCursor = TimeDisplay.Cursors[cursor];
+        }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            if (m_MovingCursor != null && e.Button != MouseButtons.None) MoveCursor(TimeDisplay.Cursors.ActiveIndex, e.X);
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            DCursor cursor = m_MovingCursor;
+            m_MovingCursor = null;
+            cursor?.OnEndMoving();
+        }
+
+        /// <summary>Puts the cursor at the time under x and tells its listeners; false without a time range.</summary>
+        private bool MoveCursor(int cursor, int x)
+        {
+            double t0, t1;
+            if (!TimeRange(out t0, out t1) || Width < 2) return false;
+            DCursor c = TimeDisplay.Cursors[cursor];
+            c.time = t0 + (t1 - t0) * Math.Max(0, Math.Min(Width - 1, x)) / (Width - 1);
+            c.OnTimeChanged();
+            return true;
+        }
+
+        /// <summary>The trace whose name label (top left of its pane, as OnPaint draws it) is at p, or null.</summary>
+        private DTrace TraceAtLabel(Point p)
+        {
+            DPage page = TimeDisplay.CtlLayout.Pages.ActivePage;
+            if (page == null || page.Panes.Count == 0 || p.X > 150) return null;
+            int h = Height / page.Panes.Count;
+            for (int q = 1; q <= page.Panes.Count; q++)
+            {
+                int row = 0;
+                foreach (DTrace trace in page.Panes[q].Traces)
+                {
+                    int top = (q - 1) * h + 4 + 14 * row++;
+                    if (p.Y >= top && p.Y < top + 14) return trace;
+                }
+            }
+            return null;
         }
 
         /// <summary>The shown time range: the controller's, else the traces' sweeps.</summary>
@@ -724,6 +864,47 @@ namespace Perception.UserKeys
             display.TimeDisplay.TimeController.EndTime = end;
             display.Invalidate();
         }
+
+        /// <summary>All traces (List&lt;DTrace&gt;), or null when the display has none.</summary>
+        public static void GetAllDisplayTraces(Display display, out object traces)
+        {
+            List<DTrace> list = display.TimeDisplay.AllTraces().ToList();
+            traces = list.Count > 0 ? list : null;
+        }
+
+        /// <summary>The traces' source names (List&lt;string&gt;), or null when the display has none.</summary>
+        public static void GetDisplayTraceNames(Display display, out object names)
+        {
+            List<string> list = display.TimeDisplay.AllTraces().Select(t => t.TraceProp.DataSourceName).ToList();
+            names = list.Count > 0 ? list : null;
+        }
+
+        private static readonly Color[] TraceColors = { Color.Yellow, Color.Cyan, Color.Lime, Color.Magenta, Color.Orange, Color.White };
+
+        /// <summary>Shows each source as a trace in its own pane, in colours of their own, and activates the first.</summary>
+        public static void AutoConfigureDisplay(Display display, string[] dataSourceNames)
+        {
+            DPages pages = display.TimeDisplay.CtlLayout.Pages;
+            pages.InitPages();
+            DTrace first = null;
+            int n = display.TimeDisplay.AllTraces().Count();
+            foreach (string name in dataSourceNames)
+            {
+                if (string.IsNullOrEmpty(name)) continue;
+                DPane pane = n == 0 ? pages[1].Panes[1] : pages[1].AddPane();
+                var trace = new DTrace { Pane = pane };
+                trace.TraceProp.DataSourceName = name;
+                trace.TraceProp.PrimaryColor = (uint)ColorTranslator.ToOle(TraceColors[n++ % TraceColors.Length]);
+                pane.Traces.Items.Add(trace);
+                first = first ?? trace;
+            }
+            if (first != null) display.TimeDisplay.SetActiveTrace(first);
+            display.TimeDisplay.Refresh();
+        }
+
+        public static Color GetDisplayBackgroundColor(Display display) => display.BackColor;
+
+        public static Color GetTraceColor(DTrace trace) => ColorTranslator.FromOle((int)trace.TraceProp.PrimaryColor);
 
         /// <summary>The active trace's data source, or null.</summary>
         public static IDataSrc GetActiveDataSource(Display display) => display?.TimeDisplay.ActiveTrace?.TraceProp.DataSrc;

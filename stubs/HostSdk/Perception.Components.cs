@@ -11,6 +11,12 @@ namespace Perception
     /// <summary>How far a component may be changed by the user.</summary>
     public enum RestrictionsType { None, Full = None, eRestrictionsNone = None, ReadOnly, Read = ReadOnly }
 
+    /// <summary>A sheet or component whose restrictions the host sets (e.g. read-only).</summary>
+    public interface IRestrictions
+    {
+        RestrictionsType Restrictions { get; set; }
+    }
+
     /// <summary>Mouse and drag events a component passes on to its host.</summary>
     public interface ISheetComponentDragDrop
     {
@@ -77,6 +83,26 @@ namespace Perception.Controls
         {
             if (m_Program == null) return true;
             return !m_Program.SheetManager.GetAllOfType<ISheet>().Any(s => s != m_Sheet && string.Equals(s.UserName, name, StringComparison.OrdinalIgnoreCase));
+        }
+    }
+}
+
+namespace Perception.Components.Helpers
+{
+    public static class SheetComponentSerializationHelper
+    {
+        /// <summary>The component's layout: what its GetObjectData stores, binary-serialized.</summary>
+        public static System.IO.Stream GetSheetComponentLayoutStream(ISheetComponent component)
+        {
+            var info = new System.Runtime.Serialization.SerializationInfo(component.GetType(), new System.Runtime.Serialization.FormatterConverter());
+            (component as System.Runtime.Serialization.ISerializable)?.GetObjectData(info, new System.Runtime.Serialization.StreamingContext(System.Runtime.Serialization.StreamingContextStates.Other));
+            var values = new System.Collections.Hashtable();
+            foreach (System.Runtime.Serialization.SerializationEntry e in info)
+                if (e.Value == null || e.Value.GetType().IsSerializable) values[e.Name] = e.Value;
+            var stream = new System.IO.MemoryStream();
+            new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(stream, values);
+            stream.Position = 0;
+            return stream;
         }
     }
 }

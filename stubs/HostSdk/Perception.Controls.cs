@@ -23,6 +23,18 @@ namespace Perception.Controls.Extended_Controls
         }
     }
 
+    /// <summary>A label with a one-pixel border in BorderColor.</summary>
+    public class BorderedLabel : Label
+    {
+        public Color BorderColor { get; set; } = Color.Black;
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            using (var pen = new Pen(BorderColor)) e.Graphics.DrawRectangle(pen, 0, 0, Width - 1, Height - 1);
+        }
+    }
+
     /// <summary>A panel that paints double-buffered.</summary>
     public class DoubleBufferedPanel : Panel
     {

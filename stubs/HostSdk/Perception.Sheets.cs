@@ -127,3 +127,24 @@ namespace Perception.Sheets
         protected virtual void OnRebuildDynamicMenuRequested(EventArgs e) => RebuildDynamicMenuRequested?.Invoke(this, e);
     }
 }
+
+namespace Perception.Sheets.Standard
+{
+    /// <summary>The host's user sheet: components added to it fill it and are registered with the program.</summary>
+    public class UserSheet : SheetBase
+    {
+        public UserSheet() { }
+
+        protected UserSheet(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context) { }
+
+        /// <summary>A new component of the requested kind (ITable: a Table) on this sheet, or null for other kinds.</summary>
+        public T AddComponent<T>() where T : class
+        {
+            if (!typeof(T).IsAssignableFrom(typeof(Perception.Components.Table))) return null;
+            var table = new Perception.Components.Table { Dock = DockStyle.Fill };
+            Controls.Add(table);
+            (IProgram ?? Perception.Common.ProgramProvider.Program)?.ComponentManager.Add(table);
+            return table as T;
+        }
+    }
+}

@@ -1,15 +1,46 @@
 // Stand-in for the host's SDK: PoolValuesManager (Perception.UserKeys) publishes named values to
-// the shared data pool as entries "<Prefix><name>" and removes the entries it wrote.
+// the shared data pool as entries "<Prefix><name>" (spaces written as _) and removes the entries
+// it wrote.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Runtime.Serialization;
 using System.Xml;
 using DataSrcManager;
 using RecordingInterface;
 
 namespace Perception.UserKeys
 {
+    public static class Tools
+    {
+        /// <summary>The stored value of that name converted to T, or the default when it is missing or does not convert.</summary>
+        public static T GetValue<T>(SerializationInfo info, string name, T defaultValue)
+        {
+            foreach (SerializationEntry e in info)
+            {
+                if (e.Name != name) continue;
+                try { return (T)Convert.ChangeType(e.Value, typeof(T), CultureInfo.InvariantCulture); }
+                catch (Exception ex) when (ex is InvalidCastException || ex is FormatException || ex is OverflowException) { return defaultValue; }
+            }
+            return defaultValue;
+        }
+    }
+
+    public static class Helper
+    {
+        /// <summary>The text as a number, else the numeric value of the pool entry it names, else NaN.</summary>
+        public static double GetDoubleValue(string text)
+        {
+            if (string.IsNullOrWhiteSpace(text)) return double.NaN;
+            if (double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out double d) || double.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out d))
+                return d;
+            PoolEntries pool = new DataManager().PoolEntries;
+            object value = pool.EntryExists(text.Trim()) ? pool[text.Trim()].DataSource?.Value : null;
+            return value is double v ? v : double.NaN;
+        }
+    }
+
     public class PoolValuesManager : IDisposable
     {
         private readonly List<string> m_Names = new List<string>();
@@ -25,7 +56,7 @@ namespace Perception.UserKeys
 
         private void Set(string name, object value, string unit)
         {
-            string full = Prefix + name;
+            string full = (Prefix + name).Replace(' ', '_');
             PoolEntries pool = new DataManager().PoolEntries;
             PoolEntry entry = pool[full];
             if (entry.DataSource is ValueDataSource v)
@@ -39,7 +70,7 @@ namespace Perception.UserKeys
         /// <summary>Removes the entries written here whose full name matches the wildcard (* and ?).</summary>
         public void Remove(string wildcard)
         {
-            var re = new System.Text.RegularExpressions.Regex("^" + System.Text.RegularExpressions.Regex.Escape(wildcard ?? "").Replace(@"\*", ".*").Replace(@"\?", ".") + "$", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            var re = new System.Text.RegularExpressions.Regex("^" + System.Text.RegularExpressions.Regex.Escape((wildcard ?? "").Replace(' ', '_')).Replace(@"\*", ".*").Replace(@"\?", ".") + "$", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             List<string> names;
             lock (m_Names) names = m_Names.Where(n => re.IsMatch(n)).ToList();
             PoolEntries pool = new DataManager().PoolEntries;

@@ -29,6 +29,15 @@ namespace Perception.UserVariables
             return ds;
         }
 
+        /// <summary>A waveform under pool name <paramref name="name"/> (spaces as _), replacing an entry of that name.</summary>
+        public RecordingInterface.Data.WaveformDataSource CreateWaveForm(string name, string shortName)
+        {
+            name = name.Replace(' ', '_');
+            var ds = new RecordingInterface.Data.WaveformDataSource { Name = name, ShortName = shortName };
+            new DataManager().PoolEntries.Publish(name, ds, PoolEntryType.WaveformUserData);
+            return ds;
+        }
+
         /// <summary>Removes the pool entry that holds this data source.</summary>
         public void RemoveDatasource(IDataSrc dataSource)
         {

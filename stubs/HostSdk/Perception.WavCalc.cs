@@ -446,6 +446,116 @@ namespace Perception.WavCalc
         }
     }
 
+    /// <summary>
+    /// The samples of a window [t0, t1] with the values at t0 and t1 interpolated, for integrals
+    /// by the trapezoid rule over exactly that window.
+    /// </summary>
+    internal static class WindowSamples
+    {
+        public static bool Read(IDataSrc ds, double t0, double t1, out List<double> t, out List<double> x)
+        {
+            t = new List<double>();
+            x = new List<double>();
+            if (ds == null || !(t1 > t0)) return false;
+            var proc = new DataSourceProcessor(ds, double.MinValue, double.MaxValue);
+            while (proc.GetNextSegment())
+            {
+                SegmentProcessor s = proc.Segment;
+                for (int i = 0; i < s.Count; i++)
+                {
+                    double ti = s.TimeAt(i);
+                    if (i > 0 && s.TimeAt(i - 1) < t0 && ti > t0) Add(t, x, t0, Lerp(s, i, t0));
+                    if (i > 0 && s.TimeAt(i - 1) < t1 && ti > t1) Add(t, x, t1, Lerp(s, i, t1));
+                    if (ti >= t0 && ti <= t1) Add(t, x, ti, s.Values[i]);
+                }
+            }
+            return t.Count > 1;
+        }
+
+        private static double Lerp(SegmentProcessor s, int i, double at)
+        {
+            double a = s.Values[i - 1], b = s.Values[i];
+            return a + (b - a) * (at - s.TimeAt(i - 1)) / s.SampleInterval;
+        }
+
+        private static void Add(List<double> t, List<double> x, double ti, double xi)
+        {
+            if (double.IsNaN(xi)) return;
+            t.Add(ti);
+            x.Add(xi);
+        }
+
+        /// <summary>The integral of f(t, x) over the window by the trapezoid rule.</summary>
+        public static double Integrate(List<double> t, List<double> x, Func<double, double, double> f)
+        {
+            double sum = 0;
+            for (int i = 1; i < t.Count; i++)
+                sum += (f(t[i - 1], x[i - 1]) + f(t[i], x[i])) / 2 * (t[i] - t[i - 1]);
+            return sum;
+        }
+    }
+
+    /// <summary>
+    /// Fourier series over [t0, t1] holding nCycles periods: base frequency f = nCycles/(t1 - t0),
+    /// DC the mean, FourrierCoefficients[k - 1, 0] and [k - 1, 1] the cosine and sine peak
+    /// coefficients of k·f (time from t0) for k = max(c0, 1) .. c1.
+    /// </summary>
+    public class WavFourierSeries : WavBase
+    {
+        private readonly IDataSrc m_DataSource;
+        private readonly double m_dBegin, m_dEnd;
+        private readonly int m_nFirst, m_nLast, m_nCycles;
+
+        public WavFourierSeries(IDataSrc ds, double begin, double end, int firstCoefficient, int lastCoefficient, int cycles)
+        {
+            m_DataSource = ds; m_dBegin = begin; m_dEnd = end;
+            m_nFirst = firstCoefficient; m_nLast = lastCoefficient; m_nCycles = cycles;
+            m_FunctionName = "FourierSeries";
+        }
+
+        public double DC { get; private set; } = double.NaN;
+        public double[,] FourrierCoefficients { get; private set; } = new double[0, 2];
+
+        protected override WavCalcResult Execute()
+        {
+            if (m_nCycles < 1 || m_nLast < 1) return Fail("Invalid coefficients");
+            if (!WindowSamples.Read(m_DataSource, m_dBegin, m_dEnd, out List<double> t, out List<double> x)) return Fail("No samples in range");
+            double span = m_dEnd - m_dBegin, w = 2 * Math.PI * m_nCycles / span;
+            DC = WindowSamples.Integrate(t, x, (ti, xi) => xi) / span;
+            var c = new double[m_nLast, 2];
+            for (int k = Math.Max(m_nFirst, 1); k <= m_nLast; k++)
+            {
+                int n = k;
+                c[k - 1, 0] = 2 / span * WindowSamples.Integrate(t, x, (ti, xi) => xi * Math.Cos(n * w * (ti - m_dBegin)));
+                c[k - 1, 1] = 2 / span * WindowSamples.Integrate(t, x, (ti, xi) => xi * Math.Sin(n * w * (ti - m_dBegin)));
+            }
+            FourrierCoefficients = c;
+            return Done();
+        }
+    }
+
+    /// <summary>RMS over [t0, t1] of the samples minus an offset (dc).</summary>
+    public class WavRMS : WavBase
+    {
+        private readonly IDataSrc m_DataSource;
+        private readonly double m_dBegin, m_dEnd, m_dOffset;
+
+        public WavRMS(IDataSrc ds, double begin, double end, double offset)
+        {
+            m_DataSource = ds; m_dBegin = begin; m_dEnd = end; m_dOffset = offset;
+            m_FunctionName = "RMS";
+        }
+
+        public double RMS { get; private set; } = double.NaN;
+
+        protected override WavCalcResult Execute()
+        {
+            if (!WindowSamples.Read(m_DataSource, m_dBegin, m_dEnd, out List<double> t, out List<double> x)) return Fail("No samples in range");
+            RMS = Math.Sqrt(WindowSamples.Integrate(t, x, (ti, xi) => (xi - m_dOffset) * (xi - m_dOffset)) / (m_dEnd - m_dBegin));
+            return Done();
+        }
+    }
+
     /// <summary>Search direction of the find calculators; the parts' spellings are one value each.</summary>
     public enum WavFindDirection
     {

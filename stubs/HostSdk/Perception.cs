@@ -15,6 +15,8 @@ namespace Perception
         ISheetManager SheetManager { get; }
         IWorkbench Workbench { get; }
         IApplicationSettings ApplicationSettings { get; }
+        /// <summary>The remote-call manager (also an IRPC_GenericCallbackManager).</summary>
+        Perception.RPC_Callback.IRPC_CallbackManager RPC_CallbackManager { get; }
     }
 
     public interface IManager<T> where T : class
@@ -45,6 +47,10 @@ namespace Perception
         /// <summary>A seekable copy of entry <paramref name="name"/>; false if the file or entry is missing.</summary>
         bool LoadData(string file, string name, out Stream stream);
         void DeleteSheet(ISheet sheet);
+        /// <summary>Places the sheet under another in the workbench tree (the stand-in has no tree).</summary>
+        void MoveSheetToParent(ISheet sheet, ISheet parent);
+        /// <summary>Shows or hides the sheet's tab.</summary>
+        void ToggleTabVisibility(ISheet sheet, bool visible);
     }
 
     public interface IApplicationSettings

@@ -451,3 +451,67 @@ namespace RecordingInterface
         public static DataSrcManager.DataManager DataManager { get; } = new DataSrcManager.DataManager();
     }
 }
+
+namespace RecordingInterface.Data
+{
+    /// <summary>
+    /// A user waveform (UserDataSources.CreateWaveForm): sweeps and one block of equidistant
+    /// samples, served like a recorded channel.
+    /// </summary>
+    public class WaveformDataSource : DataSourceBase, IDisposable
+    {
+        private readonly List<Sweep> m_Sweeps = new List<Sweep>();
+        private SampledDataSource m_Samples;
+
+        public WaveformDataSource() { DataType = DataSourceDataType.WT_DOUBLE; }
+
+        public string ShortName { get; set; }
+        public string XUnits { get { return XUnit; } set { XUnit = value ?? ""; } }
+        public string YUnits { get { return YUnit; } set { YUnit = value ?? ""; } }
+        public double DisplayRangeFrom { get; set; }
+        public double DisplayRangeTo { get; set; }
+
+        public void SetProperty(string name, object value) => PropertyList.Set(name, value);
+
+        public void AddSweep(double start, double end, double trigger)
+        {
+            m_Sweeps.Add(new Sweep(start, end));
+            Sweeps = new SweepList(m_Sweeps);
+        }
+
+        /// <summary>A block of samples from start on, interval dx apart.</summary>
+        public WaveformDataBlock AddDataBlock(double start, double dx) => new WaveformDataBlock(this, start, dx);
+
+        internal void SetSamples(double start, double dx, double[] samples)
+        {
+            m_Samples = new SampledDataSource(Name, YUnit, start, dx, samples);
+        }
+
+        public override object Value => m_Samples?.Value;
+        public override object GetValueAtTime(double t) => m_Samples?.GetValueAtTime(t);
+
+        public override void Data(double start, double end, out object data)
+        {
+            if (m_Samples == null) { data = null; return; }
+            m_Samples.Data(start, end, out data);
+        }
+
+        public void Dispose() { m_Samples = null; }
+    }
+
+    public class WaveformDataBlock
+    {
+        private readonly WaveformDataSource m_Owner;
+        private readonly double m_dStart, m_dInterval;
+
+        internal WaveformDataBlock(WaveformDataSource owner, double start, double dx) { m_Owner = owner; m_dStart = start; m_dInterval = dx; }
+
+        /// <summary>Writes the samples from index offset on.</summary>
+        public void WriteWaveform(int offset, double[] samples)
+        {
+            var all = new double[offset + samples.Length];
+            Array.Copy(samples, 0, all, offset, samples.Length);
+            m_Owner.SetSamples(m_dStart, m_dInterval, all);
+        }
+    }
+}
