@@ -81,6 +81,7 @@ namespace Perception.Host
 
             BuildSheetsMenu();
             BuildToolsMenu();
+            m_Menu.Width = ClientSize.Width; // Mono's flow layout hides for good the items past the strip's first width
             m_Menu.Items.AddRange(new ToolStripItem[] { file, m_EditMenu, m_SheetsMenu, m_ToolsMenu });
             m_Menu.MenuActivate += (s, e) => UpdateActiveMenuItems();
             m_Menu.LayoutStyle = ToolStripLayoutStyle.Flow; // many borrowed items wrap instead of being cut off
