@@ -7,7 +7,7 @@ namespace Perception.ZENLELIX.HarmonicAnalysis
     /// Transparent label underlined along its bottom edge by a line in LineColor with a shadow line
     /// in LineShadowColor below it.
     /// </summary>
-    public class TransparentLinedLabel : Label
+    public class TransparentLinedLabel : Perception.ZENLELIX.WordOrganizer.TransparentLabel
     {
         private Color m_LineColor = Color.Black;
         private Color m_LineShadowColor = Color.White;
