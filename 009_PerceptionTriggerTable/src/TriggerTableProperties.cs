@@ -231,16 +231,16 @@ namespace Perception.TriggerTable
             radioDateFull = new RadioButton { Text = "&Full", Location = new Point(12, 64), AutoSize = true };
             grpDate.Controls.AddRange(new Control[] { radioDateNoDetails, radioDateMinuteDetails, radioDateFull });
 
-            GroupBox grpDeltaT = new GroupBox { Text = "ΔT", Location = new Point(284, 12), Size = new Size(300, 350) };
+            GroupBox grpDeltaT = new GroupBox { Text = "ΔT", Location = new Point(284, 12), Size = new Size(350, 400) };
             deltaTFormatting1 = new DeltaTFormatting { Location = new Point(6, 18) };
             grpDeltaT.Controls.Add(deltaTFormatting1);
 
-            btnOK = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(428, 372), Size = new Size(75, 23) };
-            btnCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(509, 372), Size = new Size(75, 23) };
+            btnOK = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(478, 422), Size = new Size(75, 23) };
+            btnCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(559, 422), Size = new Size(75, 23) };
 
             AcceptButton = btnOK;
             CancelButton = btnCancel;
-            ClientSize = new Size(596, 407);
+            ClientSize = new Size(646, 457);
             Controls.AddRange(new Control[] { chkShowTriggers, chkShowEventMarks, lblDisplay, cbxDisplays, lblDecimals, nupDecimals, grpTime, grpDate, grpDeltaT, btnOK, btnCancel });
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = false;
