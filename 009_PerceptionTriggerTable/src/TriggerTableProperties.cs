@@ -212,31 +212,31 @@ namespace Perception.TriggerTable
 
         private void InitializeComponent()
         {
-            chkShowTriggers = new CheckBox { Text = "Show &triggers", Location = new Point(12, 12), AutoSize = true };
-            chkShowEventMarks = new CheckBox { Text = "Show &event marks", Location = new Point(12, 36), AutoSize = true };
+            chkShowTriggers = new CheckBox { Name = "chkShowTriggers", Text = "Show &triggers", Location = new Point(12, 12), AutoSize = true };
+            chkShowEventMarks = new CheckBox { Name = "chkShowEventMarks", Text = "Show &event marks", Location = new Point(12, 36), AutoSize = true };
             Label lblDisplay = new Label { Text = "&Linked display:", Location = new Point(12, 66), AutoSize = true };
-            cbxDisplays = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(12, 84), Size = new Size(260, 21) };
+            cbxDisplays = new ComboBox { Name = "cbxDisplays", DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(12, 84), Size = new Size(260, 21) };
             Label lblDecimals = new Label { Text = "Time &decimals:", Location = new Point(12, 118), AutoSize = true };
-            nupDecimals = new NumericUpDown { Minimum = 0, Maximum = 9, Location = new Point(120, 116), Size = new Size(45, 20) };
+            nupDecimals = new NumericUpDown { Name = "nupDecimals", Minimum = 0, Maximum = 9, Location = new Point(120, 116), Size = new Size(45, 20) };
 
             GroupBox grpTime = new GroupBox { Text = "Time", Location = new Point(12, 146), Size = new Size(260, 92) };
-            radioRelative = new RadioButton { Text = "&Relative", Location = new Point(12, 20), AutoSize = true };
-            radioLocal = new RadioButton { Text = "L&ocal", Location = new Point(12, 42), AutoSize = true };
-            radioUTC = new RadioButton { Text = "&UTC", Location = new Point(12, 64), AutoSize = true };
+            radioRelative = new RadioButton { Name = "radioRelative", Text = "&Relative", Location = new Point(12, 20), AutoSize = true };
+            radioLocal = new RadioButton { Name = "radioLocal", Text = "L&ocal", Location = new Point(12, 42), AutoSize = true };
+            radioUTC = new RadioButton { Name = "radioUTC", Text = "&UTC", Location = new Point(12, 64), AutoSize = true };
             grpTime.Controls.AddRange(new Control[] { radioRelative, radioLocal, radioUTC });
 
             GroupBox grpDate = new GroupBox { Text = "Date", Location = new Point(12, 246), Size = new Size(260, 92) };
-            radioDateNoDetails = new RadioButton { Text = "&No details", Location = new Point(12, 20), AutoSize = true };
-            radioDateMinuteDetails = new RadioButton { Text = "&Minute details", Location = new Point(12, 42), AutoSize = true };
-            radioDateFull = new RadioButton { Text = "&Full", Location = new Point(12, 64), AutoSize = true };
+            radioDateNoDetails = new RadioButton { Name = "radioDateNoDetails", Text = "&No details", Location = new Point(12, 20), AutoSize = true };
+            radioDateMinuteDetails = new RadioButton { Name = "radioDateMinuteDetails", Text = "&Minute details", Location = new Point(12, 42), AutoSize = true };
+            radioDateFull = new RadioButton { Name = "radioDateFull", Text = "&Full", Location = new Point(12, 64), AutoSize = true };
             grpDate.Controls.AddRange(new Control[] { radioDateNoDetails, radioDateMinuteDetails, radioDateFull });
 
             GroupBox grpDeltaT = new GroupBox { Text = "ΔT", Location = new Point(284, 12), Size = new Size(350, 400) };
-            deltaTFormatting1 = new DeltaTFormatting { Location = new Point(6, 18) };
+            deltaTFormatting1 = new DeltaTFormatting { Name = "deltaTFormatting1", Location = new Point(6, 18) };
             grpDeltaT.Controls.Add(deltaTFormatting1);
 
-            btnOK = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(478, 422), Size = new Size(75, 23) };
-            btnCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(559, 422), Size = new Size(75, 23) };
+            btnOK = new Button { Name = "btnOK", Text = "OK", DialogResult = DialogResult.OK, Location = new Point(478, 422), Size = new Size(75, 23) };
+            btnCancel = new Button { Name = "btnCancel", Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(559, 422), Size = new Size(75, 23) };
 
             AcceptButton = btnOK;
             CancelButton = btnCancel;
