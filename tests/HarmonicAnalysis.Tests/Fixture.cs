@@ -1,0 +1,160 @@
+// Helpers of the harmonic analysis tests: the sample recording in the pool as Host.exe loads it,
+// an initialized sheet shown in a form, the Configure Wizard and other modal dialogs driven by a
+// timer, and pool values.
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DataSrcManager;
+using Perception.Common;
+using Perception.ILO.Engine;
+using Perception.Tests;
+using Perception.ZENLELIX.HarmonicAnalysis;
+using Perception.ZENLELIX.HarmonicAnalysis.Properties;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Perception.HarmonicAnalysis.Tests
+{
+    static class Fx
+    {
+        internal const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+        public static string Root
+        {
+            get
+            {
+                string d = AppDomain.CurrentDomain.BaseDirectory;
+                while (!File.Exists(Path.Combine(d, "Perception.sln"))) d = Path.GetDirectoryName(d);
+                return d;
+            }
+        }
+
+        public static string Sample => Path.Combine(Root, "stubs", "Host", "samples", "harmonics_50Hz.csv");
+
+        /// <summary>A new program set as the host's, with the recording opened into the pool.</summary>
+        public static HostProgram Open(string csv)
+        {
+            var program = new HostProgram();
+            ProgramProvider.Program = program;
+            Assert.True(RecordingManagerFactory.Create().OpenRecordings.OpenRecording(csv ?? Sample, "", out _));
+            return program;
+        }
+
+        /// <summary>
+        /// Runs the job on a new sheet (default settings) initialized with a new program and shown in
+        /// a form; with traces given, the Configure Wizard first shows them.
+        /// </summary>
+        public static void Sheet(Action<SheetControl, HostProgram> job, string[] traces = null, string csv = null)
+        {
+            Sta.Run(() =>
+            {
+                Settings.Default.Reset();
+                PerceptionMessageBox.Script = null;
+                HostProgram program = Open(csv);
+                using (var form = new Form { Width = 1100, Height = 650 })
+                {
+                    var sheet = Show(form, program);
+                    try
+                    {
+                        if (traces != null) Configure(sheet, traces);
+                        job(sheet, program);
+                    }
+                    finally
+                    {
+                        PerceptionMessageBox.Script = null;
+                        sheet.Dispose();
+                    }
+                }
+            });
+        }
+
+        public static SheetControl Show(Form form, HostProgram program, SheetControl sheet = null)
+        {
+            sheet = sheet ?? new SheetControl();
+            sheet.Dock = DockStyle.Fill;
+            program.SheetManager.Add(sheet);
+            sheet.Initialize(program);
+            form.Controls.Add(sheet);
+            form.Show();
+            sheet.PostLoad();
+            Sta.Pump(100);
+            return sheet;
+        }
+
+        /// <summary>The Configure Wizard with these traces, harmonics, cycles and cycle signal.</summary>
+        public static void Configure(SheetControl sheet, string[] traces, int harmonics = 10, int cycles = 1, string cycle = "")
+        {
+            Modal<AutoConfigureForm>(d =>
+            {
+                d.TraceNames = traces;
+                d.nupHarmonics.Value = harmonics;
+                d.nupUsedCycles.Value = cycles;
+                d.dsCycleSignal.DataSourceName = cycle;
+                Ok(d);
+            }, () => Click(sheet, "btnWizard"));
+        }
+
+        /// <summary>Clicks the menu panel's button of that name.</summary>
+        public static void Click(SheetControl sheet, string button)
+        {
+            Ctl<Button>(sheet, button).PerformClick();
+        }
+
+        public static T Ctl<T>(Control root, string name) where T : Control => (T)root.Controls.Find(name, true).First();
+
+        public static Perception.Components.Display Display(SheetControl s) => Field<Perception.Controls.PerceptionDisplay>(s, "display1").pDisplay;
+
+        public static TimeView.DCursor Cursor1(SheetControl s) => Display(s).TimeDisplay.Cursors[1];
+
+        public static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, Any).GetValue(o);
+
+        public static object Call(object o, string method, params object[] args) => o.GetType().GetMethod(method, Any).Invoke(o, args);
+
+        /// <summary>Closes the dialog as its OK (or Yes) button does.</summary>
+        public static void Ok(Form d)
+        {
+            d.DialogResult = d.AcceptButton?.DialogResult ?? DialogResult.OK;
+        }
+
+        /// <summary>Runs open(), which shows a modal form of type F, and handles that form with drive.</summary>
+        public static void Modal<F>(Action<F> drive, Action open) where F : Form
+        {
+            bool seen = false;
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                F d = Application.OpenForms.OfType<F>().FirstOrDefault(f => f.Visible);
+                if (d == null) return;
+                timer.Stop();
+                seen = true;
+                drive(d);
+            };
+            timer.Start();
+            open();
+            timer.Dispose();
+            Assert.True(seen, typeof(F).Name + " was not shown");
+        }
+
+        /// <summary>The numeric value of the pool entry, NaN if it is missing or not a number.</summary>
+        public static double Pool(string name)
+        {
+            PoolEntries pool = new DataManager().PoolEntries;
+            object v = pool.EntryExists(name) ? pool[name].DataSource?.Value : null;
+            return v is double d ? d : double.NaN;
+        }
+
+        public static string PoolText(string name)
+        {
+            PoolEntries pool = new DataManager().PoolEntries;
+            return pool.EntryExists(name) ? pool[name].DataSource?.Value as string : null;
+        }
+
+        public static void Near(double expected, double actual, double tolerance, string what = "")
+        {
+            Assert.True(Math.Abs(expected - actual) <= tolerance, what + ": " + actual + " expected " + expected);
+        }
+    }
+}
