@@ -16,6 +16,20 @@ namespace Perception.ZENLELIX.HarmonicAnalysis
 
         public Color LineShadowColor { get { return m_LineShadowColor; } set { m_LineShadowColor = value; Invalidate(); } }
 
+        /// <summary>
+        /// Paints what the parent shows under the label, so it stays see-through also where the
+        /// window system does not compose transparent windows (Mono).
+        /// </summary>
+        protected override void OnPaintBackground(PaintEventArgs e)
+        {
+            if (Parent == null)
+                return;
+            var state = e.Graphics.Save();
+            e.Graphics.TranslateTransform(-Left, -Top);
+            InvokePaintBackground(Parent, new PaintEventArgs(e.Graphics, new Rectangle(Location, Size)));
+            e.Graphics.Restore(state);
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);

@@ -2,7 +2,7 @@
 // placeholders of the form {name!Value[,format][!Units]}; parsing puts in the last value of the
 // pool entry "name" in that format (GetFormatedValue: the host's patterns such as "#.###k", or a
 // .NET number format; none gives the general form), followed by " " and its unit when !Units is
-// given. An unknown name gives "".
+// given ({name!Units} alone gives the unit only). An unknown name gives "".
 using System;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -67,6 +67,8 @@ namespace Perception.Common
             IDataSrc source = null;
             if (!new DataManager().PoolEntries.GetDataSource(name, ref source))
                 return string.Empty;
+            if (units && placeHolder.IndexOf("!Value", StringComparison.OrdinalIgnoreCase) < 0)
+                return source.YUnit;
             object value = source.Value;
             string text;
             if (value is double)

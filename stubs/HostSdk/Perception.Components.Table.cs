@@ -146,7 +146,7 @@ namespace Perception.Components
                 }
             }
 
-            public string ParsedText => m_Text;
+            public string ParsedText => m_Text.IndexOf('{') >= 0 ? Perception.Common.Parser.ParseText(m_Text) : m_Text;
 
             public Font Font
             {

@@ -1,7 +1,8 @@
 // Stand-in for the host's SDK: the table component (Perception.Components.Table), a UserControl
 // showing a UserTableGrid in a DataGridView. The grid follows the model's events only; counts and
-// cells are read from the model, so they may be read from any thread. Menus, restrictions and
-// printing are plain.
+// cells are read from the model, so they may be read from any thread. Cells holding pool
+// placeholders ({name!Value}) are shown parsed and refreshed twice a second. Menus, restrictions
+// and printing are plain.
 using System;
 using System.Runtime.Serialization;
 using System.Text;
@@ -18,6 +19,7 @@ namespace Perception.Components
         private readonly UserTableGrid m_UserTable = new UserTableGrid();
         private string m_UserName = "Table";
         private bool m_SyncPosted;
+        private readonly Timer m_PlaceholderTimer = new Timer { Interval = 500 };
 
         public Table()
         {
@@ -39,6 +41,32 @@ namespace Perception.Components
             m_UserTable.ColumnRemoved += c => Changed(() => SyncColumns());
             m_UserTable.CellChanged += c => Changed(() => ShowCell(c));
             m_UserTable.ColumnAlignmentChanged += c => Changed(() => ShowAlignment(c));
+            m_PlaceholderTimer.Tick += (s, e) => RefreshPlaceholders();
+        }
+
+        protected override void OnHandleCreated(System.EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            m_PlaceholderTimer.Start();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) m_PlaceholderTimer.Dispose();
+            base.Dispose(disposing);
+        }
+
+        /// <summary>Shows the current pool values of the cells holding placeholders.</summary>
+        private void RefreshPlaceholders()
+        {
+            for (int r = 0; r < dataGridView.RowCount && r < m_UserTable.RowCount; r++)
+                for (int c = 0; c < dataGridView.ColumnCount && c < m_UserTable.ColumnCount; c++)
+                {
+                    ICell cell = m_UserTable.Rows[r + 1].Cells[c + 1];
+                    if (cell.OriginalText.IndexOf('{') < 0) continue;
+                    string text = cell.ParsedText;
+                    if (!Equals(dataGridView.Rows[r].Cells[c].Value, text)) dataGridView.Rows[r].Cells[c].Value = text;
+                }
         }
 
         #region Table
