@@ -129,6 +129,14 @@ namespace Perception.ZENLELIX.WordOrganizer.Tests
                     Assert.Equal("Breaker B-12", rows["DUT"]);
                     form.ShowAllProperties = false;
                 });
+
+                // The selected list's Properties shows the file facts only.
+                sheet.SetSelectedSubDocuments(new[] { Path.Combine(folder, "chapter1.docx") });
+                ListViewItem selected = sheet.selector.listView1.Items[0];
+                Fx.Call(sheet.selector, "listView1_MouseDown", sheet.selector.listView1, new MouseEventArgs(MouseButtons.Right, 1, selected.Bounds.Left + 5, selected.Bounds.Top + 3, 0));
+                Fx.Field<ContextMenuStrip>(sheet.selector, "contextMenuStrip1").Close();
+                Fx.ClickModal<PropertiesForm>(sheet.selector, "propertiesToolStripMenuItem", form =>
+                    Assert.Equal(new[] { "Name", "Folder", "Size", "Created", "Modified" }, form.Grid.Items.Cast<ListViewItem>().Select(i => i.Text)));
             });
         }
 
