@@ -138,6 +138,19 @@ namespace Perception.HarmonicAnalysis.Tests
             Assert.True(seen, typeof(F).Name + " was not shown");
         }
 
+        /// <summary>Presses (and with up, releases) the mouse on the display at the given time, as a user moves cursor 1.</summary>
+        public static void MouseAt(SheetControl s, double time, bool up = true)
+        {
+            Perception.Components.Display d = Display(s);
+            int x = (int)Math.Round(time / 0.2 * (d.Width - 1));
+            var e = new MouseEventArgs(MouseButtons.Left, 1, x, d.Height / 2, 0);
+            Call(d, "OnMouseDown", e);
+            if (up) Call(d, "OnMouseUp", e);
+        }
+
+        /// <summary>The window (t1, t2) published for the trace.</summary>
+        public static double[] Window(string trace) => new[] { Pool("Harmonic." + trace + ".Period.t1"), Pool("Harmonic." + trace + ".Period.t2") };
+
         /// <summary>The numeric value of the pool entry, NaN if it is missing or not a number.</summary>
         public static double Pool(string name)
         {
@@ -155,6 +168,20 @@ namespace Perception.HarmonicAnalysis.Tests
         public static void Near(double expected, double actual, double tolerance, string what = "")
         {
             Assert.True(Math.Abs(expected - actual) <= tolerance, what + ": " + actual + " expected " + expected);
+        }
+    }
+
+    /// <summary>A script context that records what the action tells the user.</summary>
+    class ScriptContext : Perception.Interfaces.IScriptContext
+    {
+        public System.Collections.Generic.List<string> Messages { get; } = new System.Collections.Generic.List<string>();
+
+        public IWin32Window OwnerWindow => null;
+
+        public Perception.Interfaces.ScriptActionResult NotifyUser(Perception.Interfaces.IScriptAction action, string message, Perception.Interfaces.ScriptActionResult result)
+        {
+            Messages.Add(message);
+            return result;
         }
     }
 }
