@@ -148,6 +148,22 @@ namespace Perception.HarmonicAnalysis.Tests
             if (up) Call(d, "OnMouseUp", e);
         }
 
+        /// <summary>A recording of U1 and I1 as in the sample and P = 5 + sin (never crossing zero), 0.1 s at 5 kHz.</summary>
+        public static string ThreeSignals()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "harm3_" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".csv");
+            var lines = new System.Collections.Generic.List<string> { "Time [s],U1 [V],P [V],I1 [A]" };
+            double w = 2 * Math.PI * 50;
+            for (int i = 0; i <= 500; i++)
+            {
+                double t = i / 5000.0;
+                lines.Add(string.Join(",", new[] { t, 1 + 10 * Math.Sin(w * t) + 2 * Math.Sin(3 * w * t), 5 + Math.Sin(w * t), 5 * Math.Sin(w * t - 0.5) }
+                    .Select(v => v.ToString("R", System.Globalization.CultureInfo.InvariantCulture))));
+            }
+            File.WriteAllLines(path, lines);
+            return path;
+        }
+
         /// <summary>The window (t1, t2) published for the trace.</summary>
         public static double[] Window(string trace) => new[] { Pool("Harmonic." + trace + ".Period.t1"), Pool("Harmonic." + trace + ".Period.t2") };
 
