@@ -12,6 +12,9 @@ using Perception.Common;
 using Perception.ILO.Engine;
 using Perception.Sheets.STLVerification;
 using Perception.Tests;
+using Perception.Controls;
+using Perception.UserKeys;
+using TimeView;
 
 namespace STLVerification.Tests
 {
@@ -71,6 +74,20 @@ namespace STLVerification.Tests
                 ProgramProvider.Program = program;
                 Messages.Clear();
                 PerceptionMessageBox.Script = (text, caption) => { Messages.Add(text); return DialogResult.Yes; };
+                // A modal form nobody answers is closed after a while (and noted), so a test fails instead of hanging.
+                var stale = new Dictionary<Form, int>();
+                var watchdog = new Timer { Interval = 500 };
+                watchdog.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+                        if ((stale[f] = stale.TryGetValue(f, out int n) ? n + 1 : 1) > 6)
+                        {
+                            Messages.Add("UNANSWERED " + f.Text + ": " + string.Join(" ", All(f).Select(c => c.Text)));
+                            f.DialogResult = DialogResult.Cancel;
+                        }
+                };
+                watchdog.Start();
+                using (watchdog)
                 using (var form = new Form { Size = new Size(1300, 950) })
                 {
                     var sheet = new STLSheet();
@@ -106,7 +123,44 @@ namespace STLVerification.Tests
             finally { timer.Stop(); timer.Dispose(); }
         }
 
+        /// <summary>Shows the sample's channel as the only trace of the display.</summary>
+        public static DTrace Trace(PerceptionDisplay display, string sample, string channel)
+        {
+            Open(sample);
+            DisplayHelper.ClearDisplay(display.pDisplay);
+            return DisplayHelper.AddTrace(display.pDisplay, 1, 1, channel);
+        }
+
+        /// <summary>Opens the recording through the page's Preparations opener and picks trace <paramref name="index"/>.</summary>
+        public static void OpenWithDialogs(PreparationsControl prep, string file, int index)
+        {
+            Modal(f =>
+            {
+                if (f is RecordingOpenerForm r) { r.cbxBoxFileName.Text = file; Click(r, "btnOpen_Click"); }
+                if (f is AddTraceToDisplay a) a.cbxAvailableTraces.SelectedIndex = index;
+                return DialogResult.OK;
+            }, () => Click(prep, "btnRecordingOpener_Click"));
+        }
+
+        /// <summary>Opens the recording through the power factor page's opener: current first, voltage second.</summary>
+        public static void OpenPf(PowerFactorPage page, string sample)
+        {
+            Modal(f =>
+            {
+                if (f is RecordingOpenerForm r) { r.cbxBoxFileName.Text = Path.Combine(Samples, sample); Click(r, "btnOpen_Click"); }
+                if (f is AddTracesToDisplay a)
+                {
+                    a.cbxAvailableTraces1.SelectedItem = "I";
+                    a.cbxAvailableTraces2.SelectedItem = a.cbxAvailableTraces2.Items.Contains("U") ? "U" : "I";
+                }
+                return DialogResult.OK;
+            }, () => Click(page, "btnRecordingOpener_Click"));
+        }
+
+        /// <summary>The value a result box holds (its Tag, else its text).</summary>
+        public static double Box(Control page, string name) => (double)Call(page, "GetTextBoxDouble", Get<TextBox>(page, name));
+
         /// <summary>Answers every modal form with Yes/OK.</summary>
-        public static void Yes(Action action) => Modal(f => f.AcceptButton != null ? DialogResult.OK : DialogResult.Yes, action);
+        public static void Yes(Action action) => Modal(f => f.GetType().Name.Contains("MessageBox") ? DialogResult.Yes : DialogResult.OK, action);
     }
 }
