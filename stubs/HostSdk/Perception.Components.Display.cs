@@ -676,7 +676,7 @@ namespace Perception.Components
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
-            Focus();
+            Select();
             DTrace picked = TraceAtLabel(e.Location);
             if (picked != null)
             {

@@ -24,7 +24,9 @@ namespace STLVerification.Tests
 
         public static object Call(object o, string method, params object[] args)
         {
-            MethodInfo m = o.GetType().GetMethods(Any).First(x => x.Name == method && x.GetParameters().Length == args.Length);
+            MethodInfo m = null;
+            for (Type t = o.GetType(); m == null; t = t.BaseType)
+                m = t.GetMethods(Any | BindingFlags.DeclaredOnly).FirstOrDefault(x => x.Name == method && x.GetParameters().Length == args.Length);
             try { return m.Invoke(o, args); }
             catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
         }
@@ -103,11 +105,11 @@ namespace STLVerification.Tests
             });
         }
 
-        public static T Page<T>(STLSheet sheet) where T : BaseEntry => All(sheet).OfType<T>().Single();
+        public static T Page<T>(STLSheet sheet) where T : Control => Get<BaseEntry[]>(sheet, "m_Entry_Forms").OfType<T>().Concat(All(sheet).OfType<T>()).First();
 
         /// <summary>
         /// Answers the next modal forms (message boxes and dialogs) while the action runs: each one is
-        /// given to <paramref name="answer"/>, which sets its controls and returns the result.
+        /// given to <paramref name="answer"/>, which sets its controls and returns the result (None: leave it).
         /// </summary>
         public static void Modal(Func<Form, DialogResult> answer, Action action)
         {
@@ -116,7 +118,11 @@ namespace STLVerification.Tests
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                    if (f.Modal && f.Visible && seen.Add(f)) f.DialogResult = answer(f);
+                    if (f.Modal && f.Visible && seen.Add(f))
+                    {
+                        DialogResult r = answer(f);
+                        if (r != DialogResult.None) f.DialogResult = r;
+                    }
             };
             timer.Start();
             try { action(); }
@@ -159,6 +165,25 @@ namespace STLVerification.Tests
 
         /// <summary>The value a result box holds (its Tag, else its text).</summary>
         public static double Box(Control page, string name) => (double)Call(page, "GetTextBoxDouble", Get<TextBox>(page, name));
+
+        /// <summary>Shows the ZENLELIX page with the sample's "I" trace and detects its crests.</summary>
+        public static ZENLELIXDemoPage Crests(STLSheet sheet, string sample)
+        {
+            var page = Page<ZENLELIXDemoPage>(sheet);
+            Trace(Get<PerceptionDisplay>(page, "DisplayZENLELIXDemo"), sample, "I");
+            Click(page, "DetectAllCrests_Click");
+            return page;
+        }
+
+        /// <summary>The texts of the message box (Mono's form) or dialog.</summary>
+        public static string Texts(Form f) => string.Join(" ", All(f).Select(c => c.Text));
+
+        /// <summary>Refreshes the inspector with the mask and selects the source of that short name.</summary>
+        public static void Inspect(DataSourcesInspector insp, string mask, string shortName)
+        {
+            Modal(f => { ((DataSourceSelecionRefreshDialog)f).cbxSelectionMask.Text = mask; return DialogResult.OK; }, () => Click(insp, "btnRefresh_Click"));
+            Get<ComboBox>(insp, "cbxSelectedDataSource").SelectedItem = shortName;
+        }
 
         /// <summary>Answers every modal form with Yes/OK.</summary>
         public static void Yes(Action action) => Modal(f => f.GetType().Name.Contains("MessageBox") ? DialogResult.Yes : DialogResult.OK, action);

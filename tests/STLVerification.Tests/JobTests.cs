@@ -178,5 +178,169 @@ namespace STLVerification.Tests
                 Assert.Single(d.TimeDisplay.CtlLayout.Pages[1].Panes[1].Traces);
             });
         }
+
+        [Fact]
+        public void CrestsNoStale()
+        {
+            H.Sheet((sheet, program) =>
+            {
+                var page = H.Page<ZENLELIXDemoPage>(sheet);
+                H.Trace(H.Get<PerceptionDisplay>(page, "DisplayZENLELIXDemo"), "stl_sine_50Hz.csv", "I");
+                H.Get<PreparationsControl>(page, "preparationsControl1").ActiveTraceName = "I";
+                H.Yes(() => H.Click(page, "btnInitFormulas_Click"));
+                Assert.Equal("Next3CrestDCVal", FormulaDB.Instance.Formulas[24].Name);
+                H.Crests(sheet, "stl_sine_50Hz.csv");
+                Assert.Equal(10, H.Get<ListBox>(page, "listBox1").Items.Count);
+                H.Crests(sheet, "stl_pf_60deg.csv");
+                Assert.Equal(8, H.Get<ListBox>(page, "listBox1").Items.Count);
+                new DataManager().PoolEntries.GetNames("STL.TestResults.Crests.*.Pos", PoolEntryType.All, out Array names);
+                Assert.Equal(8, names.Length);
+                Display d = H.Get<PerceptionDisplay>(page, "DisplayZENLELIXDemo").pDisplay;
+                H.Get<CheckBox>(page, "chkSetCursorToSelectedCrest").Checked = true;
+                H.Get<ListBox>(page, "listBox1").SelectedIndex = 2;
+                Assert.Equal(0.06833, d.TimeDisplay.Cursors[1].time, 3);
+                H.Click(page, "btnSetTraceMarker_Click");
+                Assert.Single(d.TimeDisplay.ActiveTrace.DisplayMarkers);
+                H.Click(page, "btnClearAllMarkers_Click");
+                Assert.Empty(d.TimeDisplay.ActiveTrace.DisplayMarkers);
+            });
+        }
+
+        [Fact]
+        public void InspectorUnitOnce()
+        {
+            H.Sheet((sheet, program) =>
+            {
+                H.Crests(sheet, "stl_sine_50Hz.csv");
+                var insp = H.Page<DataSourcesInspector>(sheet);
+                var box = H.Get<DataPoolTextBox>(insp, "dataPoolTextBox1");
+                H.Inspect(insp, "STL", "TestResults.Crests.01.Pos");
+                var items = H.Get<ComboBox>(insp, "cbxSelectedDataSource").Items.Cast<string>().ToList();
+                Assert.Equal(items.OrderBy(x => x).ToList(), items);
+                Assert.Equal("5ms", box.Text);
+                ((Perception.UserVariables.NumericalDataSource)new DataManager().PoolEntries["STL.TestResults.Crests.01.Pos"].DataSource).Value = 0.006;
+                Assert.Equal("6ms", box.Text);
+                H.Click(insp, "btnAddToHistory_Click");
+                HistoryItem item = H.All(insp).OfType<HistoryItem>().Single();
+                Assert.Equal("6ms", item.lblValue.Text);
+            });
+        }
+
+        [Fact]
+        public void InspectorCursorMarkers()
+        {
+            H.Sheet((sheet, program) =>
+            {
+                var page = H.Crests(sheet, "stl_sine_50Hz.csv");
+                sheet.GetDynamicToolBar()[9].PerformClick();
+                Display d = H.Get<PerceptionDisplay>(page, "DisplayZENLELIXDemo").pDisplay;
+                d.Select();
+                Application.DoEvents();
+                Assert.Same(d, program.ComponentManager.ActiveDisplay);
+                var insp = H.Page<DataSourcesInspector>(sheet);
+                H.Inspect(insp, "STL", "TestResults.Crests.01.Pos");
+                Assert.True(H.Get<Button>(insp, "btnSetCursor1").Enabled);
+                H.Click(insp, "btnSetCursor1_Click");
+                Assert.Equal(0.005, d.TimeDisplay.Cursors[1].time, 6);
+                H.Click(insp, "btnAddTraceMarker_Click");
+                H.Click(insp, "btnSetMarker_Click");
+                Assert.Equal(2, d.TimeDisplay.ActiveTrace.DisplayMarkers.Count);
+                Assert.Equal(0.005, d.TimeDisplay.ActiveTrace.DisplayMarkers[1].Time, 6);
+                H.Click(insp, "btnClearLastAddedMarker_Click");
+                Assert.Single(d.TimeDisplay.ActiveTrace.DisplayMarkers);
+                H.Click(insp, "btnClearMarkers_Click");
+                Assert.Empty(d.TimeDisplay.ActiveTrace.DisplayMarkers);
+            });
+        }
+
+        [Fact]
+        public void ExportText()
+        {
+            H.Sheet((sheet, program) =>
+            {
+                var page = H.Crests(sheet, "stl_pf_60deg.csv");
+                string file = Path.Combine(Path.GetTempPath(), "stl_crests_test.txt");
+                File.Delete(file);
+                H.Modal(f =>
+                {
+                    H.All(f).First(c => c.GetType() == typeof(ComboBox) && c.Text == "").Text = file;
+                    H.All(f).OfType<Button>().First(b => b.Text.Contains("Save")).PerformClick();
+                    return DialogResult.None;
+                }, () => H.Click(page, "btnExportToTextFile_Click"));
+                string[] lines = File.ReadAllLines(file);
+                Assert.Equal(8, lines.Length);
+                Assert.All(lines, l => Assert.Equal(6, l.Split('\t').Length));
+                Assert.Equal("", lines[7].Split('\t')[3]);
+            });
+        }
+
+        [Fact]
+        public void SpreadsheetFailsFast()
+        {
+            H.Sheet((sheet, program) =>
+            {
+                var page = H.Crests(sheet, "stl_pf_60deg.csv");
+                var watch = System.Diagnostics.Stopwatch.StartNew();
+                H.Click(page, "button2_Click");
+                Assert.True(watch.ElapsedMilliseconds < 5000);
+                Assert.Contains(H.Messages, m => m.Contains("not exported"));
+                Assert.Equal(Cursors.Default, page.Cursor);
+            });
+        }
+
+        [Fact]
+        public void StlInfoCopy()
+        {
+            H.Sheet((sheet, program) =>
+            {
+                var page = H.Page<STLFunctionInfoPage>(sheet);
+                var cbx = H.Get<ComboBox>(page, "cbxFunctions");
+                Assert.True(cbx.Items.Count > 30);
+                Assert.All(cbx.Items.Cast<string>(), n => Assert.Contains("STL", n));
+                cbx.SelectedItem = "STLNextTrueRMS";
+                Assert.Equal("STLNextTrueRMS( Waveform: Signal, Number: Frequency, Number: Start, Number: End)", H.Get<Label>(page, "lblFunctionSignature").Text);
+                H.Click(page, "btnCopyToCliboard_Click");
+                Assert.Equal(cbx.Items.Cast<string>(), Clipboard.GetText().Split(new[] { Environment.NewLine }, StringSplitOptions.None));
+            });
+        }
+
+        [Fact]
+        public void TextPages()
+        {
+            H.Sheet((sheet, program) =>
+            {
+                var pages = H.Get<BaseEntry[]>(sheet, "m_Entry_Forms").OfType<TextPage>().ToList();
+                Assert.Equal(7, pages.Count);
+                var infos = new List<string>();
+                foreach (TextPage p in pages)
+                {
+                    RichTextBox text = H.Get<RichTextBox>(p, "richTextBox1");
+                    Assert.True(text.Text.Length > 0 || p is FormulaSearchPage, p.Name);
+                    H.Modal(f => { infos.Add(((InfoRTFForm)f).Text + ":" + H.All(f).OfType<RichTextBox>().Single().Text); return DialogResult.OK; },
+                        () => { foreach (Button b in H.All(p).OfType<Button>()) H.Call(p, "btnInfo_Click", b, EventArgs.Empty); });
+                }
+                Assert.Equal(8, infos.Count);
+                Assert.All(infos, i => Assert.True(i.Split(':')[1].Length > 0, i));
+                Assert.NotNull(H.Get<PictureBox>(H.Page<STCPage>(sheet), "pictureBox1").Image);
+            });
+        }
+
+        [Fact]
+        public void WorkbenchRoundTrip()
+        {
+            H.Sheet((sheet, program) =>
+            {
+                var context = new System.Runtime.Serialization.StreamingContext(System.Runtime.Serialization.StreamingContextStates.File, "x.vwb");
+                var info = new System.Runtime.Serialization.SerializationInfo(typeof(STLSheet), new System.Runtime.Serialization.FormatterConverter());
+                sheet.GetObjectData(info, context);
+                var copy = (STLSheet)Activator.CreateInstance(typeof(STLSheet), System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new object[] { info, context }, null);
+                program.SheetManager.Add(copy);
+                Assert.Equal(Perception.Sheets.InitializeState.Success, copy.Initialize(program));
+                copy.PostLoad();
+                Assert.Equal(13, copy.GetDynamicToolBar().Length);
+                Assert.All(H.Get<BaseEntry[]>(copy, "m_Entry_Forms"), p => Assert.NotNull(p));
+                copy.Dispose();
+            });
+        }
     }
 }
