@@ -175,9 +175,6 @@ namespace STLVerification.Tests
             return page;
         }
 
-        /// <summary>The texts of the message box (Mono's form) or dialog.</summary>
-        public static string Texts(Form f) => string.Join(" ", All(f).Select(c => c.Text));
-
         /// <summary>Refreshes the inspector with the mask and selects the source of that short name.</summary>
         public static void Inspect(DataSourcesInspector insp, string mask, string shortName)
         {
