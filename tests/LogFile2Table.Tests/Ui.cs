@@ -1,0 +1,180 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
+using Perception;
+using Perception.Common;
+using Perception.Components;
+using Perception.Tests;
+using Perception.ZENLELIX.LogFile2Table;
+
+namespace LogFile2Table.Tests
+{
+    /// <summary>Reflection, control lookup, modal dialogs and the table's texts.</summary>
+    static class Ui
+    {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+        public static object Get(object o, string field) => o.GetType().GetField(field, Any).GetValue(o);
+
+        public static void Set(object o, string field, object value) => o.GetType().GetField(field, Any).SetValue(o, value);
+
+        public static object Call(object o, string method, params object[] args) => o.GetType().GetMethod(method, Any).Invoke(o, args);
+
+        public static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(All(k)));
+
+        public static T Named<T>(Control c, string name) where T : Control => All(c).OfType<T>().First(k => k.Name == name);
+
+        public static T OnSta<T>(Func<T> f)
+        {
+            T result = default(T);
+            Sta.Run(() => result = f());
+            return result;
+        }
+
+        public static void Click(Control c, string button) => Named<Button>(c, button).PerformClick();
+
+        /// <summary>A sample file of stubs/Host/samples.</summary>
+        public static string Sample(string name)
+        {
+            for (var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); dir != null; dir = dir.Parent)
+            {
+                string path = Path.Combine(dir.FullName, "stubs", "Host", "samples", name);
+                if (File.Exists(path)) return path;
+            }
+            throw new FileNotFoundException(name);
+        }
+
+        public static string TempDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "LogFile2Table.Tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        /// <summary>When a dialog of type T shows, runs the action on it (which closes it).</summary>
+        public static void OnDialog<T>(Action<T> act) where T : Form
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form == null) return;
+                timer.Stop();
+                timer.Dispose();
+                act(form);
+            };
+            timer.Start();
+        }
+
+        public static void Ok(Form form) => Named<Button>(form, "btnOK").PerformClick();
+
+        /// <summary>The texts of the user table, row by row.</summary>
+        public static string[][] Cells(Table table)
+        {
+            IUserTable t = table.UserTable;
+            return Enumerable.Range(1, t.RowCount)
+                .Select(r => Enumerable.Range(1, t.ColumnCount).Select(c => t.Columns[c].Cells[r].OriginalText).ToArray())
+                .ToArray();
+        }
+
+        public static string Row(Table table, int row) => string.Join(" | ", Cells(table)[row - 1]);
+    }
+
+    /// <summary>The stand-in program with log sheets shown in forms, as Host.exe opens them.</summary>
+    sealed class Bench : IDisposable
+    {
+        public readonly HostProgram Program = new HostProgram();
+        public readonly List<string> Messages = new List<string>();
+        private readonly List<Form> m_Forms = new List<Form>();
+
+        public Bench()
+        {
+            ProgramProvider.Program = Program;
+            PerceptionMessageBox.Script = (text, caption) => { Messages.Add(text); return DialogResult.OK; };
+        }
+
+        public SheetControl Open()
+        {
+            var sheet = new SheetControl();
+            Program.SheetManager.Add(sheet);
+            sheet.Initialize(Program);
+            Show(sheet);
+            return sheet;
+        }
+
+        public void Show(SheetControl sheet)
+        {
+            var form = new Form { Width = 1000, Height = 650 };
+            sheet.Dock = DockStyle.Fill;
+            form.Controls.Add(sheet);
+            form.Show();
+            m_Forms.Add(form);
+            Sta.Pump(50);
+        }
+
+        public static LogTable Log(SheetControl sheet) => (LogTable)Ui.Get(sheet, "logTable1");
+
+        public static Table Table(SheetControl sheet) => Log(sheet).table1;
+
+        public static string Layout(SheetControl sheet) => ((LogTableSetup)Ui.Get(Log(sheet), "m_LogTableSetup")).GetAsXMLString();
+
+        /// <summary>Sets the log file and reads it with "(re)Read log file".</summary>
+        public static void Read(SheetControl sheet, string file)
+        {
+            Log(sheet).LogFileName = file;
+            Ui.Click(sheet, "btnReadLogFile");
+            Settle();
+        }
+
+        /// <summary>Pumps until no read is running and the posted table updates are done.</summary>
+        public static void Settle()
+        {
+            Sta.PumpUntil(() => !Application.OpenForms.OfType<DataReadingProgress>().Any());
+            Sta.Pump(150);
+        }
+
+        /// <summary>Saves the sheets as Host.exe saves a workbench: in order, with the path as context.</summary>
+        public List<SerializationInfo> SaveWorkbench(string vwb, params SheetControl[] sheets)
+        {
+            Program.Workbench.CurrentVwb = vwb;
+            var infos = new List<SerializationInfo>();
+            foreach (SheetControl sheet in sheets)
+            {
+                var info = new SerializationInfo(typeof(SheetControl), new FormatterConverter());
+                sheet.GetObjectData(info, new StreamingContext(StreamingContextStates.File, vwb));
+                infos.Add(info);
+            }
+            return infos;
+        }
+
+        /// <summary>Opens a workbench as Host.exe does: construct, add in order, Initialize all, PostLoad all.</summary>
+        public List<SheetControl> OpenWorkbench(string vwb, List<SerializationInfo> infos)
+        {
+            var sheets = infos.Select(i => new SheetControl(i, new StreamingContext(StreamingContextStates.File, vwb))).ToList();
+            foreach (SheetControl s in sheets) Program.SheetManager.Add(s);
+            foreach (SheetControl s in sheets) s.Initialize(Program);
+            foreach (SheetControl s in sheets) { s.PostLoad(); Show(s); }
+            return sheets;
+        }
+
+        /// <summary>Closes the sheets as Host.exe closes their tabs.</summary>
+        public void Close(params SheetControl[] sheets)
+        {
+            foreach (SheetControl s in sheets)
+            {
+                Program.SheetManager.Remove(s);
+                s.FindForm().Dispose();
+            }
+        }
+
+        public void Dispose()
+        {
+            PerceptionMessageBox.Script = null;
+            foreach (Form f in m_Forms) f.Dispose();
+        }
+    }
+}
