@@ -21,7 +21,7 @@ namespace LogFile2Table.Tests
         [Fact]
         public void OpenSheet_TrialNotOver()
         {
-            Sta.Run(() =>
+            Ui.Run(() =>
             {
                 using (var bench = new Bench())
                 {
@@ -41,7 +41,7 @@ namespace LogFile2Table.Tests
         [Fact]
         public void ChooseLogFile_SavesHistory()
         {
-            Sta.Run(() =>
+            Ui.Run(() =>
             {
                 using (var bench = new Bench())
                 {
@@ -61,7 +61,7 @@ namespace LogFile2Table.Tests
         [Fact]
         public void ReadLog_DefaultLayout()
         {
-            Sta.Run(() =>
+            Ui.Run(() =>
             {
                 using (var bench = new Bench())
                 {
@@ -82,7 +82,7 @@ namespace LogFile2Table.Tests
         [Fact]
         public void LayoutDialog_OkAddsFormattedRow()
         {
-            Sta.Run(() =>
+            Ui.Run(() =>
             {
                 using (var bench = new Bench())
                 {
@@ -110,7 +110,7 @@ namespace LogFile2Table.Tests
         [Fact]
         public void LayoutDialog_CancelKeepsLayout()
         {
-            Sta.Run(() =>
+            Ui.Run(() =>
             {
                 using (var bench = new Bench())
                 {
@@ -138,7 +138,7 @@ namespace LogFile2Table.Tests
         [Fact]
         public void LayoutFile_RoundTrip()
         {
-            Sta.Run(() =>
+            Ui.Run(() =>
             {
                 using (var bench = new Bench())
                 {
@@ -168,7 +168,7 @@ namespace LogFile2Table.Tests
         [Fact]
         public void RecordingSelection_Unticked()
         {
-            Sta.Run(() =>
+            Ui.Run(() =>
             {
                 using (var bench = new Bench())
                 {
@@ -207,7 +207,7 @@ namespace LogFile2Table.Tests
         [Fact]
         public void DataSelection_AndWithDate()
         {
-            Sta.Run(() =>
+            Ui.Run(() =>
             {
                 using (var bench = new Bench())
                 {
@@ -242,7 +242,7 @@ namespace LogFile2Table.Tests
         [Fact]
         public void Export_WritesOfficeFiles()
         {
-            Sta.Run(() =>
+            Ui.Run(() =>
             {
                 string dir = Ui.TempDir();
                 Environment.SetEnvironmentVariable("HOST_OFFICE_DIR", dir);
@@ -272,7 +272,7 @@ namespace LogFile2Table.Tests
         [Fact]
         public void SheetConfig_SaveLoad()
         {
-            Sta.Run(() =>
+            Ui.Run(() =>
             {
                 using (var bench = new Bench())
                 {
@@ -307,7 +307,7 @@ namespace LogFile2Table.Tests
         [Fact]
         public void Workbench_TwoSheetsKeepOwnData()
         {
-            Sta.Run(() =>
+            Ui.Run(() =>
             {
                 using (var bench = new Bench())
                 {
@@ -340,7 +340,7 @@ namespace LogFile2Table.Tests
         [Fact]
         public void CopyPaste_IntoSavedSecondSheet()
         {
-            Sta.Run(() =>
+            Ui.Run(() =>
             {
                 using (var bench = new Bench())
                 {

@@ -101,7 +101,7 @@ namespace LogFile2Table.Tests
         [Fact]
         public void Read_KeepsSelectionAndOrder()
         {
-            Sta.Run(() =>
+            Ui.Run(() =>
             {
                 var log = new LogTable();
                 var doc = new XmlDocument();
@@ -178,7 +178,7 @@ namespace LogFile2Table.Tests
         [Fact]
         public void LoadFromFile_MissingEntry_False()
         {
-            Sta.Run(() =>
+            Ui.Run(() =>
             {
                 using (var bench = new Bench())
                 {

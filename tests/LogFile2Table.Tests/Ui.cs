@@ -1,10 +1,14 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Runtime.Serialization;
+using System.Threading;
 using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
 using Perception;
 using Perception.Common;
 using Perception.Components;
@@ -28,10 +32,39 @@ namespace LogFile2Table.Tests
 
         public static T Named<T>(Control c, string name) where T : Control => All(c).OfType<T>().First(k => k.Name == name);
 
+        /// <summary>
+        /// Mono's WinForms posts BackgroundWorker events to the first UI thread of the process, so
+        /// every test runs on one long-lived STA thread.
+        /// </summary>
+        static readonly BlockingCollection<Action> s_Queue = new BlockingCollection<Action>();
+
+        static Ui()
+        {
+            var thread = new Thread(() => { foreach (Action a in s_Queue.GetConsumingEnumerable()) a(); }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+        }
+
+        public static void Run(Action action)
+        {
+            Exception error = null;
+            using (var done = new ManualResetEventSlim())
+            {
+                s_Queue.Add(() =>
+                {
+                    try { action(); }
+                    catch (Exception e) { error = e; }
+                    finally { done.Set(); }
+                });
+                done.Wait();
+            }
+            if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
+        }
+
         public static T OnSta<T>(Func<T> f)
         {
             T result = default(T);
-            Sta.Run(() => result = f());
+            Run(() => result = f());
             return result;
         }
 
