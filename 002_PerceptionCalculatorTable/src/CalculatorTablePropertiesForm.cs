@@ -16,7 +16,7 @@ namespace Perception.CalculatorTable
 		private TabPage				tabRows;
 		private TableColumnsEditor	tableColumnsEditor;
 		private TableRowsEditor		tableRowsEditor;
-		private Panel				pnlButtons;
+		private FlowLayoutPanel		pnlButtons;
 		private Button				btnOK;
 		private Button				btnCancel;
 		#endregion
@@ -68,7 +68,7 @@ namespace Perception.CalculatorTable
 			this.tabRows = new TabPage();
 			this.tableColumnsEditor = new TableColumnsEditor();
 			this.tableRowsEditor = new TableRowsEditor();
-			this.pnlButtons = new Panel();
+			this.pnlButtons = new FlowLayoutPanel();
 			this.btnOK = new Button();
 			this.btnCancel = new Button();
 			this.SuspendLayout();
@@ -98,19 +98,16 @@ namespace Perception.CalculatorTable
 			// 
 			// pnlButtons
 			// 
-			this.pnlButtons.Controls.Add(this.btnOK);
 			this.pnlButtons.Controls.Add(this.btnCancel);
+			this.pnlButtons.Controls.Add(this.btnOK);
 			this.pnlButtons.Dock = DockStyle.Bottom;
-			this.pnlButtons.Height = 40;
+			this.pnlButtons.FlowDirection = FlowDirection.RightToLeft;
+			this.pnlButtons.Height = 36;
 			this.pnlButtons.Name = "pnlButtons";
-			this.btnOK.Anchor = AnchorStyles.Top | AnchorStyles.Right;
 			this.btnOK.DialogResult = DialogResult.OK;
-			this.btnOK.Location = new Point(462, 8);
 			this.btnOK.Name = "btnOK";
 			this.btnOK.Text = "OK";
-			this.btnCancel.Anchor = AnchorStyles.Top | AnchorStyles.Right;
 			this.btnCancel.DialogResult = DialogResult.Cancel;
-			this.btnCancel.Location = new Point(543, 8);
 			this.btnCancel.Name = "btnCancel";
 			this.btnCancel.Text = "Cancel";
 			// 
