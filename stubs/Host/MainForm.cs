@@ -211,13 +211,15 @@ namespace Perception.Host
                 var method = new TextBox { Bounds = new System.Drawing.Rectangle(80, 38, 268, 21) };
                 var argument = new TextBox { Bounds = new System.Drawing.Rectangle(80, 66, 268, 21) };
                 var result = new Label { Bounds = new System.Drawing.Rectangle(10, 122, 340, 20), Name = "result" };
-                var call = new Button { Text = "&Call", Bounds = new System.Drawing.Rectangle(273, 94, 75, 23) };
+                var call = new Button { Text = "&Call", Bounds = new System.Drawing.Rectangle(192, 94, 75, 23) };
+                var close = new Button { Text = "Close", DialogResult = DialogResult.Cancel, Bounds = new System.Drawing.Rectangle(273, 94, 75, 23) };
                 call.Click += (s, e) => result.Text = rpc.Call(topic.Text, method.Text, argument.Text, out string value) + (value.Length > 0 ? ": " + value : "");
                 form.Controls.AddRange(new Control[] {
                     new Label { Text = "Topic:", Location = new System.Drawing.Point(10, 13), AutoSize = true }, topic,
                     new Label { Text = "Method:", Location = new System.Drawing.Point(10, 41), AutoSize = true }, method,
-                    new Label { Text = "Argument:", Location = new System.Drawing.Point(10, 69), AutoSize = true }, argument, call, result });
+                    new Label { Text = "Argument:", Location = new System.Drawing.Point(10, 69), AutoSize = true }, argument, call, close, result });
                 form.AcceptButton = call;
+                form.CancelButton = close;
                 form.ShowDialog(this);
             }
         }
