@@ -17,6 +17,14 @@ namespace LogFile2Table.Tests
     {
         static readonly string LogFile = Ui.Sample("logfile.xml");
         static readonly string LayoutFile = Ui.Sample("logfile-layout.pLLF");
+        static readonly string LogCopy = CopyOf(LogFile);
+
+        static string CopyOf(string file)
+        {
+            string copy = Path.Combine(Ui.TempDir(), Path.GetFileName(file));
+            File.Copy(file, copy);
+            return copy;
+        }
 
         [Fact]
         public void OpenSheet_TrialNotOver()
@@ -124,6 +132,8 @@ namespace LogFile2Table.Tests
                             var grid = Ui.Named<DataGridView>(d, "dataGridView1");
                             Assert.Equal("Recording_ID", grid.Rows[0].Cells[0].Value);
                             grid.Rows[0].Cells[0].Value = "Changed";
+                            grid.CurrentCell = grid.Rows[1].Cells[1];
+                            ((ToolStripMenuItem)Ui.Get(d, "miClearCells")).PerformClick();
                             Ui.Named<Button>(d, "btnCancel").PerformClick();
                         });
                         Ui.Click(sheet, "btnTableProperties");
@@ -314,7 +324,8 @@ namespace LogFile2Table.Tests
                     var (first, second, vwb) = TwoSheetWorkbench(bench);
                     Assert.Equal(new[] { "Recording_ID", "R1", "R2", "R3" }, Ui.Cells(Bench.Table(first)).Select(r => r[0]));
                     Assert.Equal("R1 | 12.3kg", Ui.Row(Bench.Table(second), 2));
-                    Assert.Equal(LogFile, Bench.Log(second).LogFileName);
+                    Assert.Equal(LogFile, Bench.Log(first).LogFileName);
+                    Assert.Equal(LogCopy, Bench.Log(second).LogFileName);
                     Assert.Contains("{Weight!Value,0.0!Units}", Bench.Layout(second));
                     Assert.DoesNotContain("{Weight!Value,0.0!Units}", Bench.Layout(first));
                 }
@@ -329,7 +340,7 @@ namespace LogFile2Table.Tests
             var setup = new LogTableSetup();
             setup.LoadFromXmlFile(LayoutFile, "LogTableSetup");
             Ui.Set(Bench.Log(second), "m_LogTableSetup", setup);
-            Bench.Read(second, LogFile);
+            Bench.Read(second, LogCopy);
             string vwb = Path.Combine(Ui.TempDir(), "two.vwb");
             var infos = bench.SaveWorkbench(vwb, first, second);
             bench.Close(first, second);
@@ -358,6 +369,7 @@ namespace LogFile2Table.Tests
                     bench.Close(first, second);
                     var sheets = bench.OpenWorkbench(vwb, infos);
                     Assert.Equal("Source sheet", sheets[1].UserName);
+                    Assert.Equal(LogFile, Bench.Log(sheets[0]).LogFileName);
                     Assert.Equal(LogFile, Bench.Log(sheets[1]).LogFileName);
                     Assert.Equal(Ui.Cells(Bench.Table(sheets[0])), Ui.Cells(Bench.Table(sheets[1])));
                     Assert.Equal(Bench.Layout(sheets[0]), Bench.Layout(sheets[1]));

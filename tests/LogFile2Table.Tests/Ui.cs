@@ -184,13 +184,14 @@ namespace LogFile2Table.Tests
             return infos;
         }
 
-        /// <summary>Opens a workbench as Host.exe does: construct, add in order, Initialize all, PostLoad all.</summary>
+        /// <summary>Opens a workbench as Host.exe does (construct, add in order, Initialize all, PostLoad all), then shows the sheets.</summary>
         public List<SheetControl> OpenWorkbench(string vwb, List<SerializationInfo> infos)
         {
             var sheets = infos.Select(i => new SheetControl(i, new StreamingContext(StreamingContextStates.File, vwb))).ToList();
             foreach (SheetControl s in sheets) Program.SheetManager.Add(s);
             foreach (SheetControl s in sheets) s.Initialize(Program);
-            foreach (SheetControl s in sheets) { s.PostLoad(); Show(s); }
+            foreach (SheetControl s in sheets) s.PostLoad();
+            foreach (SheetControl s in sheets) Show(s);
             return sheets;
         }
 
