@@ -78,8 +78,8 @@ namespace Perception.CalculatorTable.Calculations
                 // start calculation only if we are not running a calculator job already!
                 if(false == m_bStartedFromNewJob)
                 {
-                    m_Worker.RunWorkerAsync();
                     m_bStartedFromNewJob = true;
+                    m_Worker.RunWorkerAsync();
                 }
             }
             else
@@ -109,8 +109,8 @@ namespace Perception.CalculatorTable.Calculations
                 // start calculation only if we are not running a calculator job already!
                 if(false == m_bStartedFromNewJob)
                 {
-                    m_Worker.RunWorkerAsync();
                     m_bStartedFromNewJob = true;
+                    m_Worker.RunWorkerAsync();
                 }
             }
             else
