@@ -174,8 +174,9 @@ namespace Perception.CalculatorTable
 			// 
 			// tlpMain
 			// 
+			this.tlpMain.AutoSize = true;
 			this.tlpMain.ColumnCount = 2;
-			this.tlpMain.Dock = DockStyle.Fill;
+			this.tlpMain.Dock = DockStyle.Top;
 			this.tlpMain.Padding = new Padding(8);
 			this.tlpMain.Name = "tlpMain";
 			this.txtFormat.Name = "txtFormat";
@@ -226,7 +227,7 @@ namespace Perception.CalculatorTable
 			// 
 			this.AcceptButton = this.btnOK;
 			this.CancelButton = this.btnCancel;
-			this.ClientSize = new Size(340, 470);
+			this.ClientSize = new Size(340, 430);
 			this.Controls.Add(this.tlpMain);
 			this.Controls.Add(this.pnlButtons);
 			this.FormBorderStyle = FormBorderStyle.FixedDialog;
