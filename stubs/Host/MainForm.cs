@@ -57,6 +57,7 @@ namespace Perception.Host
 
             Text = "Host";
             Size = new System.Drawing.Size(1100, 750);
+            Bounds = Screen.PrimaryScreen.WorkingArea;
 
             var file = new ToolStripMenuItem("&File");
             file.DropDownItems.Add("Open &recording...", null, (s, e) => OpenRecordingDialog());
@@ -102,7 +103,7 @@ namespace Perception.Host
             Controls.Add(status);
             MainMenuStrip = m_Menu;
 
-            Load += (s, e) => { foreach (string r in m_StartRecordings) OpenRecording(r); };
+            Load += (s, e) => { split.SplitterDistance = 200; foreach (string r in m_StartRecordings) OpenRecording(r); };
         }
 
         public HostProgram HostProgram => m_Program;
