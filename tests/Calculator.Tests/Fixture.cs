@@ -2,46 +2,21 @@
 // sheet created and initialized as Host.exe does, waiting for calculated cells, and modal dialogs
 // driven by a timer.
 using System;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
-using DataSrcManager;
 using Perception.CalculatorTable;
 using Perception.Common;
-using Perception.ILO.Engine;
 using Perception.Sheets.Calculator;
 using Perception.Tests;
+using static Perception.Tests.TestKit;
 using Xunit;
-
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Perception.Calculator.Tests
 {
     static class Fx
     {
-        internal const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
-
-        public static string Root
-        {
-            get
-            {
-                string d = AppDomain.CurrentDomain.BaseDirectory;
-                while (!File.Exists(Path.Combine(d, "Perception.sln"))) d = Path.GetDirectoryName(d);
-                return d;
-            }
-        }
-
-        public static string Sample => Path.Combine(Root, "stubs", "Host", "samples", "calculator.csv");
-
         /// <summary>A new program set as the host's, with the sample recording (re)opened into the pool.</summary>
-        public static HostProgram Open()
-        {
-            var program = new HostProgram();
-            ProgramProvider.Program = program;
-            Assert.True(RecordingManagerFactory.Create().OpenRecordings.OpenRecording(Sample, "", out _));
-            return program;
-        }
+        public static HostProgram Open() => NewProgram(Sample("calculator.csv"));
 
         /// <summary>Creates a Usertable sheet as Host.exe does (new, SheetManager, Initialize) in a shown form.</summary>
         public static SheetControl NewSheet(HostProgram program, Form form, SheetControl sheet = null)
@@ -133,36 +108,5 @@ namespace Perception.Calculator.Tests
             return s.GetDynamicMenu().First(i => i.Name == name);
         }
 
-        public static T Ctl<T>(Control root, string name) where T : Control => (T)root.Controls.Find(name, true).First();
-
-        /// <summary>Runs open(), which shows a modal form of type F, and handles that form with drive.</summary>
-        public static void Modal<F>(Action<F> drive, Action open) where F : Form
-        {
-            bool seen = false;
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                F d = Application.OpenForms.OfType<F>().FirstOrDefault(f => f.Visible);
-                if (d == null) return;
-                timer.Stop();
-                seen = true;
-                drive(d);
-            };
-            timer.Start();
-            open();
-            timer.Dispose();
-            Assert.True(seen, typeof(F).Name + " was not shown");
-        }
-
-        /// <summary>The pool value of that entry, or null.</summary>
-        public static object Pool(string name)
-        {
-            PoolEntries pool = new DataManager().PoolEntries;
-            return pool.EntryExists(name) ? pool[name].DataSource?.Value : null;
-        }
-
-        public static object Call(object o, string method, params object[] args) => o.GetType().GetMethod(method, Any).Invoke(o, args);
-
-        public static object Field(object o, string name) => o.GetType().GetField(name, Any).GetValue(o);
     }
 }

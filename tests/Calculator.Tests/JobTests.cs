@@ -51,7 +51,7 @@ namespace Perception.Calculator.Tests
                 }
                 Assert.Equal(names, s.GetDynamicMenu().Select(i => i.Name).ToArray());
 
-                Fx.Modal<AboutBox>(d => d.Close(), () => Fx.Item(s, "miAboutCalculatorTableSheetToolStripMenuItem").PerformClick());
+                TestKit.Modal<AboutBox>(d => d.Close(), () => Fx.Item(s, "miAboutCalculatorTableSheetToolStripMenuItem").PerformClick());
             }, autoConfig: false);
         }
 
@@ -86,7 +86,7 @@ namespace Perception.Calculator.Tests
                 Fx.Near(t, "Pulse", colType.RiseTime, 0.0008);
                 Fx.Near(t, "Pulse", colType.FallTime, 0.0008);
                 Fx.Near(t, "Pulse", colType.PulseTime, 0.030);
-                Assert.Equal("Complete recording", Fx.Ctl<Label>(t, "lblCalculationInterval").Text);
+                Assert.Equal("Complete recording", TestKit.Ctl<Label>(t, "lblCalculationInterval").Text);
                 Assert.Equal("707.107m", Fx.Texts(t)[1][1]);
             });
         }
@@ -99,23 +99,23 @@ namespace Perception.Calculator.Tests
                 var t = Fx.Table(s);
                 Fx.Properties(s, d =>
                 {
-                    Fx.Ctl<CheckedListBox>(d, "checkedListBoxColumns").SetItemChecked(0, false);
-                    Fx.Ctl<RadioButton>(d, "rbTimeInterval").Checked = true;
-                    Fx.Ctl<NavigatorTrees.DataSourceSelector>(d, "dssStartTime").DataSourceName = "0";
-                    Fx.Ctl<NavigatorTrees.DataSourceSelector>(d, "dssEndTime").DataSourceName = "0.01";
-                    Fx.Ctl<TabControl>(d, "tabControl").SelectedIndex = 1;
-                    var list = Fx.Ctl<ListBox>(d, "listBoxSelectedDatasources");
+                    TestKit.Ctl<CheckedListBox>(d, "checkedListBoxColumns").SetItemChecked(0, false);
+                    TestKit.Ctl<RadioButton>(d, "rbTimeInterval").Checked = true;
+                    TestKit.Ctl<NavigatorTrees.DataSourceSelector>(d, "dssStartTime").DataSourceName = "0";
+                    TestKit.Ctl<NavigatorTrees.DataSourceSelector>(d, "dssEndTime").DataSourceName = "0.01";
+                    TestKit.Ctl<TabControl>(d, "tabControl").SelectedIndex = 1;
+                    var list = TestKit.Ctl<ListBox>(d, "listBoxSelectedDatasources");
                     list.SelectedIndex = 1;
-                    Fx.Ctl<Button>(d, "btnRemove").PerformClick();
+                    TestKit.Ctl<Button>(d, "btnRemove").PerformClick();
                     Assert.True(d.IsDirty);
                 });
                 Assert.Equal(1, t.CalcGridManager.RowCount);
                 Assert.DoesNotContain("RMS", Fx.Texts(t)[0]);
                 Fx.Near(t, "Sine", colType.Mean, 0.63);
-                Assert.Equal("From 0 s to 10ms", Fx.Ctl<Label>(t, "lblCalculationInterval").Text);
-                Assert.Equal(0.0, Fx.Pool("CalculatorTable.CalculatorTable.BeginTime"));
-                Assert.Equal(0.01, Fx.Pool("CalculatorTable.CalculatorTable.EndTime"));
-                Assert.Equal("From 0 s to 10ms", Fx.Pool("CalculatorTable.CalculatorTable.CalculationInterval"));
+                Assert.Equal("From 0 s to 10ms", TestKit.Ctl<Label>(t, "lblCalculationInterval").Text);
+                Assert.Equal(0.0, TestKit.Pool("CalculatorTable.CalculatorTable.BeginTime"));
+                Assert.Equal(0.01, TestKit.Pool("CalculatorTable.CalculatorTable.EndTime"));
+                Assert.Equal("From 0 s to 10ms", TestKit.Pool("CalculatorTable.CalculatorTable.CalculationInterval"));
             });
         }
 
@@ -126,13 +126,13 @@ namespace Perception.Calculator.Tests
             {
                 var t = Fx.Table(s);
                 Fx.Item(s, "addDisplayToolStripMenuItem").PerformClick();
-                var display = (Display)Fx.Field(s, "m_CalculatorDisplay");
+                var display = (Display)TestKit.Field(s, "m_CalculatorDisplay");
                 display.TimeDisplay.Cursors[1].time = 0.02;
                 display.TimeDisplay.Cursors[2].time = 0.03;
                 Fx.Properties(s, d =>
                 {
-                    Fx.Ctl<RadioButton>(d, "rbDataBetweenCursors").Checked = true;
-                    Fx.Ctl<ComboBox>(d, "cbxDisplays2").SelectedItem = "Calculator_Display";
+                    TestKit.Ctl<RadioButton>(d, "rbDataBetweenCursors").Checked = true;
+                    TestKit.Ctl<ComboBox>(d, "cbxDisplays2").SelectedItem = "Calculator_Display";
                 });
                 Fx.Near(t, "Sine", colType.MaxPos, 0.025);
                 Fx.Near(t, "Sine", colType.Max, 1);
@@ -143,8 +143,8 @@ namespace Perception.Calculator.Tests
                 // Displayed data: the view's range.
                 Fx.Properties(s, d =>
                 {
-                    Fx.Ctl<RadioButton>(d, "rbDisplayedDataDisplay").Checked = true;
-                    Fx.Ctl<ComboBox>(d, "cbxDisplays1").SelectedItem = "Calculator_Display";
+                    TestKit.Ctl<RadioButton>(d, "rbDisplayedDataDisplay").Checked = true;
+                    TestKit.Ctl<ComboBox>(d, "cbxDisplays1").SelectedItem = "Calculator_Display";
                 });
                 UserKeys.DisplayHelper.SetDisplayTime(display, 0.06, 0.07);
                 Fx.Near(t, "Sine", colType.MaxPos, 0.065);
@@ -180,14 +180,14 @@ namespace Perception.Calculator.Tests
                 var t = Fx.Table(s);
                 Fx.Valid(t, "Sine", colType.RMS);
                 Fx.Select(t, 1, 1);
-                Fx.Modal<CalculatorCellPropertiesForm>(d =>
+                TestKit.Modal<CalculatorCellPropertiesForm>(d =>
                 {
-                    Assert.Equal("#.###k", Fx.Ctl<TextBox>(d, "txtFormat").Text);
-                    Fx.Ctl<TextBox>(d, "txtFormat").Text = "#.##";
-                    Fx.Ctl<CheckBox>(d, "chkShowUnits").Checked = true;
-                    Fx.Ctl<CheckBox>(d, "chkLevelChecking").Checked = true;
-                    Fx.Ctl<TextBox>(d, "txtHighLevel").Text = "0.5";
-                    Fx.Ctl<Button>(d, "btnOK").PerformClick();
+                    Assert.Equal("#.###k", TestKit.Ctl<TextBox>(d, "txtFormat").Text);
+                    TestKit.Ctl<TextBox>(d, "txtFormat").Text = "#.##";
+                    TestKit.Ctl<CheckBox>(d, "chkShowUnits").Checked = true;
+                    TestKit.Ctl<CheckBox>(d, "chkLevelChecking").Checked = true;
+                    TestKit.Ctl<TextBox>(d, "txtHighLevel").Text = "0.5";
+                    TestKit.Ctl<Button>(d, "btnOK").PerformClick();
                 }, () => Fx.Click(t, "micCells"));
                 CalcCell cell = Fx.Row(t, "Sine").GetCell(colType.RMS);
                 Assert.Equal("0.71 V", Fx.Texts(t)[1][1]);
@@ -261,7 +261,7 @@ namespace Perception.Calculator.Tests
                 var t = Fx.Table(s);
                 Fx.Near(t, "Sine", colType.PeakPeakA, 1.99);
                 Fx.Near(t, "Sine", colType.PeakPeakB, 2.0);
-                Fx.Properties(s, d => Fx.Ctl<NumericUpDown>(d, "nupPeak2PeakABins").Value = 10);
+                Fx.Properties(s, d => TestKit.Ctl<NumericUpDown>(d, "nupPeak2PeakABins").Value = 10);
                 Assert.Equal(10, t.CalcGridManager.StatPeak2PeakBinsA);
                 Fx.Item(s, "dymi_Calculate").PerformClick();
                 Fx.Settle(t);
@@ -333,10 +333,10 @@ namespace Perception.Calculator.Tests
                 Fx.Item(s, "addDisplayToolStripMenuItem").PerformClick();
                 Fx.Properties(s, d =>
                 {
-                    Fx.Ctl<CheckedListBox>(d, "checkedListBoxColumns").SetItemChecked(0, false);
-                    Fx.Ctl<RadioButton>(d, "rbDataBetweenCursors").Checked = true;
-                    Fx.Ctl<ComboBox>(d, "cbxDisplays2").SelectedItem = "Calculator_Display";
-                    Fx.Ctl<TextBox>(d, "txtPeak2PeakAPercentage").Text = "90";
+                    TestKit.Ctl<CheckedListBox>(d, "checkedListBoxColumns").SetItemChecked(0, false);
+                    TestKit.Ctl<RadioButton>(d, "rbDataBetweenCursors").Checked = true;
+                    TestKit.Ctl<ComboBox>(d, "cbxDisplays2").SelectedItem = "Calculator_Display";
+                    TestKit.Ctl<TextBox>(d, "txtPeak2PeakAPercentage").Text = "90";
                 });
                 Fx.Row(t, "Pulse").GetCell(colType.Mean).Format = "#.##";
                 Assert.True(((ISaveLoadSheet)s).Save(path));
@@ -347,7 +347,7 @@ namespace Perception.Calculator.Tests
                     Assert.True(((ISaveLoadSheet)s2).Load(path));
                     var t2 = Fx.Table(s2);
                     CalcGridManager gm = t2.CalcGridManager;
-                    Assert.NotNull(Fx.Field(s2, "m_CalculatorDisplay"));
+                    Assert.NotNull(TestKit.Field(s2, "m_CalculatorDisplay"));
                     Assert.Equal(new[] { "Sine", "Pulse" }, gm.GridRow.Select(r => r.RowHeader).ToArray());
                     Assert.False(gm.GetColumn(colType.RMS).Visible);
                     Assert.Equal(calcIntervalType.BetweenCursors, gm.CalcIntervalType);

@@ -73,7 +73,7 @@ namespace Perception.Calculator.Tests
                 gm.StartTime = 0.03;
                 gm.EndTime = 0.02;
                 object[] args = { 0.0, 0.0 };
-                Fx.Call(gm, "GetStartEndValues", args);
+                TestKit.Call(gm, "GetStartEndValues", args);
                 Assert.Equal(new object[] { 0.02, 0.03 }, args);
             }, autoConfig: false);
         }
@@ -126,7 +126,7 @@ namespace Perception.Calculator.Tests
                     second.AutoConfig();
                     Assert.False(((ISaveLoadSheet)second).Load(path));
                     Assert.Equal(2, second.calculatorTable1.CalcGridManager.RowCount);
-                    MethodInfo interactive = typeof(SheetControl).GetMethod("LoadFromFile", Fx.Any, null, new[] { typeof(string) }, null);
+                    MethodInfo interactive = typeof(SheetControl).GetMethod("LoadFromFile", TestKit.Any, null, new[] { typeof(string) }, null);
                     Assert.True((bool)interactive.Invoke(second, new object[] { path }));
                     Assert.Equal(new[] { "Sine" }, second.calculatorTable1.CalcGridManager.GridRow.Select(r => r.RowHeader).ToArray());
                 }
@@ -141,11 +141,11 @@ namespace Perception.Calculator.Tests
             {
                 Assert.True(((ISaveLoadSheet)s).Save(path));
                 Fx.Item(s, "addDisplayToolStripMenuItem").PerformClick();
-                Assert.NotNull(Fx.Pool("Display.Calculator_Display.Cursor1.XPosition"));
+                Assert.NotNull(TestKit.Pool("Display.Calculator_Display.Cursor1.XPosition"));
                 Assert.True(((ISaveLoadSheet)s).Load(path));
-                Assert.Null(Fx.Field(s, "m_CalculatorDisplay"));
-                Assert.Null(Fx.Pool("Display.Calculator_Display.Cursor1.XPosition"));
-                Assert.True(((SplitContainer)Fx.Field(s, "splitContainer1")).Panel1Collapsed);
+                Assert.Null(TestKit.Field(s, "m_CalculatorDisplay"));
+                Assert.Null(TestKit.Pool("Display.Calculator_Display.Cursor1.XPosition"));
+                Assert.True(((SplitContainer)TestKit.Field(s, "splitContainer1")).Panel1Collapsed);
             });
         }
 
@@ -181,7 +181,7 @@ namespace Perception.Calculator.Tests
                 var info = new SerializationInfo(typeof(CalculatorTable.CalculatorTable), new FormatterConverter());
                 var context = new StreamingContext(StreamingContextStates.File);
                 t.GetObjectData(info, context);
-                using (var t2 = (CalculatorTable.CalculatorTable)Activator.CreateInstance(typeof(CalculatorTable.CalculatorTable), Fx.Any, null, new object[] { info, context }, null))
+                using (var t2 = (CalculatorTable.CalculatorTable)Activator.CreateInstance(typeof(CalculatorTable.CalculatorTable), TestKit.Any, null, new object[] { info, context }, null))
                 {
                     Assert.Equal("CalculatorTable", t2.UserName);
                     Assert.Equal(new[] { "Active.Sine", "Active.Pulse" }, t2.CalcGridManager.GridRow.Select(r => r.PoolEntry).ToArray());
@@ -232,7 +232,7 @@ namespace Perception.Calculator.Tests
             Assert.False(TrialMaker.Instance.IsTrialOver());
             Fx.Sheet((s, p) =>
             {
-                var notice = (Panel)Fx.Field(s, "pnlDemoApplication");
+                var notice = (Panel)TestKit.Field(s, "pnlDemoApplication");
                 Assert.False(notice.Visible);
                 Assert.NotEqual(DockStyle.Fill, notice.Dock);
             }, autoConfig: false);

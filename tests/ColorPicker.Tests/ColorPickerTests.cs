@@ -9,21 +9,11 @@ using Perception.Tests;
 using Perception.ZENLELIX.ColorPicker;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace ColorPicker.Tests
 {
     static class Ui
     {
-        const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-
-        public static object Call(object o, string method, params object[] args) =>
-            o.GetType().GetMethod(method, Any).Invoke(o, args);
-
-        public static IEnumerable<Control> All(Control c) =>
-            c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(All(k)));
-
-        public static T Find<T>(Control c) => All(c).OfType<T>().First();
+        public static T Find<T>(Control c) => TestKit.All(c).OfType<T>().First();
 
         /// <summary>Colours reported by clicking the panel's wells one by one, in well order.</summary>
         public static List<Color> Wells(ColorPanel panel)
@@ -31,7 +21,7 @@ namespace ColorPicker.Tests
             var seen = new List<Color>();
             panel.ColorChanged += (s, e) => seen.Add(e.Color);
             for (int i = 0; i == seen.Count; i++)
-                Call(panel, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1,
+                TestKit.Call(panel, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1,
                     i * panel.ColorWellSize.Width, 0, 0));
             return seen;
         }
@@ -48,11 +38,10 @@ namespace ColorPicker.Tests
                     combo.ColorSelected += (s, e) => picked.Add(e.ColorSelected);
                     host.Controls.Add(combo);
                     host.Show();
-                    var popup = (perColorPickerForm)typeof(perColorComboBox)
-                        .GetField("m_ColorPicker", Any).GetValue(combo);
+                    var popup = TestKit.Field<perColorPickerForm>(combo, "m_ColorPicker");
                     try
                     {
-                        Call(combo, "OnClick", EventArgs.Empty);
+                        TestKit.Call(combo, "OnClick", EventArgs.Empty);
                         Assert.True(popup.Visible);
                         job(combo, popup, picked);
                     }
@@ -79,7 +68,7 @@ namespace ColorPicker.Tests
         {
             Ui.Find<TabControl>(popup).SelectedIndex = 0;
             var panel = Ui.Find<ColorPanel>(popup);
-            Ui.Call(panel, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 12, 12, 0));
+            TestKit.Call(panel, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 12, 12, 0));
             Assert.Equal(new[] { Color.White }, picked);
             Assert.Equal(Color.White, panel.Color);
             Assert.Equal(Color.White, combo.SelectedColor);
@@ -99,7 +88,7 @@ namespace ColorPicker.Tests
             Assert.Equal(names.OrderBy(n => n, StringComparer.OrdinalIgnoreCase), names);
 
             list.SelectedIndex = list.Items.IndexOf(Color.Tomato);
-            Ui.Call(list, "OnClick", EventArgs.Empty);
+            TestKit.Call(list, "OnClick", EventArgs.Empty);
             Assert.Equal(new[] { Color.Tomato }, picked);
             Assert.Equal(Color.Tomato, combo.SelectedColor);
             Assert.False(popup.Visible);
@@ -110,7 +99,7 @@ namespace ColorPicker.Tests
         {
             var list = Ui.Find<SystemColorListBox>(popup);
             list.SelectedIndex = list.Items.IndexOf(SystemColors.Highlight);
-            Ui.Call(list, "OnKeyPress", new KeyPressEventArgs('\r'));
+            TestKit.Call(list, "OnKeyPress", new KeyPressEventArgs('\r'));
             Assert.Equal(new[] { SystemColors.Highlight }, picked);
             Assert.Equal(SystemColors.Highlight, combo.SelectedColor);
             Assert.False(popup.Visible);
@@ -120,8 +109,8 @@ namespace ColorPicker.Tests
         public void MoreDialogSetsTheExtraColourTakenOnClick() => Ui.Job(Color.Black, (combo, popup, picked) =>
         {
             Ui.Find<TabControl>(popup).SelectedIndex = 0;
-            var more = Ui.All(popup).OfType<Button>().First(b => b.Text == "More...");
-            var extra = Ui.All(popup).OfType<Button>().First(b => b != more);
+            var more = TestKit.All(popup).OfType<Button>().First(b => b.Text == "More...");
+            var extra = TestKit.All(popup).OfType<Button>().First(b => b != more);
             Color chosen = Color.Empty;
             Exception failure = null;
             var timer = new Timer { Interval = 200 };
@@ -132,13 +121,13 @@ namespace ColorPicker.Tests
                 try
                 {
                     // The modal dialog takes the activation from the pop-up, which must stay open.
-                    Ui.Call(popup, "OnDeactivate", EventArgs.Empty);
-                    var well = Ui.All(dialog).Where(c => c.GetType().Name == "SmallColorControl")
+                    TestKit.Call(popup, "OnDeactivate", EventArgs.Empty);
+                    var well = TestKit.All(dialog).Where(c => c.GetType().Name == "SmallColorControl")
                         .OrderBy(c => c.Top).ThenBy(c => c.Left).First();
-                    Ui.Call(well, "OnClick", EventArgs.Empty);
-                    var rgb = Ui.All(dialog).OfType<TextBox>().Skip(3).Select(t => int.Parse(t.Text)).ToArray();
+                    TestKit.Call(well, "OnClick", EventArgs.Empty);
+                    var rgb = TestKit.All(dialog).OfType<TextBox>().Skip(3).Select(t => int.Parse(t.Text)).ToArray();
                     chosen = Color.FromArgb(rgb[0], rgb[1], rgb[2]);
-                    Ui.All(dialog).OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                    TestKit.All(dialog).OfType<Button>().First(b => b.Text == "OK").PerformClick();
                 }
                 catch (Exception x) { failure = x; dialog.DialogResult = DialogResult.Cancel; }
             };
@@ -172,7 +161,7 @@ namespace ColorPicker.Tests
             Ui.Job(odd, (combo, popup, picked) =>
             {
                 Assert.Equal(0, Ui.Find<TabControl>(popup).SelectedIndex);
-                Ui.All(popup).OfType<Button>().First(b => b.Text != "More...").PerformClick();
+                TestKit.All(popup).OfType<Button>().First(b => b.Text != "More...").PerformClick();
                 Assert.Equal(new[] { odd }, picked);
             });
         }
@@ -186,9 +175,9 @@ namespace ColorPicker.Tests
             list.PreProcessMessage(ref esc);
             Assert.False(popup.Visible);
 
-            Ui.Call(combo, "OnClick", EventArgs.Empty);
+            TestKit.Call(combo, "OnClick", EventArgs.Empty);
             Assert.True(popup.Visible);
-            Ui.Call(popup, "OnDeactivate", EventArgs.Empty);
+            TestKit.Call(popup, "OnDeactivate", EventArgs.Empty);
             Assert.False(popup.Visible);
             Assert.False(combo.Checked);
             Assert.Empty(picked);

@@ -4,45 +4,18 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
-using DataSrcManager;
 using Perception.Common;
-using Perception.ILO.Engine;
 using Perception.Tests;
+using static Perception.Tests.TestKit;
 using Perception.ZENLELIX.HarmonicAnalysis;
 using Perception.ZENLELIX.HarmonicAnalysis.Properties;
 using Xunit;
-
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Perception.HarmonicAnalysis.Tests
 {
     static class Fx
     {
-        internal const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
-
-        public static string Root
-        {
-            get
-            {
-                string d = AppDomain.CurrentDomain.BaseDirectory;
-                while (!File.Exists(Path.Combine(d, "Perception.sln"))) d = Path.GetDirectoryName(d);
-                return d;
-            }
-        }
-
-        public static string Sample => Path.Combine(Root, "stubs", "Host", "samples", "harmonics_50Hz.csv");
-
-        /// <summary>A new program set as the host's, with the recording opened into the pool.</summary>
-        public static HostProgram Open(string csv)
-        {
-            var program = new HostProgram();
-            ProgramProvider.Program = program;
-            Assert.True(RecordingManagerFactory.Create().OpenRecordings.OpenRecording(csv ?? Sample, "", out _));
-            return program;
-        }
-
         /// <summary>
         /// Runs the job on a new sheet (default settings) initialized with a new program and shown in
         /// a form; with traces given, the Configure Wizard first shows them.
@@ -53,7 +26,7 @@ namespace Perception.HarmonicAnalysis.Tests
             {
                 Settings.Default.Reset();
                 PerceptionMessageBox.Script = null;
-                HostProgram program = Open(csv);
+                HostProgram program = NewProgram(csv ?? Sample("harmonics_50Hz.csv"));
                 using (var form = new Form { Width = 1100, Height = 650 })
                 {
                     var sheet = Show(form, program);
@@ -103,39 +76,14 @@ namespace Perception.HarmonicAnalysis.Tests
             Ctl<Button>(sheet, button).PerformClick();
         }
 
-        public static T Ctl<T>(Control root, string name) where T : Control => (T)root.Controls.Find(name, true).First();
-
         public static Perception.Components.Display Display(SheetControl s) => Field<Perception.Controls.PerceptionDisplay>(s, "display1").pDisplay;
 
         public static TimeView.DCursor Cursor1(SheetControl s) => Display(s).TimeDisplay.Cursors[1];
-
-        public static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, Any).GetValue(o);
-
-        public static object Call(object o, string method, params object[] args) => o.GetType().GetMethod(method, Any).Invoke(o, args);
 
         /// <summary>Closes the dialog as its OK (or Yes) button does.</summary>
         public static void Ok(Form d)
         {
             d.DialogResult = d.AcceptButton?.DialogResult ?? DialogResult.OK;
-        }
-
-        /// <summary>Runs open(), which shows a modal form of type F, and handles that form with drive.</summary>
-        public static void Modal<F>(Action<F> drive, Action open) where F : Form
-        {
-            bool seen = false;
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                F d = Application.OpenForms.OfType<F>().FirstOrDefault(f => f.Visible);
-                if (d == null) return;
-                timer.Stop();
-                seen = true;
-                drive(d);
-            };
-            timer.Start();
-            open();
-            timer.Dispose();
-            Assert.True(seen, typeof(F).Name + " was not shown");
         }
 
         /// <summary>Presses (and with up, releases) the mouse on the display at the given time, as a user moves cursor 1.</summary>
@@ -151,7 +99,7 @@ namespace Perception.HarmonicAnalysis.Tests
         /// <summary>A recording of U1 and I1 as in the sample and P = 5 + sin (never crossing zero), 0.1 s at 5 kHz.</summary>
         public static string ThreeSignals()
         {
-            string path = Path.Combine(Path.GetTempPath(), "harm3_" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".csv");
+            string path = TempCsv("harm3_");
             var lines = new System.Collections.Generic.List<string> { "Time [s],U1 [V],P [V],I1 [A]" };
             double w = 2 * Math.PI * 50;
             for (int i = 0; i <= 500; i++)
@@ -168,18 +116,9 @@ namespace Perception.HarmonicAnalysis.Tests
         public static double[] Window(string trace) => new[] { Pool("Harmonic." + trace + ".Period.t1"), Pool("Harmonic." + trace + ".Period.t2") };
 
         /// <summary>The numeric value of the pool entry, NaN if it is missing or not a number.</summary>
-        public static double Pool(string name)
-        {
-            PoolEntries pool = new DataManager().PoolEntries;
-            object v = pool.EntryExists(name) ? pool[name].DataSource?.Value : null;
-            return v is double d ? d : double.NaN;
-        }
+        public static double Pool(string name) => TestKit.Pool(name) is double d ? d : double.NaN;
 
-        public static string PoolText(string name)
-        {
-            PoolEntries pool = new DataManager().PoolEntries;
-            return pool.EntryExists(name) ? pool[name].DataSource?.Value as string : null;
-        }
+        public static string PoolText(string name) => TestKit.Pool(name) as string;
 
         public static void Near(double expected, double actual, double tolerance, string what = "")
         {

@@ -119,11 +119,11 @@ namespace Perception.HarmonicAnalysis.Tests
                 Display d = Fx.Display(s);
                 int paneTop = d.Height / 2;
                 var e = new MouseEventArgs(MouseButtons.Left, 1, 10, paneTop + 8, 0);
-                Fx.Call(d, "OnMouseDown", e);
+                TestKit.Call(d, "OnMouseDown", e);
                 Assert.Equal("I1", d.TimeDisplay.ActiveTrace.TraceProp.DataSourceName);
                 Assert.Equal("I1", Fx.PoolText(H + "Active.TraceName"));
                 Fx.Near(5, Fx.Pool(H + "Active.Value.Peak.AB01"), 0.05, "Active AB01");
-                var graph = Fx.Field<XYDisplayContainer>(s, "xyDisplayContainer1");
+                var graph = TestKit.Field<XYDisplayContainer>(s, "xyDisplayContainer1");
                 Assert.Equal(Perception.UserKeys.DisplayHelper.GetTraceColor(d.TimeDisplay.ActiveTrace).ToArgb(), graph.TraceColor.ToArgb());
             }, UI);
         }
@@ -133,7 +133,7 @@ namespace Perception.HarmonicAnalysis.Tests
         {
             Fx.Sheet((s, p) =>
             {
-                Fx.Modal<PropertiesForm>(d =>
+                TestKit.Modal<PropertiesForm>(d =>
                 {
                     d.nupHarmonics.Value = 20;
                     d.radioOrder.Checked = true;
@@ -141,8 +141,8 @@ namespace Perception.HarmonicAnalysis.Tests
                     d.chkPublishFiDegrees.Checked = true;
                     Fx.Ok(d);
                 }, () => Fx.Click(s, "btnSettingsparams"));
-                Assert.Equal(30, Fx.Field<Table>(s, "table1").TableRowCount);
-                var graph = Fx.Field<XYDisplayContainer>(s, "xyDisplayContainer1");
+                Assert.Equal(30, TestKit.Field<Table>(s, "table1").TableRowCount);
+                var graph = TestKit.Field<XYDisplayContainer>(s, "xyDisplayContainer1");
                 Assert.Equal("Order", graph.XAxisTimeLabel);
                 Assert.Equal(H + "Active.Value.RMS.RMSSpectrum_O", graph.YDataSourceName);
                 Assert.InRange(Fx.Pool(H + "U1.Value.Peak.φd_01"), 0, 180);
@@ -160,7 +160,7 @@ namespace Perception.HarmonicAnalysis.Tests
         {
             Fx.Sheet((s, p) =>
             {
-                Table t = Fx.Field<Table>(s, "table1");
+                Table t = TestKit.Field<Table>(s, "table1");
                 Assert.Equal(20, t.TableRowCount);
                 Assert.Equal(4, t.TableColumnCount);
                 Func<int, int, ICell> cell = (c, r) => t.UserTable.Columns[c].Cells[r];
@@ -182,7 +182,7 @@ namespace Perception.HarmonicAnalysis.Tests
         {
             Fx.Sheet((s, p) =>
             {
-                var graph = Fx.Field<XYDisplayContainer>(s, "xyDisplayContainer1");
+                var graph = TestKit.Field<XYDisplayContainer>(s, "xyDisplayContainer1");
                 Assert.True(graph.YAxisLogScale);
                 Assert.True(graph.SpectrumView);
                 Assert.Equal("Frequency", graph.XAxisTimeLabel);
@@ -198,25 +198,25 @@ namespace Perception.HarmonicAnalysis.Tests
         {
             Fx.Sheet((s, p) =>
             {
-                Fx.Modal<TableWizard>(w =>
+                TestKit.Modal<TableWizard>(w =>
                 {
-                    var wizard = Fx.Field<Wizard>(w, "wizard1");
-                    wizard.ShowPage(Fx.Field<WizardPage>(w, "wizardPage1"));
-                    var traces = Fx.Field<TraceSelection>(w, "traceSelection1");
+                    var wizard = TestKit.Field<Wizard>(w, "wizard1");
+                    wizard.ShowPage(TestKit.Field<WizardPage>(w, "wizardPage1"));
+                    var traces = TestKit.Field<TraceSelection>(w, "traceSelection1");
                     foreach (ListViewItem item in traces.listView1.Items)
                         item.Selected = item.Text == "U1" || item.Text == Resources.IDS_ACTIVE_TRACE;
                     traces.InsertSelectedTraces();
-                    Fx.Field<HeaderLinesSelection>(w, "headerLinesSelection1").InitHeaderLinesSelection(2);
-                    Fx.Field<ColumnsPerTraceSelection>(w, "columnsPerTraceSelection1").InitColumnsPerTraceSelection(2);
-                    var layout = Fx.Field<TableLayoutSelection>(w, "tableLayoutSelection1");
+                    TestKit.Field<HeaderLinesSelection>(w, "headerLinesSelection1").InitHeaderLinesSelection(2);
+                    TestKit.Field<ColumnsPerTraceSelection>(w, "columnsPerTraceSelection1").InitColumnsPerTraceSelection(2);
+                    var layout = TestKit.Field<TableLayoutSelection>(w, "tableLayoutSelection1");
                     layout.HorizontalNumber = 2;
                     layout.VerticalNumber = 1;
-                    var selection = Fx.Field<TableSelection>(w, "tableSelection1");
-                    var tables = Fx.Ctl<ComboBox>(selection, "cbxUserTables");
+                    var selection = TestKit.Field<TableSelection>(w, "tableSelection1");
+                    var tables = TestKit.Ctl<ComboBox>(selection, "cbxUserTables");
                     Assert.Equal(new object[] { "Coefficients Table", Resources.IDS_CREATE_NEW_TABLE }, tables.Items.Cast<object>());
                     tables.SelectedItem = Resources.IDS_CREATE_NEW_TABLE;
-                    wizard.ShowPage(Fx.Field<WizardPage>(w, "wizardPage2"));
-                    Fx.Ctl<Button>(selection, "btnConfigurateTable").PerformClick();
+                    wizard.ShowPage(TestKit.Field<WizardPage>(w, "wizardPage2"));
+                    TestKit.Ctl<Button>(selection, "btnConfigurateTable").PerformClick();
                     wizard.Finish();
                 }, () => Fx.Click(s, "btnCreateExtraTable"));
                 var sheet = p.SheetManager.GetAllOfType<Perception.Sheets.Standard.UserSheet>().Single();
@@ -250,20 +250,20 @@ namespace Perception.HarmonicAnalysis.Tests
                     Assert.Equal(new[] { "A", "B", "C" }, t.TraceNames);
                     Assert.Equal(3, count);
                     t.listView2.Items[2].Selected = true;
-                    Fx.Call(t, "btnDocMoveUp_Click", t, EventArgs.Empty);
+                    TestKit.Call(t, "btnDocMoveUp_Click", t, EventArgs.Empty);
                     Assert.Equal(new[] { "A", "C", "B" }, t.TraceNames);
-                    Fx.Call(t, "btnDocMoveDown_Click", t, EventArgs.Empty);
+                    TestKit.Call(t, "btnDocMoveDown_Click", t, EventArgs.Empty);
                     Assert.Equal(new[] { "A", "B", "C" }, t.TraceNames);
                     t.listView2.SelectedItems.Clear();
                     t.listView2.Items[0].Selected = true;
-                    Fx.Call(t, "btnRemoveDoc_Click", t, EventArgs.Empty);
+                    TestKit.Call(t, "btnRemoveDoc_Click", t, EventArgs.Empty);
                     Assert.Equal(new[] { "B", "C" }, t.TraceNames);
                     var drag = new DataObject("Perception.WordListViewItem", new[] { new ListViewItem("A") });
-                    Fx.Call(t, "listView2_DragDrop", t, new DragEventArgs(drag, 0, 0, 0, DragDropEffects.All, DragDropEffects.All));
+                    TestKit.Call(t, "listView2_DragDrop", t, new DragEventArgs(drag, 0, 0, 0, DragDropEffects.All, DragDropEffects.All));
                     Assert.Equal(new[] { "B", "C", "A" }, t.TraceNames);
                     t.listView2.SelectedItems.Clear();
                     t.listView2.Items[1].Selected = true;
-                    Fx.Call(t, "listView2_KeyDown", t, new KeyEventArgs(Keys.Delete));
+                    TestKit.Call(t, "listView2_KeyDown", t, new KeyEventArgs(Keys.Delete));
                     Assert.Equal(new[] { "B", "A" }, t.TraceNames);
                     Assert.Equal(2, count);
                 }
@@ -278,7 +278,7 @@ namespace Perception.HarmonicAnalysis.Tests
                 string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "harm_" + Guid.NewGuid().ToString("N") + ".harm");
                 s.NumberOfHarmonics = 12;
                 s.NumberOfUsedCycles = 2;
-                var split = Fx.Field<SplitContainer>(s, "splitContainer2");
+                var split = TestKit.Field<SplitContainer>(s, "splitContainer2");
                 split.SplitterDistance = split.Height / 4;
                 Assert.True(((Perception.Sheets.ISaveLoadSheet)s).Save(file));
                 s.NumberOfHarmonics = 5;
@@ -288,7 +288,7 @@ namespace Perception.HarmonicAnalysis.Tests
                 Assert.True(((Perception.Sheets.ISaveLoadSheet)s).Load(file));
                 Assert.Equal(12, s.NumberOfHarmonics);
                 Assert.Equal(2, s.NumberOfUsedCycles);
-                Assert.Equal(22, Fx.Field<Table>(s, "table1").TableRowCount);
+                Assert.Equal(22, TestKit.Field<Table>(s, "table1").TableRowCount);
                 Assert.Equal(new[] { "U1", "I1" }, Fx.Display(s).TimeDisplay.CtlLayout.Pages[1].Panes.Cast<TimeView.DPane>().SelectMany(q => q.Traces).Select(t => t.TraceProp.DataSourceName));
                 Assert.True(Sta.PumpUntil(() => Math.Abs(split.SplitterDistance - split.Height / 4) <= 2, 3000), "splitter " + split.SplitterDistance);
                 double[] w = Fx.Window("U1");
@@ -315,7 +315,7 @@ namespace Perception.HarmonicAnalysis.Tests
                 {
                     Assert.Equal(15, again.NumberOfHarmonics);
                     Assert.Equal("U1;I1", again.TraceNames);
-                    Assert.Equal(25, Fx.Field<Table>(again, "table1").TableRowCount);
+                    Assert.Equal(25, TestKit.Field<Table>(again, "table1").TableRowCount);
                     Assert.True(Sta.PumpUntil(() => Math.Abs(Fx.Pool(H + "Active.Value.Peak.AB01") - 10) < 0.05, 3000), "results back");
                 }
                 finally
@@ -339,7 +339,7 @@ namespace Perception.HarmonicAnalysis.Tests
                 Assert.Equal("U1;I1", call("GetTraceNames", ""));
                 call("SetNumberOfHarmonics", "12");
                 Assert.Equal("12", call("GetNumberOfHarmonics", ""));
-                Assert.Equal(22, Fx.Field<Table>(s, "table1").TableRowCount);
+                Assert.Equal(22, TestKit.Field<Table>(s, "table1").TableRowCount);
                 call("SetNumberOfUsedCycles", "2");
                 Assert.Equal("2", call("GetNumberOfUsedCycles", ""));
                 Assert.Equal("0", call("IsCalculating", ""));
@@ -364,7 +364,7 @@ namespace Perception.HarmonicAnalysis.Tests
                 Assert.Equal(ScriptActionResult.Success, action.RunAction(context));
                 Assert.False(double.IsNaN(Fx.Window("U1")[0]), "at the cursor");
                 Perception.UserVariables.UserDataSources.Instance.CreateNumber("Test.XPosition", "XPosition").Value = 0.05;
-                Fx.Modal<CalculateConfiguration>(d =>
+                TestKit.Modal<CalculateConfiguration>(d =>
                 {
                     d.UseTheTimeOfTheCursor = false;
                     d.XPosition = "Test.XPosition";
@@ -383,15 +383,15 @@ namespace Perception.HarmonicAnalysis.Tests
         {
             Fx.Sheet((s, p) =>
             {
-                Table table = Fx.Field<Table>(s, "table1");
-                Fx.Call(s, "ComponentEnter", table, EventArgs.Empty);
+                Table table = TestKit.Field<Table>(s, "table1");
+                TestKit.Call(s, "ComponentEnter", table, EventArgs.Empty);
                 Assert.Same(table, s.GetActiveComponent());
                 Assert.True(s.CanExecute(CommonOption.Copy));
                 s.Copy();
                 Assert.StartsWith("Trace\tU1", Clipboard.GetText());
-                Fx.Call(s, "ComponentEnter", Fx.Field<XYDisplayContainer>(s, "xyDisplayContainer1"), EventArgs.Empty);
+                TestKit.Call(s, "ComponentEnter", TestKit.Field<XYDisplayContainer>(s, "xyDisplayContainer1"), EventArgs.Empty);
                 Assert.False(s.CanExecute(CommonOption.Copy));
-                Fx.Call(s, "ComponentEnter", Fx.Display(s), EventArgs.Empty);
+                TestKit.Call(s, "ComponentEnter", Fx.Display(s), EventArgs.Empty);
                 Assert.True(s.CanExecute(CommonOption.Copy));
                 Assert.True(s.CanExecute(CommonOption.Print));
                 Assert.False(s.CanExecute(CommonOption.Paste));
@@ -405,12 +405,12 @@ namespace Perception.HarmonicAnalysis.Tests
             {
                 string[] setup = { "btnSettingsparams", "btnWizard", "btnCreateExtraTable" };
                 s.Restrictions = RestrictionsType.ReadOnly;
-                Assert.All(setup, b => Assert.False(Fx.Ctl<Button>(s, b).Enabled, b));
-                Assert.True(Fx.Ctl<Button>(s, "btnReCalculate").Enabled);
-                Assert.Equal(RestrictionsType.ReadOnly, Fx.Field<Table>(s, "table1").Restrictions);
+                Assert.All(setup, b => Assert.False(TestKit.Ctl<Button>(s, b).Enabled, b));
+                Assert.True(TestKit.Ctl<Button>(s, "btnReCalculate").Enabled);
+                Assert.Equal(RestrictionsType.ReadOnly, TestKit.Field<Table>(s, "table1").Restrictions);
                 Assert.Equal(RestrictionsType.ReadOnly, Fx.Display(s).Restrictions);
                 s.Restrictions = RestrictionsType.None;
-                Assert.All(setup, b => Assert.True(Fx.Ctl<Button>(s, b).Enabled, b));
+                Assert.All(setup, b => Assert.True(TestKit.Ctl<Button>(s, b).Enabled, b));
             }, UI);
         }
     }

@@ -69,13 +69,13 @@ namespace Perception.HarmonicAnalysis.Tests
         {
             Fx.Sheet((s, p) =>
             {
-                Table table = Fx.Field<Table>(s, "table1");
+                Table table = TestKit.Field<Table>(s, "table1");
                 table.Tag = "Wizard";
                 s.NumberOfHarmonics = 12;
                 Assert.Equal(20, table.TableRowCount);
                 Action<int, DialogResult> harmonics = (n, answer) =>
-                    Fx.Modal<AutoConfigureConfirmationDialog>(d => d.DialogResult = answer,
-                        () => Fx.Modal<PropertiesForm>(d => { d.nupHarmonics.Value = n; Fx.Ok(d); }, () => Fx.Click(s, "btnSettingsparams")));
+                    TestKit.Modal<AutoConfigureConfirmationDialog>(d => d.DialogResult = answer,
+                        () => TestKit.Modal<PropertiesForm>(d => { d.nupHarmonics.Value = n; Fx.Ok(d); }, () => Fx.Click(s, "btnSettingsparams")));
                 harmonics(14, DialogResult.No);
                 Assert.Equal(20, table.TableRowCount);
                 Assert.Equal("Wizard", table.Tag);
@@ -119,15 +119,15 @@ namespace Perception.HarmonicAnalysis.Tests
         {
             Fx.Sheet((s, p) =>
             {
-                Table table = Fx.Field<Table>(s, "table1");
+                Table table = TestKit.Field<Table>(s, "table1");
                 string message = null;
                 PerceptionMessageBox.Script = (text, caption) => { message = text; return DialogResult.OK; };
-                Action configure = () => Fx.Modal<TableWizard>(w =>
+                Action configure = () => TestKit.Modal<TableWizard>(w =>
                 {
-                    Fx.Field<Wizard>(w, "wizard1").ShowPage(Fx.Field<WizardPage>(w, "wizardPage2"));
-                    var selection = Fx.Field<TableSelection>(w, "tableSelection1");
-                    Fx.Ctl<ComboBox>(selection, "cbxUserTables").SelectedItem = "Coefficients Table";
-                    Fx.Ctl<Button>(selection, "btnConfigurateTable").PerformClick();
+                    TestKit.Field<Wizard>(w, "wizard1").ShowPage(TestKit.Field<WizardPage>(w, "wizardPage2"));
+                    var selection = TestKit.Field<TableSelection>(w, "tableSelection1");
+                    TestKit.Ctl<ComboBox>(selection, "cbxUserTables").SelectedItem = "Coefficients Table";
+                    TestKit.Ctl<Button>(selection, "btnConfigurateTable").PerformClick();
                     w.Close();
                 }, () => Fx.Click(s, "btnCreateExtraTable"));
                 table.TableLocked = true;
@@ -189,7 +189,7 @@ namespace Perception.HarmonicAnalysis.Tests
             TrialMaker trial = TrialMaker.Instance;
             string saved = trial.HideFilePath;
             string expired = Path.Combine(Path.GetTempPath(), "harm_trial_" + Guid.NewGuid().ToString("N"));
-            FileReadWrite.WriteFile(expired, DateTime.Now.Ticks + ";0;0;" + Fx.Field<string>(trial, "m_strBaseString"));
+            FileReadWrite.WriteFile(expired, DateTime.Now.Ticks + ";0;0;" + TestKit.Field<string>(trial, "m_strBaseString"));
             try
             {
                 trial.HideFilePath = expired;
@@ -200,7 +200,7 @@ namespace Perception.HarmonicAnalysis.Tests
                     {
                         form.Controls.Add(sheet);
                         form.Show();
-                        var panel = Fx.Field<Panel>(sheet, "pnlDemoApplication");
+                        var panel = TestKit.Field<Panel>(sheet, "pnlDemoApplication");
                         Assert.True(panel.Visible);
                         Assert.Equal(DockStyle.Fill, panel.Dock);
                     }

@@ -8,15 +8,13 @@ using Perception.ZENLELIX.LogFile2Table;
 using Perception.ZENLELIX.LogFile2Table.Properties;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace LogFile2Table.Tests
 {
     /// <summary>The jobs of the log sheet, driven as a user does from Host.exe.</summary>
     public class JobTests
     {
-        static readonly string LogFile = Ui.Sample("logfile.xml");
-        static readonly string LayoutFile = Ui.Sample("logfile-layout.pLLF");
+        static readonly string LogFile = TestKit.Sample("logfile.xml");
+        static readonly string LayoutFile = TestKit.Sample("logfile-layout.pLLF");
         static readonly string LogCopy = CopyOf(LogFile);
 
         static string CopyOf(string file)
@@ -35,7 +33,7 @@ namespace LogFile2Table.Tests
                 {
                     SheetControl first = bench.Open(), second = bench.Open();
                     Assert.Equal(InitializeState.Initialized, first.InitializeState);
-                    Assert.False(((Panel)Ui.Get(first, "pnlDemoApplication")).Visible);
+                    Assert.False(((Panel)TestKit.Field(first, "pnlDemoApplication")).Visible);
                     Assert.True(Ui.Named<Button>(first, "btnReadLogFile").Visible);
                     Assert.True(Bench.Table(first).Visible);
                     var names = bench.Program.ComponentManager.GetAllOfType<Perception.ISheetComponent>().Select(c => c.UserName).ToList();
@@ -133,7 +131,7 @@ namespace LogFile2Table.Tests
                             Assert.Equal("Recording_ID", grid.Rows[0].Cells[0].Value);
                             grid.Rows[0].Cells[0].Value = "Changed";
                             grid.CurrentCell = grid.Rows[1].Cells[1];
-                            ((ToolStripMenuItem)Ui.Get(d, "miClearCells")).PerformClick();
+                            ((ToolStripMenuItem)TestKit.Field(d, "miClearCells")).PerformClick();
                             Ui.Named<Button>(d, "btnCancel").PerformClick();
                         });
                         Ui.Click(sheet, "btnTableProperties");
@@ -233,7 +231,7 @@ namespace LogFile2Table.Tests
                     Ui.Click(sheet, "btnDataSelection");
                     Bench.Settle();
                     Assert.Equal(new[] { "Recording_ID", "R1" }, Ui.Cells(Bench.Table(sheet)).Select(r => r[0]));
-                    var setup = (DataSelectionSetup)Ui.Get(Bench.Log(sheet), "m_DataSelectionSetup");
+                    var setup = (DataSelectionSetup)TestKit.Field(Bench.Log(sheet), "m_DataSelectionSetup");
                     Assert.Equal(new DateTime(2024, 3, 3), setup.Data[1].Value);
                     Assert.Equal("10", setup.Data[0].Value);
                 }
@@ -290,8 +288,8 @@ namespace LogFile2Table.Tests
                     var setup = new LogTableSetup();
                     setup.LoadFromXmlFile(LayoutFile, "LogTableSetup");
                     Ui.Set(Bench.Log(source), "m_LogTableSetup", setup);
-                    ((DataSelectionSetup)Ui.Get(Bench.Log(source), "m_DataSelectionSetup")).SelectAll = false;
-                    var filter = (DataSelectionSetup)Ui.Get(Bench.Log(source), "m_DataSelectionSetup");
+                    ((DataSelectionSetup)TestKit.Field(Bench.Log(source), "m_DataSelectionSetup")).SelectAll = false;
+                    var filter = (DataSelectionSetup)TestKit.Field(Bench.Log(source), "m_DataSelectionSetup");
                     filter.Data[0].Used = true;
                     filter.Data[0].LogFieldName = "Operator";
                     filter.Data[0].Value = "Ann";
@@ -305,7 +303,7 @@ namespace LogFile2Table.Tests
                     Assert.Equal(Ui.Cells(Bench.Table(source)), Ui.Cells(Bench.Table(target)));
                     Assert.Equal(new[] { "Recording", "R1", "R3" }, Ui.Cells(Bench.Table(target)).Select(r => r[0]));
                     Assert.Equal(Bench.Layout(source), Bench.Layout(target));
-                    var loaded = (DataSelectionSetup)Ui.Get(Bench.Log(target), "m_DataSelectionSetup");
+                    var loaded = (DataSelectionSetup)TestKit.Field(Bench.Log(target), "m_DataSelectionSetup");
                     Assert.False(loaded.SelectAll);
                     Assert.Equal("Ann", loaded.Data[0].Value);
                     Bench.Read(target, LogFile);

@@ -15,7 +15,7 @@ namespace LogFile2Table.Tests
     /// <summary>The rules the jobs rest on: templates, fields, filters, persistence, the trial cipher.</summary>
     public class RuleTests
     {
-        static readonly string LogFile = Ui.Sample("logfile.xml");
+        static readonly string LogFile = TestKit.Sample("logfile.xml");
 
         static readonly string[,] R1 =
         {
@@ -60,7 +60,7 @@ namespace LogFile2Table.Tests
         }
 
         static bool Passes(DataSelectionSetup setup, string[,] line = null) =>
-            Ui.OnSta(() => (bool)Ui.Call(new LogTable(), "PassesFilter", line ?? R1, setup));
+            Ui.OnSta(() => (bool)TestKit.Call(new LogTable(), "PassesFilter", line ?? R1, setup));
 
         [Fact]
         public void PassesFilter_AndOrSelectAll()
@@ -81,7 +81,7 @@ namespace LogFile2Table.Tests
         }
 
         static bool Result(string field, Op op, object value) =>
-            Ui.OnSta(() => (bool)Ui.Call(new LogTable(), "GetFilterResult", R1, Filter((field, op, value, true)).Data[0]));
+            Ui.OnSta(() => (bool)TestKit.Call(new LogTable(), "GetFilterResult", R1, Filter((field, op, value, true)).Data[0]));
 
         [Fact]
         public void GetFilterResult_NumericDateText()
@@ -109,7 +109,7 @@ namespace LogFile2Table.Tests
                             "<RecordingInfo><Name>R1</Name><Selected>False</Selected></RecordingInfo></RecordingInfos></S>");
                 Assert.True(log.LoadRecordingListFromXml(doc.DocumentElement));
                 Assert.True(log.GetValuesFromXMLLogIntoTable(LogFile, log.table1));
-                var recordings = (System.Collections.Generic.List<RecordingInfo>)Ui.Get(log, "m_Recordings");
+                var recordings = (System.Collections.Generic.List<RecordingInfo>)TestKit.Field(log, "m_Recordings");
                 Assert.Equal(new[] { "R3;1", "R1;0", "R2;1" }, recordings.Select(r => r.ToString()));
                 Assert.Equal(new[] { "Recording_ID", "R3", "R2" }, Ui.Cells(log.table1).Select(r => r[0]));
                 Assert.False(log.GetValuesFromXMLLogIntoTable(LogFile + ".missing", log.table1));

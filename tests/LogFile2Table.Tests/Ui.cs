@@ -3,7 +3,6 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Runtime.Serialization;
 using System.Threading;
@@ -13,6 +12,7 @@ using Perception;
 using Perception.Common;
 using Perception.Components;
 using Perception.Tests;
+using static Perception.Tests.TestKit;
 using Perception.ZENLELIX.LogFile2Table;
 
 namespace LogFile2Table.Tests
@@ -20,15 +20,7 @@ namespace LogFile2Table.Tests
     /// <summary>Reflection, control lookup, modal dialogs and the table's texts.</summary>
     static class Ui
     {
-        const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
-
-        public static object Get(object o, string field) => o.GetType().GetField(field, Any).GetValue(o);
-
         public static void Set(object o, string field, object value) => o.GetType().GetField(field, Any).SetValue(o, value);
-
-        public static object Call(object o, string method, params object[] args) => o.GetType().GetMethod(method, Any).Invoke(o, args);
-
-        public static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(All(k)));
 
         public static T Named<T>(Control c, string name) where T : Control => All(c).OfType<T>().First(k => k.Name == name);
 
@@ -70,17 +62,6 @@ namespace LogFile2Table.Tests
 
         public static void Click(Control c, string button) => Named<Button>(c, button).PerformClick();
 
-        /// <summary>A sample file of stubs/Host/samples.</summary>
-        public static string Sample(string name)
-        {
-            for (var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); dir != null; dir = dir.Parent)
-            {
-                string path = Path.Combine(dir.FullName, "stubs", "Host", "samples", name);
-                if (File.Exists(path)) return path;
-            }
-            throw new FileNotFoundException(name);
-        }
-
         public static string TempDir()
         {
             string dir = Path.Combine(Path.GetTempPath(), "LogFile2Table.Tests", Guid.NewGuid().ToString("N"));
@@ -120,13 +101,12 @@ namespace LogFile2Table.Tests
     /// <summary>The stand-in program with log sheets shown in forms, as Host.exe opens them.</summary>
     sealed class Bench : IDisposable
     {
-        public readonly HostProgram Program = new HostProgram();
+        public readonly HostProgram Program = TestKit.NewProgram();
         public readonly List<string> Messages = new List<string>();
         private readonly List<Form> m_Forms = new List<Form>();
 
         public Bench()
         {
-            ProgramProvider.Program = Program;
             PerceptionMessageBox.Script = (text, caption) => { Messages.Add(text); return DialogResult.OK; };
         }
 
@@ -149,11 +129,11 @@ namespace LogFile2Table.Tests
             Sta.Pump(50);
         }
 
-        public static LogTable Log(SheetControl sheet) => (LogTable)Ui.Get(sheet, "logTable1");
+        public static LogTable Log(SheetControl sheet) => (LogTable)TestKit.Field(sheet, "logTable1");
 
         public static Table Table(SheetControl sheet) => Log(sheet).table1;
 
-        public static string Layout(SheetControl sheet) => ((LogTableSetup)Ui.Get(Log(sheet), "m_LogTableSetup")).GetAsXMLString();
+        public static string Layout(SheetControl sheet) => ((LogTableSetup)TestKit.Field(Log(sheet), "m_LogTableSetup")).GetAsXMLString();
 
         /// <summary>Sets the log file and reads it with "(re)Read log file".</summary>
         public static void Read(SheetControl sheet, string file)

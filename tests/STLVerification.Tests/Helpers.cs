@@ -12,6 +12,7 @@ using Perception.Common;
 using Perception.ILO.Engine;
 using Perception.Sheets.STLVerification;
 using Perception.Tests;
+using static Perception.Tests.TestKit;
 using Perception.Controls;
 using Perception.UserKeys;
 using TimeView;
@@ -20,8 +21,6 @@ namespace STLVerification.Tests
 {
     static class H
     {
-        const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
-
         public static object Call(object o, string method, params object[] args)
         {
             MethodInfo m = null;
@@ -43,22 +42,10 @@ namespace STLVerification.Tests
             throw new MissingFieldException(o.GetType().Name, field);
         }
 
-        public static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(All(k)));
-
-        public static string Samples
-        {
-            get
-            {
-                for (DirectoryInfo d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); d != null; d = d.Parent)
-                    if (Directory.Exists(Path.Combine(d.FullName, "stubs/Host/samples"))) return Path.Combine(d.FullName, "stubs/Host/samples");
-                throw new DirectoryNotFoundException("stubs/Host/samples");
-            }
-        }
-
         /// <summary>Loads a sample recording into the pool, as File > Open recording does.</summary>
         public static RmOpenRecording Open(string sample)
         {
-            Assert(RecordingManagerFactory.Create().OpenRecordings.OpenRecording(Path.Combine(Samples, sample), "", out RmOpenRecording rec));
+            Assert(RecordingManagerFactory.Create().OpenRecordings.OpenRecording(Sample(sample), "", out RmOpenRecording rec));
             return rec;
         }
 
@@ -72,8 +59,7 @@ namespace STLVerification.Tests
         {
             Sta.Run(() =>
             {
-                var program = new HostProgram();
-                ProgramProvider.Program = program;
+                HostProgram program = NewProgram();
                 Messages.Clear();
                 PerceptionMessageBox.Script = (text, caption) => { Messages.Add(text); return DialogResult.Yes; };
                 // A modal form nobody answers is closed after a while (and noted), so a test fails instead of hanging.
@@ -153,7 +139,7 @@ namespace STLVerification.Tests
         {
             Modal(f =>
             {
-                if (f is RecordingOpenerForm r) { r.cbxBoxFileName.Text = Path.Combine(Samples, sample); Click(r, "btnOpen_Click"); }
+                if (f is RecordingOpenerForm r) { r.cbxBoxFileName.Text = Sample(sample); Click(r, "btnOpen_Click"); }
                 if (f is AddTracesToDisplay a)
                 {
                     a.cbxAvailableTraces1.SelectedItem = "I";

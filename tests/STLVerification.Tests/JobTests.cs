@@ -8,10 +8,9 @@ using Perception.Components;
 using Perception.Controls;
 using Perception.FormulaDatabase;
 using Perception.Sheets.STLVerification;
+using Perception.Tests;
 using TimeView;
 using Xunit;
-
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace STLVerification.Tests
 {
@@ -46,7 +45,7 @@ namespace STLVerification.Tests
             H.Sheet((sheet, program) =>
             {
                 var page = H.Page<RMSPage>(sheet);
-                string file = Path.Combine(H.Samples, "stl_sine_50Hz.csv");
+                string file = TestKit.Sample("stl_sine_50Hz.csv");
                 H.OpenWithDialogs(H.Get<PreparationsControl>(page, "preparationsControl1"), file, 0);
                 Display d = H.Get<PerceptionDisplay>(page, "RMSDisplay").pDisplay;
                 Assert.Single(d.TimeDisplay.CtlLayout.Pages[1].Panes[1].Traces);
@@ -221,7 +220,7 @@ namespace STLVerification.Tests
                 ((Perception.UserVariables.NumericalDataSource)new DataManager().PoolEntries["STL.TestResults.Crests.01.Pos"].DataSource).Value = 0.006;
                 Assert.Equal("6ms", box.Text);
                 H.Click(insp, "btnAddToHistory_Click");
-                HistoryItem item = H.All(insp).OfType<HistoryItem>().Single();
+                HistoryItem item = TestKit.All(insp).OfType<HistoryItem>().Single();
                 Assert.Equal("6ms", item.lblValue.Text);
             });
         }
@@ -263,8 +262,8 @@ namespace STLVerification.Tests
                 File.Delete(file);
                 H.Modal(f =>
                 {
-                    H.All(f).First(c => c.GetType() == typeof(ComboBox) && c.Text == "").Text = file;
-                    H.All(f).OfType<Button>().First(b => b.Text.Contains("Save")).PerformClick();
+                    TestKit.All(f).First(c => c.GetType() == typeof(ComboBox) && c.Text == "").Text = file;
+                    TestKit.All(f).OfType<Button>().First(b => b.Text.Contains("Save")).PerformClick();
                     return DialogResult.None;
                 }, () => H.Click(page, "btnExportToTextFile_Click"));
                 string[] lines = File.ReadAllLines(file);
@@ -316,8 +315,8 @@ namespace STLVerification.Tests
                 {
                     RichTextBox text = H.Get<RichTextBox>(p, "richTextBox1");
                     Assert.True(text.Text.Length > 0 || p is FormulaSearchPage, p.Name);
-                    H.Modal(f => { infos.Add(((InfoRTFForm)f).Text + ":" + H.All(f).OfType<RichTextBox>().Single().Text); return DialogResult.OK; },
-                        () => { foreach (Button b in H.All(p).OfType<Button>()) H.Call(p, "btnInfo_Click", b, EventArgs.Empty); });
+                    H.Modal(f => { infos.Add(((InfoRTFForm)f).Text + ":" + TestKit.All(f).OfType<RichTextBox>().Single().Text); return DialogResult.OK; },
+                        () => { foreach (Button b in TestKit.All(p).OfType<Button>()) H.Call(p, "btnInfo_Click", b, EventArgs.Empty); });
                 }
                 Assert.Equal(8, infos.Count);
                 Assert.All(infos, i => Assert.True(i.Split(':')[1].Length > 0, i));

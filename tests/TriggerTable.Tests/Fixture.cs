@@ -1,38 +1,26 @@
 // Helpers of the trigger table tests: a table shown in a form before the recording opens (the
-// shared reader learns of recordings only as they open), its rows and menu items, the properties
-// dialog driven by a timer, and the shared reader and preferences reset around each test.
+// shared reader learns of recordings only as they open), its grid, the properties dialog driven
+// by a timer, and the shared reader and preferences reset around each test.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using DataSrcManager;
 using Perception.Common;
 using Perception.ILO.Engine;
 using Perception.Tests;
+using static Perception.Tests.TestKit;
 using RecordingInterface;
 using Xunit;
-
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Perception.TriggerTable.Tests
 {
     static class Fx
     {
-        internal const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
-
-        public static string Sample
-        {
-            get
-            {
-                string d = AppDomain.CurrentDomain.BaseDirectory;
-                while (!File.Exists(Path.Combine(d, "Perception.sln"))) d = Path.GetDirectoryName(d);
-                return Path.Combine(d, "stubs", "Host", "samples", "triggers.csv");
-            }
-        }
+        public static string Sample => TestKit.Sample("triggers.csv");
 
         public static RmOpenRecordings Recordings => RecordingManagerFactory.Create().OpenRecordings;
 
@@ -46,7 +34,7 @@ namespace Perception.TriggerTable.Tests
         /// <summary>A recording like the sample (two channels, start 08:00:00 UTC) with these # lines.</summary>
         public static string Csv(params string[] lines)
         {
-            string path = Path.Combine(Path.GetTempPath(), "tt9_" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".csv");
+            string path = TempCsv("tt9_");
             var all = new List<string> { "Time [s],Ch_A1 [V],Ch_A2 [V]", "#start,2024-03-01T08:00:00Z" };
             all.AddRange(lines);
             for (int i = 0; i <= 20; i++) all.Add((i * 0.5).ToString(CultureInfo.InvariantCulture) + "," + i + "," + -i);
@@ -82,8 +70,7 @@ namespace Perception.TriggerTable.Tests
             Sta.Run(() =>
             {
                 Reset();
-                var program = new HostProgram();
-                ProgramProvider.Program = program;
+                HostProgram program = NewProgram();
                 using (var form = new Form { Width = 900, Height = 400 })
                 {
                     TriggerTable t = Show(form, program);
@@ -121,33 +108,7 @@ namespace Perception.TriggerTable.Tests
             Assert.True(t.LoadFromXml(doc.DocumentElement));
         }
 
-        /// <summary>Waits until the table holds the header and n marker rows, and stays so.</summary>
-        public static void WaitRows(TriggerTable t, int n, int timeoutMs = 10000)
-        {
-            Sta.Pump(300);
-            Assert.True(Sta.PumpUntil(() => t.UserTable.RowCount == n + 1, timeoutMs), "rows: " + (t.UserTable.RowCount - 1));
-            Sta.Pump(500);
-            Assert.Equal(n + 1, t.UserTable.RowCount);
-        }
-
-        /// <summary>The table's texts, header first.</summary>
-        public static List<string[]> Rows(TriggerTable t)
-        {
-            var rows = new List<string[]>();
-            for (int r = 1; r <= t.UserTable.RowCount; r++)
-            {
-                var cells = t.UserTable.Rows[r].Cells;
-                rows.Add(Enumerable.Range(1, cells.Count).Select(c => cells[c].OriginalText).ToArray());
-            }
-            return rows;
-        }
-
-        public static string[] Column(TriggerTable t, int c) => Rows(t).Skip(1).Select(r => r[c - 1]).ToArray();
-
         public static DataGridView Grid(TriggerTable t) => (DataGridView)typeof(TriggerTableEx.TriggerBaseTableEx).GetField("dataGridView", Any).GetValue(t);
-
-        /// <summary>Clicks the dynamic menu item of that name, as the host's menu does.</summary>
-        public static void Click(TriggerTable t, string item) => t.GetDynamicMenu().First(i => i.Name == item).PerformClick();
 
         /// <summary>Double-clicks the grid row of marker k (0-based; grid row 0 is the header).</summary>
         public static void DoubleClick(TriggerTable t, int k)
@@ -155,26 +116,10 @@ namespace Perception.TriggerTable.Tests
             typeof(DataGridView).GetMethod("OnCellDoubleClick", Any).Invoke(Grid(t), new object[] { new DataGridViewCellEventArgs(1, k + 1) });
         }
 
-        public static T Ctl<T>(Control root, string name) where T : Control => (T)root.Controls.Find(name, true).First();
-
         /// <summary>Opens Properties from the menu; a timer sets the dialog's controls and clicks OK.</summary>
         public static void EditProperties(TriggerTable t, Action<Form> set)
         {
-            bool seen = false;
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                Form d = Application.OpenForms.OfType<TriggerTableProperties>().FirstOrDefault(f => f.Visible);
-                if (d == null) return;
-                timer.Stop();
-                seen = true;
-                set(d);
-                Ctl<Button>(d, "btnOK").PerformClick();
-            };
-            timer.Start();
-            Click(t, "propertiesToolStripMenuItem1");
-            timer.Dispose();
-            Assert.True(seen, "the properties dialog was not shown");
+            Modal<TriggerTableProperties>(d => { set(d); Ctl<Button>(d, "btnOK").PerformClick(); }, () => Click(t, "propertiesToolStripMenuItem1"));
         }
 
         /// <summary>The local clock text of the sample's start plus s seconds.</summary>

@@ -14,6 +14,7 @@ using RecordingInterface;
 using TimeView;
 using Xunit;
 using static Perception.TriggerTable.Tests.Fx;
+using static Perception.Tests.TestKit;
 
 namespace Perception.TriggerTable.Tests
 {
@@ -243,7 +244,7 @@ namespace Perception.TriggerTable.Tests
                 Assert.Equal(Local(4.5, 1), Rows(t)[3][1]);
 
                 Reset();
-                Assert.True(Recordings.OpenRecording(Sample, "", out _));
+                Assert.True(Recordings.OpenRecording(Fx.Sample, "", out _));
                 using (var form = new Form())
                 {
                     var copy = (TriggerTable)typeof(TriggerTable).GetConstructor(Any, null, new[] { typeof(SerializationInfo), typeof(StreamingContext) }, null).Invoke(new object[] { info, context });
@@ -288,7 +289,7 @@ namespace Perception.TriggerTable.Tests
                         (items.Contains(o.Item1) ? (ToolStrip)menu : tools).Items.Add(o.Item1);
                     }
 
-                    Assert.True(Recordings.OpenRecording(Sample, "", out _));
+                    Assert.True(Recordings.OpenRecording(Fx.Sample, "", out _));
                     WaitRows(t, 5);
                     Assert.True(rebuilds > 0);
                     foreach (var o in owners) o.Item2.Items.Insert(o.Item3, o.Item1);

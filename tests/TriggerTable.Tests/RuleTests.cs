@@ -9,6 +9,7 @@ using Perception.Common;
 using Perception.Tests;
 using Xunit;
 using static Perception.TriggerTable.Tests.Fx;
+using static Perception.Tests.TestKit;
 
 namespace Perception.TriggerTable.Tests
 {

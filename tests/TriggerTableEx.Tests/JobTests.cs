@@ -22,15 +22,15 @@ namespace Perception.TriggerTableEx.Tests
             Sta.Run(() =>
             {
                 foreach (var r in Fx.Recordings.Recordings.ToList()) Fx.Recordings.CloseRecording(r);
-                HostProgram program = Fx.Open(null);
+                HostProgram program = TestKit.NewProgram();
                 using (var form = new Form())
                 {
                     TriggerTableEx t = Fx.Show(form, program);
                     Sta.Pump(300);
                     Assert.Equal(1, t.UserTable.RowCount);
                     Assert.True(Fx.Recordings.OpenRecording(Fx.Sample, "", out _));
-                    Fx.WaitRows(t, 4);
-                    var rows = Fx.Rows(t);
+                    TestKit.WaitRows(t, 4);
+                    var rows = TestKit.Rows(t);
                     Assert.Equal(new[] { "#", "Time (Local)", "ΔT (s)", "Sweep", "Type", "Info" }, rows[0]);
                     Assert.Equal(new[] { "1T", Fx.Clock(0.5, true), F(0, 4), "1", "External Trigger", "Trig A" }, rows[1]);
                     Assert.Equal(new[] { "-1T", Fx.Clock(1.5, true), F(1, 4), "", "External Trigger", "Trig C" }, rows[2]);
@@ -46,10 +46,10 @@ namespace Perception.TriggerTableEx.Tests
         {
             Fx.Job((t, p) =>
             {
-                var before = Fx.Rows(t);
-                Fx.Click(t, "dymi_Refresh");
-                Fx.WaitRows(t, 4);
-                Assert.Equal(before, Fx.Rows(t));
+                var before = TestKit.Rows(t);
+                TestKit.Click(t, "dymi_Refresh");
+                TestKit.WaitRows(t, 4);
+                Assert.Equal(before, TestKit.Rows(t));
             });
         }
 
@@ -60,30 +60,30 @@ namespace Perception.TriggerTableEx.Tests
             {
                 Fx.Properties(t, d =>
                 {
-                    Fx.Ctl<CheckBox>(d, "chkShowEventMarks").Checked = true;
-                    Fx.Ctl<RadioButton>(d, "radioUTC").Checked = true;
-                    Fx.Ctl<RadioButton>(d, "radioDateLong").Checked = true;
-                    Fx.Ctl<NumericUpDown>(d, "nupDecimals").Value = 1;
-                    Fx.Ctl<RadioButton>(d, "radioHHMMSS").Checked = true;
+                    TestKit.Ctl<CheckBox>(d, "chkShowEventMarks").Checked = true;
+                    TestKit.Ctl<RadioButton>(d, "radioUTC").Checked = true;
+                    TestKit.Ctl<RadioButton>(d, "radioDateLong").Checked = true;
+                    TestKit.Ctl<NumericUpDown>(d, "nupDecimals").Value = 1;
+                    TestKit.Ctl<RadioButton>(d, "radioHHMMSS").Checked = true;
                 });
-                Fx.WaitRows(t, 6);
-                var rows = Fx.Rows(t);
+                TestKit.WaitRows(t, 6);
+                var rows = TestKit.Rows(t);
                 Assert.Equal(new[] { "Time (UTC)", "ΔT (hh:mm:ss)" }, rows[0].Skip(1).Take(2));
-                Assert.Equal(new[] { "Recording Start", "External Trigger", "External Trigger", "External Trigger", "External Trigger", "Recording End" }, Fx.Column(t, 5));
+                Assert.Equal(new[] { "Recording Start", "External Trigger", "External Trigger", "External Trigger", "External Trigger", "Recording End" }, TestKit.Column(t, 5));
                 string date = new DateTime(2024, 1, 1).ToString("D") + " ";
                 Assert.Equal(date + Fx.Clock(2.5, false, 1), rows[4][1]);
                 Assert.Equal("0:00:02", rows[5][2]);
 
                 Fx.Properties(t, d =>
                 {
-                    Fx.Ctl<RadioButton>(d, "radioRelative").Checked = true;
-                    Fx.Ctl<RadioButton>(d, "radioSeconds").Checked = true;
-                    Fx.Ctl<ComboBox>(d, "cmbNotation").SelectedIndex = 1;
+                    TestKit.Ctl<RadioButton>(d, "radioRelative").Checked = true;
+                    TestKit.Ctl<RadioButton>(d, "radioSeconds").Checked = true;
+                    TestKit.Ctl<ComboBox>(d, "cmbNotation").SelectedIndex = 1;
                 });
-                Fx.WaitRows(t, 6);
-                Assert.Equal("Time", Fx.Rows(t)[0][1]);
-                Assert.Equal(new[] { F(0, 1), F(0.5, 1), F(1.5, 1), F(2.5, 1), F(4.25, 1), F(5, 1) }, Fx.Column(t, 2));
-                Assert.Equal(F(1.75, 3), Fx.Column(t, 3)[4]);
+                TestKit.WaitRows(t, 6);
+                Assert.Equal("Time", TestKit.Rows(t)[0][1]);
+                Assert.Equal(new[] { F(0, 1), F(0.5, 1), F(1.5, 1), F(2.5, 1), F(4.25, 1), F(5, 1) }, TestKit.Column(t, 2));
+                Assert.Equal(F(1.75, 3), TestKit.Column(t, 3)[4]);
             });
         }
 
@@ -94,13 +94,13 @@ namespace Perception.TriggerTableEx.Tests
             {
                 Fx.Properties(t, d =>
                 {
-                    Fx.Ctl<CheckBox>(d, "chkShowEventMarks").Checked = true;
-                    Fx.Ctl<CheckBox>(d, "chkFilterTypeEnabled").Checked = true;
-                    Fx.Ctl<TextBox>(d, "txtFilterTypeString").Text = "Trig A;R*";
+                    TestKit.Ctl<CheckBox>(d, "chkShowEventMarks").Checked = true;
+                    TestKit.Ctl<CheckBox>(d, "chkFilterTypeEnabled").Checked = true;
+                    TestKit.Ctl<TextBox>(d, "txtFilterTypeString").Text = "Trig A;R*";
                 });
-                Fx.WaitRows(t, 2);
-                Assert.Equal(new[] { "Trig A", "Trig A" }, Fx.Column(t, 6));
-                Assert.Equal(new[] { "1T", "3T" }, Fx.Column(t, 1));
+                TestKit.WaitRows(t, 2);
+                Assert.Equal(new[] { "Trig A", "Trig A" }, TestKit.Column(t, 6));
+                Assert.Equal(new[] { "1T", "3T" }, TestKit.Column(t, 1));
             });
         }
 
@@ -111,23 +111,23 @@ namespace Perception.TriggerTableEx.Tests
             {
                 Fx.Properties(t, d =>
                 {
-                    Fx.Ctl<TabControl>(d, "tabControl1").SelectedIndex = 3;
-                    Fx.Ctl<NumericUpDown>(d, "numNumberOfColumns").Value = 1;
-                    var entry = Fx.Ctl<ExtraColumnEntry>(d, "extraColumnEntry1");
+                    TestKit.Ctl<TabControl>(d, "tabControl1").SelectedIndex = 3;
+                    TestKit.Ctl<NumericUpDown>(d, "numNumberOfColumns").Value = 1;
+                    var entry = TestKit.Ctl<ExtraColumnEntry>(d, "extraColumnEntry1");
                     entry.ColumnDataSource = "U";
                     Assert.Equal("U", entry.ColumnTitle);
                     entry.FormatString = "#.####k";
-                    Fx.Modal<FormatEditDialog>(f =>
+                    TestKit.Modal<FormatEditDialog>(f =>
                     {
-                        Assert.False(Fx.Ctl<CheckBox>(f, "chkUnits").Checked);
-                        Fx.Ctl<CheckBox>(f, "chkUnits").Checked = true;
-                        Fx.Ctl<Button>(f, "btnOK").PerformClick();
-                    }, () => Fx.Ctl<Button>(entry, "btnFormatString").PerformClick());
+                        Assert.False(TestKit.Ctl<CheckBox>(f, "chkUnits").Checked);
+                        TestKit.Ctl<CheckBox>(f, "chkUnits").Checked = true;
+                        TestKit.Ctl<Button>(f, "btnOK").PerformClick();
+                    }, () => TestKit.Ctl<Button>(entry, "btnFormatString").PerformClick());
                     Assert.Equal("#.####k!Units", entry.FormatString);
                 });
-                Fx.WaitRows(t, 4);
-                Assert.Equal("U", Fx.Rows(t)[0][6]);
-                Assert.Equal(new[] { F(500, 4) + "V", F(1.5, 4) + "kV", F(2.5, 4) + "kV", F(4.25, 4) + "kV" }, Fx.Column(t, 7));
+                TestKit.WaitRows(t, 4);
+                Assert.Equal("U", TestKit.Rows(t)[0][6]);
+                Assert.Equal(new[] { F(500, 4) + "V", F(1.5, 4) + "kV", F(2.5, 4) + "kV", F(4.25, 4) + "kV" }, TestKit.Column(t, 7));
             });
         }
 
@@ -138,11 +138,11 @@ namespace Perception.TriggerTableEx.Tests
             {
                 string prefix = "TimeMarker.TriggerTableName.ActiveSweep.";
                 Fx.DoubleClick(t, 2);
-                Assert.Equal(new object[] { 2.0, 2.5, 2.0, 3.0 }, new[] { "Index", "TiggerTime", "StartTime", "EndTime" }.Select(n => Fx.Pool(prefix + n)));
-                Fx.Properties(t, d => Fx.Ctl<CheckBox>(d, "chkShowEventMarks").Checked = true);
-                Fx.WaitRows(t, 6);
+                Assert.Equal(new object[] { 2.0, 2.5, 2.0, 3.0 }, new[] { "Index", "TiggerTime", "StartTime", "EndTime" }.Select(n => TestKit.Pool(prefix + n)));
+                Fx.Properties(t, d => TestKit.Ctl<CheckBox>(d, "chkShowEventMarks").Checked = true);
+                TestKit.WaitRows(t, 6);
                 Fx.DoubleClick(t, 0);
-                Assert.Equal(new object[] { -1.0, 0.0, 0.0, 0.0 }, new[] { "Index", "TiggerTime", "StartTime", "EndTime" }.Select(n => Fx.Pool(prefix + n)));
+                Assert.Equal(new object[] { -1.0, 0.0, 0.0, 0.0 }, new[] { "Index", "TiggerTime", "StartTime", "EndTime" }.Select(n => TestKit.Pool(prefix + n)));
             });
         }
 
@@ -159,10 +159,10 @@ namespace Perception.TriggerTableEx.Tests
                 p.ComponentManager.Add(sweep);
                 Fx.Properties(t, d =>
                 {
-                    Fx.Ctl<ComboBox>(d, "cbxDisplays").SelectedItem = "Display 1";
-                    Fx.Ctl<ComboBox>(d, "cbxDisplays2").SelectedItem = "Display 2";
+                    TestKit.Ctl<ComboBox>(d, "cbxDisplays").SelectedItem = "Display 1";
+                    TestKit.Ctl<ComboBox>(d, "cbxDisplays2").SelectedItem = "Display 2";
                 });
-                Fx.WaitRows(t, 4);
+                TestKit.WaitRows(t, 4);
                 Fx.DoubleClick(t, 2);
                 Assert.Equal(new[] { 2.0, 3.0, 2.5 }, new[] { time.TimeDisplay.TimeController.StartTime, time.TimeDisplay.TimeController.EndTime, time.TimeDisplay.CtlLayout.Cursors.ActiveItem.time });
                 Assert.Equal(2, sweep.TimeDisplay.CtlLayout.SweepID);
@@ -175,12 +175,12 @@ namespace Perception.TriggerTableEx.Tests
             Fx.Job((t, p) =>
             {
                 Fx.DoubleClick(t, 0);
-                Assert.Equal(1.0, Fx.Pool("TimeMarker.TriggerTableName.ActiveSweep.Index"));
-                Fx.Properties(t, d => Fx.Ctl<TextBox>(d, "txtTableName").Text = "Renamed Table");
+                Assert.Equal(1.0, TestKit.Pool("TimeMarker.TriggerTableName.ActiveSweep.Index"));
+                Fx.Properties(t, d => TestKit.Ctl<TextBox>(d, "txtTableName").Text = "Renamed Table");
                 Assert.Equal("Renamed Table", t.UserName);
-                Assert.Null(Fx.Pool("TimeMarker.TriggerTableName.ActiveSweep.Index"));
+                Assert.Null(TestKit.Pool("TimeMarker.TriggerTableName.ActiveSweep.Index"));
                 Fx.DoubleClick(t, 3);
-                Assert.Equal(3.0, Fx.Pool("TimeMarker.Renamed_Table.ActiveSweep.Index"));
+                Assert.Equal(3.0, TestKit.Pool("TimeMarker.Renamed_Table.ActiveSweep.Index"));
             });
         }
 
@@ -190,7 +190,7 @@ namespace Perception.TriggerTableEx.Tests
             Fx.Job((t, p) =>
             {
                 Clipboard.Clear();
-                Fx.Click(t, "dymi_CopyToClipboard");
+                TestKit.Click(t, "dymi_CopyToClipboard");
                 string[] lines = Clipboard.GetText().Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
                 Assert.Equal(5, lines.Length);
                 Assert.Equal("2T\t" + Fx.Clock(2.5, true) + "\t" + F(1, 4) + "\t2\tExternal Trigger\tTrig B", lines[3]);
@@ -208,13 +208,13 @@ namespace Perception.TriggerTableEx.Tests
                 {
                     string excel = Path.Combine(dir, "Excel_TriggerTableName.txt"), word = Path.Combine(dir, "Word_TriggerTableName.txt");
                     Func<string, int> lines = f => File.Exists(f) ? File.ReadAllLines(f).Length : 0;
-                    Fx.Click(t, "dymi_PostToExcel");
+                    TestKit.Click(t, "dymi_PostToExcel");
                     Assert.True(Sta.PumpUntil(() => lines(excel) == 5));
-                    Fx.Click(t, "dymi_AppendToExcel");
+                    TestKit.Click(t, "dymi_AppendToExcel");
                     Assert.True(Sta.PumpUntil(() => lines(excel) == 10));
-                    Fx.Click(t, "dymi_CopyToExcel");
+                    TestKit.Click(t, "dymi_CopyToExcel");
                     Assert.True(Sta.PumpUntil(() => lines(excel) == 15));
-                    Fx.Click(t, "dymi_PostToWord");
+                    TestKit.Click(t, "dymi_PostToWord");
                     Assert.True(Sta.PumpUntil(() => lines(word) == 5));
                     Assert.Equal("3T\t" + Fx.Clock(4.25, true) + "\t" + F(1.75, 4) + "\t3\tExternal Trigger\tTrig A", File.ReadAllLines(word)[4]);
                 });
@@ -232,10 +232,10 @@ namespace Perception.TriggerTableEx.Tests
             {
                 Fx.Properties(t, d =>
                 {
-                    Fx.Ctl<RadioButton>(d, "radioUTC").Checked = true;
-                    Fx.Ctl<TextBox>(d, "txtTableName").Text = "Saved";
+                    TestKit.Ctl<RadioButton>(d, "radioUTC").Checked = true;
+                    TestKit.Ctl<TextBox>(d, "txtTableName").Text = "Saved";
                 });
-                Fx.WaitRows(t, 4);
+                TestKit.WaitRows(t, 4);
                 t.dataGridView.Columns[5].Width = 150;
                 var info = new SerializationInfo(typeof(TriggerTableEx), new FormatterConverter());
                 var context = new StreamingContext(StreamingContextStates.File, "x.vwb");
@@ -245,14 +245,14 @@ namespace Perception.TriggerTableEx.Tests
 
                 var copy = new SerializationInfo(typeof(TriggerTableEx), new FormatterConverter());
                 foreach (SerializationEntry e in info) copy.AddValue(e.Name, e.Value);
-                var loaded = (TriggerTableEx)typeof(TriggerTableEx).GetConstructor(Fx.Any, null, new[] { typeof(SerializationInfo), typeof(StreamingContext) }, null).Invoke(new object[] { copy, context });
+                var loaded = (TriggerTableEx)typeof(TriggerTableEx).GetConstructor(TestKit.Any, null, new[] { typeof(SerializationInfo), typeof(StreamingContext) }, null).Invoke(new object[] { copy, context });
                 using (var form = new Form())
                 {
                     Fx.Show(form, p, loaded);
-                    Fx.WaitRows(loaded, 4);
+                    TestKit.WaitRows(loaded, 4);
                     Assert.Equal("Saved", loaded.UserName);
-                    Assert.Equal(Fx.Rows(t), Fx.Rows(loaded));
-                    Assert.Equal("Time (UTC)", Fx.Rows(loaded)[0][1]);
+                    Assert.Equal(TestKit.Rows(t), TestKit.Rows(loaded));
+                    Assert.Equal("Time (UTC)", TestKit.Rows(loaded)[0][1]);
                     Assert.Equal(150, loaded.dataGridView.Columns[5].Width);
                     loaded.Dispose();
                 }
@@ -279,7 +279,7 @@ namespace Perception.TriggerTableEx.Tests
                         (owner is ContextMenuStrip ? (ToolStrip)menu : tools).Items.Add(i);
                     }
                     for (int i = moved.Count - 1; i >= 0; i--) moved[i].Item2.Items.Insert(moved[i].Item3, moved[i].Item1);
-                    Fx.Click(t, "dymi_Refresh");
+                    TestKit.Click(t, "dymi_Refresh");
                 }
                 Assert.Equal(names, string.Join(",", t.GetDynamicMenu().Select(i => i.Name)));
                 Assert.Equal(tool, string.Join(",", t.GetDynamicToolBar().Select(i => i.Name)));

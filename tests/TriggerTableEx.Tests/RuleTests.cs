@@ -14,7 +14,7 @@ namespace Perception.TriggerTableEx.Tests
         static bool Passes(string filter, string info)
         {
             using (var reader = new RecordingTriggerReaderEx(new Preferences(), null))
-                return (bool)Fx.Call(reader, "IsPassingFilter", filter, info);
+                return (bool)TestKit.Call(reader, "IsPassingFilter", filter, info);
         }
 
         static string Delta(double seconds, Action<Preferences> set)
@@ -49,9 +49,9 @@ namespace Perception.TriggerTableEx.Tests
             string csv = Fx.Csv("0.5,trigger,A", "3.5,trigger,X", "4.5,trigger,C", "2.5,trigger,B");
             Fx.Job((t, p) =>
             {
-                Assert.Equal(new[] { "A", "B", "X", "C" }, Fx.Column(t, 6));
-                Assert.Equal(new[] { "1", "2", "", "3" }, Fx.Column(t, 4));
-                Assert.Equal(new[] { "1T", "2T", "-1T", "3T" }, Fx.Column(t, 1));
+                Assert.Equal(new[] { "A", "B", "X", "C" }, TestKit.Column(t, 6));
+                Assert.Equal(new[] { "1", "2", "", "3" }, TestKit.Column(t, 4));
+                Assert.Equal(new[] { "1T", "2T", "-1T", "3T" }, TestKit.Column(t, 1));
             }, csv);
         }
 
@@ -119,7 +119,7 @@ namespace Perception.TriggerTableEx.Tests
                 t.LinkedDisplay1 = "Closed display";
                 t.LinkedDisplay2 = "";
                 Fx.DoubleClick(t, 1);
-                Assert.Equal(1.5, Fx.Pool("TimeMarker.TriggerTableName.ActiveSweep.TiggerTime"));
+                Assert.Equal(1.5, TestKit.Pool("TimeMarker.TriggerTableName.ActiveSweep.TiggerTime"));
             });
         }
     }

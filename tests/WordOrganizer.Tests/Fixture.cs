@@ -4,30 +4,23 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Perception.Common;
 using Perception.Tests;
+using static Perception.Tests.TestKit;
 using Perception.ZENLELIX.WordOrganizer.Properties;
 using Xunit;
-
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Perception.ZENLELIX.WordOrganizer.Tests
 {
     internal static class Fx
     {
-        private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
-
         /// <summary>A new temporary folder holding the samples of stubs/Host/samples/wordorganizer.</summary>
         public static string Samples()
         {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(dir, "stubs/Host/samples/wordorganizer")))
-                dir = Path.GetDirectoryName(dir);
             string target = Path.Combine(Path.GetTempPath(), "wo_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(target);
-            foreach (string file in Directory.GetFiles(Path.Combine(dir, "stubs/Host/samples/wordorganizer")))
+            foreach (string file in Directory.GetFiles(Sample("wordorganizer")))
                 File.Copy(file, Path.Combine(target, Path.GetFileName(file)));
             return target;
         }
@@ -38,8 +31,7 @@ namespace Perception.ZENLELIX.WordOrganizer.Tests
             Settings.Default.WordSelectorPath = folder;
             Settings.Default.SelectedFolder = folder;
             Settings.Default.WordSelectorMasterDocument = Path.Combine(folder, "master.docx");
-            var program = new HostProgram();
-            ProgramProvider.Program = program;
+            HostProgram program = NewProgram();
             var sheet = new WordOrganizerSheet();
             program.SheetManager.Add(sheet);
             Assert.Equal(Sheets.InitializeState.Initialized, sheet.Initialize(program));
@@ -77,19 +69,9 @@ namespace Perception.ZENLELIX.WordOrganizer.Tests
         /// <summary>Selects the tab "Individual File Selection", where the browser is.</summary>
         public static WordBrowser Browser(WordOrganizerSheet sheet)
         {
-            Fx.Field<TabControl>(sheet.selector, "tabControl1").SelectedIndex = 1;
+            Field<TabControl>(sheet.selector, "tabControl1").SelectedIndex = 1;
             Sta.Pump(100);
             return sheet.selector.WordBrowser1;
-        }
-
-        public static T Field<T>(object target, string name)
-        {
-            return (T)target.GetType().GetField(name, Any).GetValue(target);
-        }
-
-        public static object Call(object target, string name, params object[] args)
-        {
-            return target.GetType().GetMethod(name, Any).Invoke(target, args);
         }
 
         /// <summary>Row texts (column 0) of a list view.</summary>
@@ -125,12 +107,6 @@ namespace Perception.ZENLELIX.WordOrganizer.Tests
             Field<ToolStripItem>(owner, itemField).PerformClick();
             timer.Dispose();
             if (error != null) throw new Exception("In the dialog: " + error.Message, error);
-        }
-
-        /// <summary>Finds a control by name below the root.</summary>
-        public static T Find<T>(Control root, string name) where T : Control
-        {
-            return (T)root.Controls.Find(name, true).Single();
         }
 
         /// <summary>The lines of a file the Word stand-in saved.</summary>

@@ -37,17 +37,17 @@ namespace Perception.ZENLELIX.WordOrganizer.Tests
             {
                 WordBrowser browser = Fx.Browser(sheet);
                 Directory.CreateDirectory(Path.Combine(folder, "sub"));
-                Fx.Find<TextBox>(browser, "txtPath").Text = folder;
-                Fx.Find<Button>(browser, "btnRefresh").PerformClick();
+                TestKit.Find<TextBox>(browser, "txtPath").Text = folder;
+                TestKit.Find<Button>(browser, "btnRefresh").PerformClick();
                 Assert.Equal(new[] { "sub", "chapter1.docx", "chapter2.rtf", "master.docx", "picture.png" }, Fx.Names(browser.listView1).Take(1).Concat(Fx.Names(browser.listView1).Skip(1).OrderBy(n => n)));
                 Assert.All(browser.listView1.Items.Cast<ListViewItem>().Skip(1), i => Assert.True(DateTime.TryParse(i.SubItems[1].Text, out _)));
 
                 // Double-clicking the folder row opens it; Up goes back.
                 ListViewItem sub = browser.listView1.Items[0];
-                Fx.Call(browser, "listView1_MouseDoubleClick", browser.listView1, new MouseEventArgs(MouseButtons.Left, 2, sub.Bounds.Left + 5, sub.Bounds.Top + 3, 0));
+                TestKit.Call(browser, "listView1_MouseDoubleClick", browser.listView1, new MouseEventArgs(MouseButtons.Left, 2, sub.Bounds.Left + 5, sub.Bounds.Top + 3, 0));
                 Assert.Equal(Path.Combine(folder, "sub"), browser.DocPath);
                 Assert.Empty(browser.listView1.Items);
-                Fx.Find<Button>(browser, "btnFolderUp").PerformClick();
+                TestKit.Find<Button>(browser, "btnFolderUp").PerformClick();
                 Assert.Equal(folder, browser.DocPath);
                 Assert.Equal(5, browser.listView1.Items.Count);
             });
@@ -61,17 +61,17 @@ namespace Perception.ZENLELIX.WordOrganizer.Tests
                 Fx.ClickModal<SheetSetup>(sheet, "m_SheetPropertiesMenuItem", setup =>
                 {
                     setup.WordSetupDocument = Path.Combine(folder, "chapter1.docx");
-                    Fx.Find<Button>(setup, "btnRefresh").PerformClick();
-                    ComboBox column1 = Fx.Find<ComboBox>(setup, "cbxCustomColun1");
+                    TestKit.Find<Button>(setup, "btnRefresh").PerformClick();
+                    ComboBox column1 = TestKit.Find<ComboBox>(setup, "cbxCustomColun1");
                     Assert.Contains("DUT", column1.Items.Cast<object>().Select(o => o.ToString()));
                     column1.SelectedItem = "DUT";
-                    Fx.Find<ComboBox>(setup, "cbxCustomColun2").SelectedItem = "Title";
-                    Fx.Find<Button>(setup, "btnOK").PerformClick();
+                    TestKit.Find<ComboBox>(setup, "cbxCustomColun2").SelectedItem = "Title";
+                    TestKit.Find<Button>(setup, "btnOK").PerformClick();
                 });
                 Assert.Equal(new[] { "DUT", "Title" }, sheet.selector.PropertyColumns);
 
                 WordBrowser browser = Fx.Browser(sheet);
-                Fx.Find<CheckBox>(browser, "chkShowAllFields").Checked = true;
+                TestKit.Find<CheckBox>(browser, "chkShowAllFields").Checked = true;
                 Func<string, ListViewItem> row = name => browser.listView1.Items.Cast<ListViewItem>().First(i => i.Text == name);
                 Assert.True(Sta.PumpUntil(() => row("chapter1.docx").SubItems.Count == 4 && row("chapter1.docx").SubItems[3].Text != ""));
                 Assert.Equal("Breaker B-12", row("chapter1.docx").SubItems[2].Text);
@@ -98,9 +98,9 @@ namespace Perception.ZENLELIX.WordOrganizer.Tests
 
                 // Mono reports a rename as create and delete; Windows raises Renamed, given here by hand.
                 WordBrowser browser = Fx.Browser(sheet);
-                Fx.Field<FileSystemWatcher>(browser, "m_Watcher").EnableRaisingEvents = false;
+                TestKit.Field<FileSystemWatcher>(browser, "m_Watcher").EnableRaisingEvents = false;
                 File.Move(Path.Combine(folder, "master.docx"), Path.Combine(folder, "main.docx"));
-                Fx.Call(browser, "m_Watcher_Renamed", null, new RenamedEventArgs(WatcherChangeTypes.Renamed, folder, "main.docx", "master.docx"));
+                TestKit.Call(browser, "m_Watcher_Renamed", null, new RenamedEventArgs(WatcherChangeTypes.Renamed, folder, "main.docx", "master.docx"));
                 Assert.Equal(new[] { "chapter1.docx", "chapter2.rtf", "main.docx", "picture.png" }, Fx.Names(list).OrderBy(n => n));
             });
         }
@@ -133,8 +133,8 @@ namespace Perception.ZENLELIX.WordOrganizer.Tests
                 // The selected list's Properties shows the file facts only.
                 sheet.SetSelectedSubDocuments(new[] { Path.Combine(folder, "chapter1.docx") });
                 ListViewItem selected = sheet.selector.listView1.Items[0];
-                Fx.Call(sheet.selector, "listView1_MouseDown", sheet.selector.listView1, new MouseEventArgs(MouseButtons.Right, 1, selected.Bounds.Left + 5, selected.Bounds.Top + 3, 0));
-                Fx.Field<ContextMenuStrip>(sheet.selector, "contextMenuStrip1").Close();
+                TestKit.Call(sheet.selector, "listView1_MouseDown", sheet.selector.listView1, new MouseEventArgs(MouseButtons.Right, 1, selected.Bounds.Left + 5, selected.Bounds.Top + 3, 0));
+                TestKit.Field<ContextMenuStrip>(sheet.selector, "contextMenuStrip1").Close();
                 Fx.ClickModal<PropertiesForm>(sheet.selector, "propertiesToolStripMenuItem", form =>
                     Assert.Equal(new[] { "Name", "Folder", "Size", "Created", "Modified" }, form.Grid.Items.Cast<ListViewItem>().Select(i => i.Text)));
             });
@@ -165,7 +165,7 @@ namespace Perception.ZENLELIX.WordOrganizer.Tests
                 string asked = null;
                 PerceptionMessageBox.Script = (text, caption) => { asked = text; return DialogResult.Yes; };
                 foreach (ListViewItem item in list.Items) item.Selected = item.Text.StartsWith("chapter");
-                Fx.Call(sheet.selector.WordBrowser1, "deleteToolStripMenuItem_Click", null, EventArgs.Empty);
+                TestKit.Call(sheet.selector.WordBrowser1, "deleteToolStripMenuItem_Click", null, EventArgs.Empty);
                 Assert.Contains(Environment.NewLine + "chapter1.docx", asked);
                 Assert.Contains(Environment.NewLine + "chapter2.rtf", asked);
                 Assert.False(File.Exists(Path.Combine(folder, "chapter1.docx")) || File.Exists(Path.Combine(folder, "chapter2.rtf")));
@@ -179,15 +179,15 @@ namespace Perception.ZENLELIX.WordOrganizer.Tests
             Fx.Job((sheet, folder) =>
             {
                 WordDocumentSelector selector = sheet.selector;
-                Button insert = Fx.Find<Button>(selector, "btnInsertDoc");
+                Button insert = TestKit.Find<Button>(selector, "btnInsertDoc");
                 Assert.True(insert.Enabled);
                 insert.PerformClick();
                 ListView list = selector.listView1;
                 Assert.Equal(new[] { "chapter1.docx", "chapter2.rtf", "master.docx", "picture.png" }, Fx.Names(list).OrderBy(n => n));
                 string[] before = Fx.Names(list);
 
-                Button down = Fx.Find<Button>(selector, "btnDocMoveDown");
-                Button up = Fx.Find<Button>(selector, "btnDocMoveUp");
+                Button down = TestKit.Find<Button>(selector, "btnDocMoveDown");
+                Button up = TestKit.Find<Button>(selector, "btnDocMoveUp");
                 for (int i = 0; i < 3; i++) list.Items[i].Selected = true;
                 Assert.True(down.Enabled);
                 Assert.False(up.Enabled);
@@ -199,10 +199,10 @@ namespace Perception.ZENLELIX.WordOrganizer.Tests
                 Assert.Equal(before, Fx.Names(list));
 
                 // Remove takes the selection away, Del deselects the rest.
-                Fx.Find<Button>(selector, "btnRemoveDoc").PerformClick();
+                TestKit.Find<Button>(selector, "btnRemoveDoc").PerformClick();
                 Assert.Equal(new[] { before[3] }, Fx.Names(list));
                 list.Items[0].Selected = true;
-                Fx.Call(selector, "listView1_KeyDown", list, new KeyEventArgs(Keys.Delete));
+                TestKit.Call(selector, "listView1_KeyDown", list, new KeyEventArgs(Keys.Delete));
                 Assert.Empty(list.Items);
             });
         }

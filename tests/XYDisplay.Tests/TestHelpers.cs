@@ -1,5 +1,5 @@
 // Helpers of the XY display tests: the host's way of opening recordings, a display in a shown
-// form, the plotted points and controls found by name.
+// form and the plotted points.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -16,9 +16,6 @@ using RecordingInterface;
 using Xunit;
 using ZedGraph;
 
-// The data pool is one for the process, so the tests run one after another.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace Perception.Tests
 {
     /// <summary>An XYDisplay whose mouse and drop events a test can raise.</summary>
@@ -30,17 +27,6 @@ namespace Perception.Tests
 
     internal static class H
     {
-        public static string Samples
-        {
-            get
-            {
-                string dir = AppDomain.CurrentDomain.BaseDirectory;
-                while (!Directory.Exists(Path.Combine(dir, "stubs", "Host", "samples")))
-                    dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
-                return Path.Combine(dir, "stubs", "Host", "samples");
-            }
-        }
-
         /// <summary>Opens a recording as the host does; returns its pool names.</summary>
         public static string[] Open(string file)
         {
@@ -52,12 +38,12 @@ namespace Perception.Tests
             return names;
         }
 
-        public static string[] OpenSample(string name) { return Open(Path.Combine(Samples, name)); }
+        public static string[] OpenSample(string name) { return Open(TestKit.Sample(name)); }
 
         /// <summary>Writes a recording of the given columns (time first) and opens it.</summary>
         public static string[] OpenCsv(string header, IEnumerable<double[]> rows)
         {
-            string file = Path.Combine(Path.GetTempPath(), "xyt_" + Guid.NewGuid().ToString("N") + ".csv");
+            string file = TestKit.TempCsv("xyt_");
             var sb = new StringBuilder(header + "\n");
             foreach (double[] r in rows) sb.AppendLine(string.Join(",", r.Select(v => v.ToString("R", CultureInfo.InvariantCulture))));
             File.WriteAllText(file, sb.ToString());
@@ -86,11 +72,6 @@ namespace Perception.Tests
         {
             IPointList list = g.GetTrace(trace);
             return Enumerable.Range(0, list.Count).Select(i => list[i]).ToArray();
-        }
-
-        public static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true).Single();
         }
 
         /// <summary>Runs the action on the first open form of type T once it shows, from a timer.</summary>

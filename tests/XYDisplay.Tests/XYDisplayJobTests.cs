@@ -110,11 +110,11 @@ namespace Perception.Tests
                 {
                     H.WhenOpen<XYPropertiesForm>(f =>
                     {
-                        H.Find<CheckBox>(f, "chkUseCompleteSignal").Checked = true;
-                        H.Find<Button>(f, "btnApply").PerformClick();
-                        H.Find<CheckBox>(f, "chkShowGridLines").Checked = false;
+                        TestKit.Find<CheckBox>(f, "chkUseCompleteSignal").Checked = true;
+                        TestKit.Find<Button>(f, "btnApply").PerformClick();
+                        TestKit.Find<CheckBox>(f, "chkShowGridLines").Checked = false;
                         gridWhileEditing = c.Grid;
-                        H.Find<Button>(f, "btnCancel").PerformClick();
+                        TestKit.Find<Button>(f, "btnCancel").PerformClick();
                     }, errors);
                     c.ShowPropertiesDialog();
                     Assert.Empty(errors);
@@ -254,8 +254,8 @@ namespace Perception.Tests
                 using (var form = new XYPropertiesForm(c, true))
                 {
                     form.Show();
-                    TextBox text = H.Find<TextBox>(form, "txtHeaderText");
-                    Button button = H.Find<Button>(form, "btnHeaderDS");
+                    TextBox text = TestKit.Find<TextBox>(form, "txtHeaderText");
+                    Button button = TestKit.Find<Button>(form, "btnHeaderDS");
                     text.Text = "a {X!Value} b";
                     text.SelectionStart = 5;
                     H.WhenOpen<DataSourceSetupForm>(f =>
