@@ -5,11 +5,10 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using Perception.CalculatorTable;
-using Perception.Common;
 using Perception.Sheets.Calculator;
 using Perception.Tests;
-using static Perception.Tests.TestKit;
 using Xunit;
+using static Perception.Tests.TestKit;
 
 namespace Perception.Calculator.Tests
 {

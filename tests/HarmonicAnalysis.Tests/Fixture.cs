@@ -7,10 +7,10 @@ using System.Linq;
 using System.Windows.Forms;
 using Perception.Common;
 using Perception.Tests;
-using static Perception.Tests.TestKit;
 using Perception.ZENLELIX.HarmonicAnalysis;
 using Perception.ZENLELIX.HarmonicAnalysis.Properties;
 using Xunit;
+using static Perception.Tests.TestKit;
 
 namespace Perception.HarmonicAnalysis.Tests
 {

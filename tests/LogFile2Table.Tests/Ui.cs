@@ -12,8 +12,8 @@ using Perception;
 using Perception.Common;
 using Perception.Components;
 using Perception.Tests;
-using static Perception.Tests.TestKit;
 using Perception.ZENLELIX.LogFile2Table;
+using static Perception.Tests.TestKit;
 
 namespace LogFile2Table.Tests
 {

@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -12,10 +11,10 @@ using Perception.Common;
 using Perception.ILO.Engine;
 using Perception.Sheets.STLVerification;
 using Perception.Tests;
-using static Perception.Tests.TestKit;
 using Perception.Controls;
 using Perception.UserKeys;
 using TimeView;
+using static Perception.Tests.TestKit;
 
 namespace STLVerification.Tests
 {

@@ -90,6 +90,16 @@ namespace Perception.Tests
 
         public static object Call(object o, string method, params object[] args) => o.GetType().GetMethod(method, Any).Invoke(o, args);
 
+        /// <summary>Adds the component to the program's components, as Host.exe does, and shows it filling the form.</summary>
+        public static T Show<T>(Form form, HostProgram program, T c) where T : Control, ISheetComponent
+        {
+            c.Dock = DockStyle.Fill;
+            program.ComponentManager.Add(c);
+            form.Controls.Add(c);
+            form.Show();
+            return c;
+        }
+
         /// <summary>Clicks the component's dynamic menu item of that name, as the host's menu does.</summary>
         public static void Click(ISheetComponent c, string item) => c.GetDynamicMenu().First(i => i.Name == item).PerformClick();
 

@@ -12,9 +12,9 @@ using DataSrcManager;
 using Perception.Common;
 using Perception.ILO.Engine;
 using Perception.Tests;
-using static Perception.Tests.TestKit;
 using RecordingInterface;
 using Xunit;
+using static Perception.Tests.TestKit;
 
 namespace Perception.TriggerTable.Tests
 {
@@ -90,15 +90,8 @@ namespace Perception.TriggerTable.Tests
             });
         }
 
-        public static TriggerTable Show(Form form, HostProgram program, TriggerTable table = null)
-        {
-            table = table ?? new TriggerTable { UserName = TriggerTable.GetDefaultUserName() };
-            table.Dock = DockStyle.Fill;
-            program.ComponentManager.Add(table);
-            form.Controls.Add(table);
-            form.Show();
-            return table;
-        }
+        public static TriggerTable Show(Form form, HostProgram program, TriggerTable table = null) =>
+            TestKit.Show(form, program, table ?? new TriggerTable { UserName = TriggerTable.GetDefaultUserName() });
 
         /// <summary>Loads preference elements through the table's own XML loader.</summary>
         public static void Load(TriggerTable t, string prefs)

@@ -6,11 +6,9 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Perception;
-using Perception.Common;
 using Perception.ILO.Engine;
 using Perception.Tests;
 using static Perception.Tests.TestKit;
-using Xunit;
 
 namespace Perception.TriggerTableEx.Tests
 {
@@ -50,15 +48,8 @@ namespace Perception.TriggerTableEx.Tests
             });
         }
 
-        public static TriggerTableEx Show(Form form, HostProgram program, TriggerTableEx table = null)
-        {
-            table = table ?? new TriggerTableEx { UserName = TriggerTableEx.GetDefaultUserName() };
-            table.Dock = DockStyle.Fill;
-            program.ComponentManager.Add(table);
-            form.Controls.Add(table);
-            form.Show();
-            return table;
-        }
+        public static TriggerTableEx Show(Form form, HostProgram program, TriggerTableEx table = null) =>
+            TestKit.Show(form, program, table ?? new TriggerTableEx { UserName = TriggerTableEx.GetDefaultUserName() });
 
         /// <summary>Double-clicks the grid row of marker index k (0-based).</summary>
         public static void DoubleClick(TriggerTableEx t, int k)

@@ -7,9 +7,9 @@ using System.Linq;
 using System.Windows.Forms;
 using Perception.Common;
 using Perception.Tests;
-using static Perception.Tests.TestKit;
 using Perception.ZENLELIX.WordOrganizer.Properties;
 using Xunit;
+using static Perception.Tests.TestKit;
 
 namespace Perception.ZENLELIX.WordOrganizer.Tests
 {
