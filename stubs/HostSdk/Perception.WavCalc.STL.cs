@@ -117,16 +117,16 @@ namespace Perception.WavCalc.STL
     }
 
     /// <summary>Start or end time of a signal (see the top of this file).</summary>
-    public class WavSTLSignalStartEnd : WavBase
+    public class WavSTLSignalStartEnd : WavRangeBase
     {
-        private readonly IDataSrc m_DataSource;
-        private readonly double m_dBegin, m_dEnd, m_dFrequency;
+        private readonly double m_dFrequency;
         private readonly bool m_bStart;
         private double m_dResult = double.NaN;
 
         public WavSTLSignalStartEnd(IDataSrc ds, double begin, double end, double frequency, bool bStart)
+            : base(ds, begin, end)
         {
-            m_DataSource = ds; m_dBegin = begin; m_dEnd = end; m_dFrequency = frequency; m_bStart = bStart;
+            m_dFrequency = frequency; m_bStart = bStart;
             m_FunctionName = bStart ? "STLSignalStart" : "STLSignalEnd";
         }
 
@@ -147,15 +147,13 @@ namespace Perception.WavCalc.STL
     }
 
     /// <summary>All crests between two times, as double[2, n]: times in row 0, values in row 1.</summary>
-    public class WavSTLCrests : WavBase
+    public class WavSTLCrests : WavRangeBase
     {
-        private readonly IDataSrc m_DataSource;
-        private readonly double m_dBegin, m_dEnd;
         private double[,] m_Crests = new double[2, 0];
 
         public WavSTLCrests(IDataSrc ds, double begin, double end)
+            : base(ds, begin, end)
         {
-            m_DataSource = ds; m_dBegin = begin; m_dEnd = end;
             m_FunctionName = "STLCrests";
         }
 
@@ -178,17 +176,16 @@ namespace Perception.WavCalc.STL
     }
 
     /// <summary>Three-crest RMS of the three crests after the start (Next) or before the end (Prev).</summary>
-    public class WavSTL3CrestRMS : WavBase
+    public class WavSTL3CrestRMS : WavRangeBase
     {
-        private readonly IDataSrc m_DataSource;
-        private readonly double m_dBegin, m_dEnd;
         private readonly WavFindDirection m_Direction;
         private double m_dRms = double.NaN;
         private double[][] m_ABC;
 
         public WavSTL3CrestRMS(IDataSrc ds, double begin, double end, WavFindDirection direction)
+            : base(ds, begin, end)
         {
-            m_DataSource = ds; m_dBegin = begin; m_dEnd = end; m_Direction = direction;
+            m_Direction = direction;
             m_FunctionName = "STL3CrestRMS";
         }
 
@@ -254,16 +251,16 @@ namespace Perception.WavCalc.STL
     }
 
     /// <summary>RMS over whole periods (see the top of this file).</summary>
-    public class WavSTLTrueRMS : WavBase
+    public class WavSTLTrueRMS : WavRangeBase
     {
-        private readonly IDataSrc m_DataSource;
-        private readonly double m_dBegin, m_dEnd, m_dFrequency;
+        private readonly double m_dFrequency;
         private readonly WavFindDirection m_Direction;
         private double m_dRms = double.NaN, m_dT1 = double.NaN, m_dT2 = double.NaN;
 
         public WavSTLTrueRMS(IDataSrc ds, double begin, double end, double frequency, WavFindDirection direction)
+            : base(ds, begin, end)
         {
-            m_DataSource = ds; m_dBegin = begin; m_dEnd = end; m_dFrequency = frequency; m_Direction = direction;
+            m_dFrequency = frequency; m_Direction = direction;
             m_FunctionName = "STLTrueRMS";
         }
 
@@ -300,10 +297,8 @@ namespace Perception.WavCalc.STL
     }
 
     /// <summary>The shared TRV construction: foot, peak and the first (two-parameter) reference line.</summary>
-    public abstract class WavSTLTRVBase : WavBase
+    public abstract class WavSTLTRVBase : WavRangeBase
     {
-        private readonly IDataSrc m_DataSource;
-        private readonly double m_dBegin, m_dEnd;
         protected double Uo = double.NaN, to = double.NaN, Uc = double.NaN, tc = double.NaN, Ua = double.NaN, ta = double.NaN, t3 = double.NaN, td = double.NaN;
         internal StlWave Wave;
         /// <summary>1 for a positive TRV, -1 for a negative one.</summary>
@@ -312,7 +307,8 @@ namespace Perception.WavCalc.STL
         /// <summary>Slope of the reference line in the positive sense.</summary>
         protected double Slope;
 
-        protected WavSTLTRVBase(IDataSrc ds, double begin, double end) { m_DataSource = ds; m_dBegin = begin; m_dEnd = end; }
+        protected WavSTLTRVBase(IDataSrc ds, double begin, double end)
+            : base(ds, begin, end) { }
 
         protected override WavCalcResult Execute()
         {
@@ -391,16 +387,15 @@ namespace Perception.WavCalc.STL
     }
 
     /// <summary>Moment of contact touch (rising) or separation (falling) of a no-load signal.</summary>
-    public class WavSTLNoLoadContactTime : WavBase
+    public class WavSTLNoLoadContactTime : WavRangeBase
     {
-        private readonly IDataSrc m_DataSource;
         private readonly bool m_bClose;
-        private readonly double m_dBegin, m_dEnd;
         private double m_dPos = double.NaN, m_d25 = double.NaN, m_d50 = double.NaN, m_d75 = double.NaN, m_dPos25 = double.NaN, m_dPos75 = double.NaN;
 
         public WavSTLNoLoadContactTime(IDataSrc ds, bool bClose, double begin, double end)
+            : base(ds, begin, end)
         {
-            m_DataSource = ds; m_bClose = bClose; m_dBegin = begin; m_dEnd = end;
+            m_bClose = bClose;
             m_FunctionName = bClose ? "STLNoLoadClose" : "STLNoLoadOpen";
         }
 
@@ -447,15 +442,13 @@ namespace Perception.WavCalc.STL
     }
 
     /// <summary>Exponential envelope through the positive or negative crests (see the top of this file).</summary>
-    public class WavSTLExpCrestDC : WavBase
+    public class WavSTLExpCrestDC : WavRangeBase
     {
-        private readonly IDataSrc m_DataSource;
-        private readonly double m_dBegin, m_dEnd;
         private double m_dTau = double.NaN, m_dAmp = double.NaN, m_dOffset = double.NaN;
 
         public WavSTLExpCrestDC(IDataSrc ds, double begin, double end)
+            : base(ds, begin, end)
         {
-            m_DataSource = ds; m_dBegin = begin; m_dEnd = end;
             m_FunctionName = "STLExpCrestDC";
         }
 
@@ -519,15 +512,15 @@ namespace Perception.WavCalc.STL
     }
 
     /// <summary>The first current zero (from the signal start on) whose next crest passes the checks.</summary>
-    public class WavSTLX_FirstValidCrestSignalStart : WavBase
+    public class WavSTLX_FirstValidCrestSignalStart : WavRangeBase
     {
-        private readonly IDataSrc m_DataSource;
-        private readonly double m_dFrequency, m_dBegin, m_dEnd;
+        private readonly double m_dFrequency;
         private readonly bool m_bAsymmetryCheck, m_bCrestPositionCheck;
 
         public WavSTLX_FirstValidCrestSignalStart(IDataSrc ds, double frequency, double begin, double end, bool bAsymmetryCheck, bool bCrestPositionCheck)
+            : base(ds, begin, end)
         {
-            m_DataSource = ds; m_dFrequency = frequency; m_dBegin = begin; m_dEnd = end;
+            m_dFrequency = frequency;
             m_bAsymmetryCheck = bAsymmetryCheck; m_bCrestPositionCheck = bCrestPositionCheck;
             m_FunctionName = "STLX_FirstValidCrestSignalStart";
         }

@@ -143,16 +143,26 @@ namespace Perception.WavCalc
         public double YValue => m_Values[m_nIndex];
     }
 
-    /// <summary>Minimum and maximum with the time of their first occurrence.</summary>
-    public class WavMinMax : WavBase
+    /// <summary>A calculator over the samples of one data source between two times.</summary>
+    public abstract class WavRangeBase : WavBase
     {
-        private readonly IDataSrc m_DataSource;
-        private readonly double m_dBegin, m_dEnd;
+        protected readonly IDataSrc m_DataSource;
+        protected readonly double m_dBegin, m_dEnd;
+
+        protected WavRangeBase(IDataSrc ds, double begin, double end)
+        {
+            m_DataSource = ds; m_dBegin = begin; m_dEnd = end;
+        }
+    }
+
+    /// <summary>Minimum and maximum with the time of their first occurrence.</summary>
+    public class WavMinMax : WavRangeBase
+    {
         private double m_dMin = double.NaN, m_dMax = double.NaN, m_dMinPos = double.NaN, m_dMaxPos = double.NaN;
 
         public WavMinMax(IDataSrc ds, double begin, double end)
+            : base(ds, begin, end)
         {
-            m_DataSource = ds; m_dBegin = begin; m_dEnd = end;
             m_FunctionName = "MinMax";
         }
 
@@ -209,15 +219,13 @@ namespace Perception.WavCalc
     }
 
     /// <summary>Mean, RMS and standard deviation (population) of the samples.</summary>
-    public class WavStatistics : WavBase
+    public class WavStatistics : WavRangeBase
     {
-        private readonly IDataSrc m_DataSource;
-        private readonly double m_dBegin, m_dEnd;
         private double m_dMean = double.NaN, m_dRms = double.NaN, m_dSigma = double.NaN;
 
         public WavStatistics(IDataSrc ds, double begin, double end)
+            : base(ds, begin, end)
         {
-            m_DataSource = ds; m_dBegin = begin; m_dEnd = end;
             m_FunctionName = "Statistics";
         }
 
@@ -250,15 +258,13 @@ namespace Perception.WavCalc
     }
 
     /// <summary>Area (integral of y) and energy (integral of y²) over time, by the trapezoid rule.</summary>
-    public class WavAreaEnergy : WavBase
+    public class WavAreaEnergy : WavRangeBase
     {
-        private readonly IDataSrc m_DataSource;
-        private readonly double m_dBegin, m_dEnd;
         private double m_dArea = double.NaN, m_dEnergy = double.NaN;
 
         public WavAreaEnergy(IDataSrc ds, double begin, double end)
+            : base(ds, begin, end)
         {
-            m_DataSource = ds; m_dBegin = begin; m_dEnd = end;
             m_FunctionName = "AreaEnergy";
         }
 
@@ -288,16 +294,14 @@ namespace Perception.WavCalc
     /// Period, frequency, duty cycle and number of whole cycles from the rising crossings of the
     /// mid level (max+min)/2; needs at least two rising crossings.
     /// </summary>
-    public class WavPeriodAndCounter : WavBase
+    public class WavPeriodAndCounter : WavRangeBase
     {
-        private readonly IDataSrc m_DataSource;
-        private readonly double m_dBegin, m_dEnd;
         private double m_dPeriod = double.NaN, m_dFrequency = double.NaN, m_dDutyCycle = double.NaN;
         private long m_lCycles;
 
         public WavPeriodAndCounter(IDataSrc ds, double begin, double end)
+            : base(ds, begin, end)
         {
-            m_DataSource = ds; m_dBegin = begin; m_dEnd = end;
             m_FunctionName = "PeriodAndCounter";
         }
 
@@ -353,15 +357,13 @@ namespace Perception.WavCalc
     /// Times of the first pulse between the base (minimum) and top (maximum) levels: rise time
     /// 10 % to 90 %, fall time 90 % to 10 %, pulse width between the 50 % crossings.
     /// </summary>
-    public class WavPulse : WavBase
+    public class WavPulse : WavRangeBase
     {
-        private readonly IDataSrc m_DataSource;
-        private readonly double m_dBegin, m_dEnd;
         private double m_dRise = double.NaN, m_dFall = double.NaN, m_dPulse = double.NaN;
 
         public WavPulse(IDataSrc ds, double begin, double end)
+            : base(ds, begin, end)
         {
-            m_DataSource = ds; m_dBegin = begin; m_dEnd = end;
             m_FunctionName = "Pulse";
         }
 
@@ -410,16 +412,15 @@ namespace Perception.WavCalc
     }
 
     /// <summary>Counts of the samples in bins equal-width bins between a lower and an upper bound.</summary>
-    public class WavHistogram : WavBase
+    public class WavHistogram : WavRangeBase
     {
-        private readonly IDataSrc m_DataSource;
-        private readonly double m_dBegin, m_dEnd, m_dLower, m_dUpper;
+        private readonly double m_dLower, m_dUpper;
         private readonly int m_nBins;
         private int[] m_aCounts = new int[0];
 
         public WavHistogram(IDataSrc ds, double begin, double end, double lower, double upper, int bins)
+            : base(ds, begin, end)
         {
-            m_DataSource = ds; m_dBegin = begin; m_dEnd = end;
             m_dLower = lower; m_dUpper = upper; m_nBins = bins;
             m_FunctionName = "Histogram";
         }
@@ -500,15 +501,13 @@ namespace Perception.WavCalc
     /// DC the mean, FourrierCoefficients[k - 1, 0] and [k - 1, 1] the cosine and sine peak
     /// coefficients of k·f (time from t0) for k = max(c0, 1) .. c1.
     /// </summary>
-    public class WavFourierSeries : WavBase
+    public class WavFourierSeries : WavRangeBase
     {
-        private readonly IDataSrc m_DataSource;
-        private readonly double m_dBegin, m_dEnd;
         private readonly int m_nFirst, m_nLast, m_nCycles;
 
         public WavFourierSeries(IDataSrc ds, double begin, double end, int firstCoefficient, int lastCoefficient, int cycles)
+            : base(ds, begin, end)
         {
-            m_DataSource = ds; m_dBegin = begin; m_dEnd = end;
             m_nFirst = firstCoefficient; m_nLast = lastCoefficient; m_nCycles = cycles;
             m_FunctionName = "FourierSeries";
         }
@@ -535,14 +534,14 @@ namespace Perception.WavCalc
     }
 
     /// <summary>RMS over [t0, t1] of the samples minus an offset (dc).</summary>
-    public class WavRMS : WavBase
+    public class WavRMS : WavRangeBase
     {
-        private readonly IDataSrc m_DataSource;
-        private readonly double m_dBegin, m_dEnd, m_dOffset;
+        private readonly double m_dOffset;
 
         public WavRMS(IDataSrc ds, double begin, double end, double offset)
+            : base(ds, begin, end)
         {
-            m_DataSource = ds; m_dBegin = begin; m_dEnd = end; m_dOffset = offset;
+            m_dOffset = offset;
             m_FunctionName = "RMS";
         }
 
@@ -574,18 +573,17 @@ namespace Perception.WavCalc
     /// The first crossing of a level (linearly interpolated) from the begin time forwards, or
     /// from the end time backwards, of the given type.
     /// </summary>
-    public class WavFindLevelCrossing : WavBase
+    public class WavFindLevelCrossing : WavRangeBase
     {
-        private readonly IDataSrc m_DataSource;
-        private readonly double m_dBegin, m_dEnd, m_dLevel;
+        private readonly double m_dLevel;
         private readonly WavFindDirection m_Direction;
         private readonly CrossingType m_Type;
         private double m_dPosition = double.NaN;
         private CrossingType m_FoundType;
 
         public WavFindLevelCrossing(IDataSrc ds, double begin, double end, WavFindDirection direction, CrossingType type, double level)
+            : base(ds, begin, end)
         {
-            m_DataSource = ds; m_dBegin = begin; m_dEnd = end;
             m_Direction = direction; m_Type = type; m_dLevel = level;
             m_FunctionName = "FindLevelCrossing";
         }
