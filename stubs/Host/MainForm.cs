@@ -56,7 +56,6 @@ namespace Perception.Host
             m_Program.SheetVisibilityRequested += (sheet, visible) => { TabPage page = TabOf(sheet); if (page != null && visible) m_Tabs.SelectedTab = page; };
 
             Text = "Host";
-            Size = new System.Drawing.Size(1100, 750);
             Bounds = Screen.PrimaryScreen.WorkingArea;
 
             var file = new ToolStripMenuItem("&File");
@@ -282,7 +281,7 @@ namespace Perception.Host
 
         private void CloseTab(Control control)
         {
-            TabPage page = m_Tabs.TabPages.Cast<TabPage>().FirstOrDefault(p => p.Tag == control);
+            TabPage page = TabOf(control);
             if (page == null) return;
             RestoreItems();
             if (control is ISheet sheet) m_Program.SheetManager.Remove(sheet);

@@ -339,7 +339,7 @@ namespace Perception.Components
         /// <summary>Writes (or appends) the rows, cells tab-separated; returns the file's path.</summary>
         internal static string Write(string nameOrPath, IOfficeTable table, bool append)
         {
-            string path = Path.IsPathRooted(nameOrPath) ? nameOrPath : Path.Combine(Folder, Safe(nameOrPath) + ".txt");
+            string path = Path.IsPathRooted(nameOrPath) ? nameOrPath : Path.Combine(Perception.Common.Office_Controllers.WordController.OutputFolder, Safe(nameOrPath) + ".txt");
             var sb = new StringBuilder();
             foreach (string[] row in UserTableGrid.Texts((IUserTable)table)) sb.Append(string.Join("\t", row)).Append("\r\n");
             lock (typeof(OfficeFile))
@@ -349,15 +349,6 @@ namespace Perception.Components
                 else File.WriteAllText(path, sb.ToString(), Encoding.UTF8);
             }
             return path;
-        }
-
-        private static string Folder
-        {
-            get
-            {
-                string dir = Environment.GetEnvironmentVariable("HOST_OFFICE_DIR");
-                return string.IsNullOrEmpty(dir) ? Path.GetTempPath() : dir;
-            }
         }
 
         private static string Safe(string name)

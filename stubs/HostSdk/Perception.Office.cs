@@ -97,7 +97,7 @@ namespace Perception.Common.Office_Controllers
         private static readonly string[] s_BuiltInNames = { "Title", "Subject", "Author", "Keywords", "Comments", "Category", "Last author", "Revision number" };
         private WordDocument m_ActiveDocument;
 
-        /// <summary>The folder the stand-in writes to: HOST_OFFICE_DIR, else the temp folder.</summary>
+        /// <summary>The folder the Office stand-ins write to: HOST_OFFICE_DIR, else the temp folder.</summary>
         public static string OutputFolder
         {
             get

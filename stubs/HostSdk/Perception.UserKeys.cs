@@ -70,7 +70,7 @@ namespace Perception.UserKeys
         /// <summary>Removes the entries written here whose full name matches the wildcard (* and ?).</summary>
         public void Remove(string wildcard)
         {
-            var re = new System.Text.RegularExpressions.Regex("^" + System.Text.RegularExpressions.Regex.Escape((wildcard ?? "").Replace(' ', '_')).Replace(@"\*", ".*").Replace(@"\?", ".") + "$", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            var re = PoolEntries.WildcardToRegex((wildcard ?? "").Replace(' ', '_'));
             List<string> names;
             lock (m_Names) names = m_Names.Where(n => re.IsMatch(n)).ToList();
             PoolEntries pool = new DataManager().PoolEntries;
