@@ -38,6 +38,8 @@ namespace Perception.ZENLELIX.XYDisplay
         private readonly Color[] m_Pens = new Color[MAXTRACES + 1];
         // the pane of the last screen drawing; the cursor readout maps the mouse through it
         private GraphPane m_ScreenPane;
+        // a repaint is asked for and not yet done, so a run of AddPoint calls asks only once
+        private bool m_bRepaintPending;
         private string m_strCursorText = string.Empty;
 
         private float m_fXAxisFrom = 0F;
@@ -123,7 +125,11 @@ namespace Perception.ZENLELIX.XYDisplay
             if (nTrace < 1 || nTrace > MAXTRACES)
                 return;
             m_Traces[nTrace].Add(x, y);
-            this.Invalidate();
+            if (!m_bRepaintPending)
+            {
+                m_bRepaintPending = true;
+                this.Invalidate();
+            }
         }
 
         public void ClearTrace(int nTrace)
@@ -470,6 +476,7 @@ namespace Perception.ZENLELIX.XYDisplay
         #region Drawing
         protected override void OnPaint(PaintEventArgs e)
         {
+            m_bRepaintPending = false;
             base.OnPaint(e);
             m_ScreenPane = this.Render(e.Graphics, this.ClientRectangle, false);
         }
