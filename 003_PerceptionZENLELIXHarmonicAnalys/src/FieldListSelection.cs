@@ -87,8 +87,7 @@ namespace Perception.ZENLELIX.HarmonicAnalysis
             if (xmlNode == null)
                 return false;
             XmlNodeList fields = xmlNode.SelectNodes("Field");
-            SetCount(0);
-            SetCount(fields.Count);
+            InitList(fields.Count);
             for (int i = 0; i < m_Combos.Count; i++)
             {
                 int field;
