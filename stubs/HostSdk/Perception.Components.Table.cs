@@ -297,18 +297,17 @@ namespace Perception.Components
 
         private void OnCellChanged(Cell cell) => CellChanged?.Invoke(cell);
 
-        /// <summary>The shown texts, one array per row (used by the Office writers).</summary>
-        internal static List<string[]> Texts(IUserTable table)
+        /// <summary>The shown texts, cells tab-separated, each row ended by CR LF (the clipboard copy and the Office writers).</summary>
+        internal static string TabText(IUserTable table)
         {
-            var rows = new List<string[]>();
+            var sb = new StringBuilder();
             for (int r = 1; r <= table.RowCount; r++)
             {
                 ICells cells = table.Rows[r].Cells;
-                var texts = new string[cells.Count];
-                for (int c = 1; c <= cells.Count; c++) texts[c - 1] = cells[c].ParsedText;
-                rows.Add(texts);
+                for (int c = 1; c <= cells.Count; c++) sb.Append(c > 1 ? "\t" : "").Append(cells[c].ParsedText);
+                sb.Append("\r\n");
             }
-            return rows;
+            return sb.ToString();
         }
     }
 
@@ -340,13 +339,12 @@ namespace Perception.Components
         internal static string Write(string nameOrPath, IOfficeTable table, bool append)
         {
             string path = Path.IsPathRooted(nameOrPath) ? nameOrPath : Path.Combine(Perception.Common.Office_Controllers.WordController.OutputFolder, Safe(nameOrPath) + ".txt");
-            var sb = new StringBuilder();
-            foreach (string[] row in UserTableGrid.Texts((IUserTable)table)) sb.Append(string.Join("\t", row)).Append("\r\n");
+            string text = UserTableGrid.TabText((IUserTable)table);
             lock (typeof(OfficeFile))
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(path));
-                if (append) File.AppendAllText(path, sb.ToString(), Encoding.UTF8);
-                else File.WriteAllText(path, sb.ToString(), Encoding.UTF8);
+                if (append) File.AppendAllText(path, text, Encoding.UTF8);
+                else File.WriteAllText(path, text, Encoding.UTF8);
             }
             return path;
         }

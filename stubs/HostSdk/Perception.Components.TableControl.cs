@@ -5,7 +5,6 @@
 // and printing are plain.
 using System;
 using System.Runtime.Serialization;
-using System.Text;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 
@@ -218,14 +217,8 @@ namespace Perception.Components
         /// <summary>Puts the cells on the clipboard as tab-separated text.</summary>
         public void Copy()
         {
-            var sb = new StringBuilder();
-            for (int r = 1; r <= m_UserTable.RowCount; r++)
-            {
-                ICells cells = m_UserTable.Rows[r].Cells;
-                for (int c = 1; c <= cells.Count; c++) sb.Append(c > 1 ? "\t" : "").Append(cells[c].ParsedText);
-                sb.Append("\r\n");
-            }
-            if (sb.Length > 0) Clipboard.SetText(sb.ToString());
+            string text = UserTableGrid.TabText(m_UserTable);
+            if (text.Length > 0) Clipboard.SetText(text);
         }
 
         public void Cut() { }
