@@ -160,7 +160,6 @@ namespace Perception.Components
 
             public IRow Row => OwnerRow;
             public IColumn Column => OwnerColumn;
-            internal void SetText(string text) { m_Text = text; }
         }
 
         [Serializable]
@@ -282,11 +281,7 @@ namespace Perception.Components
         {
             List<Cell> cells;
             lock (m_Rows) cells = m_Rows.SelectMany(r => r.CellItems).ToList();
-            foreach (Cell c in cells)
-            {
-                c.SetText("");
-                OnCellChanged(c);
-            }
+            foreach (Cell c in cells) c.OriginalText = "";
         }
 
         private void Renumber()
