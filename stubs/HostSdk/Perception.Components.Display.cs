@@ -441,16 +441,19 @@ namespace TimeView
             Cursors = new DCursors(refresh);
             CtlLayout = new DLayout(this);
             TimeController.Changed = refresh;
-            TimeController.TracesRange = () =>
+            TimeController.TracesRange = TracesRange;
+        }
+
+        /// <summary>The traces' whole range (first sweep start to last sweep end); NaN, NaN when empty.</summary>
+        internal Tuple<double, double> TracesRange()
+        {
+            double t0 = double.MaxValue, t1 = double.MinValue;
+            foreach (IDataSweeps s in AllTraces().Select(t => t.TraceProp.DataSrc?.Sweeps).Where(s => s != null && s.Count > 0))
             {
-                double t0 = double.MaxValue, t1 = double.MinValue;
-                foreach (IDataSweeps s in AllTraces().Select(t => t.TraceProp.DataSrc?.Sweeps).Where(s => s != null && s.Count > 0))
-                {
-                    t0 = Math.Min(t0, s.StartTime);
-                    t1 = Math.Max(t1, s.EndTime);
-                }
-                return t1 > t0 ? Tuple.Create(t0, t1) : Tuple.Create(double.NaN, double.NaN);
-            };
+                t0 = Math.Min(t0, s.StartTime);
+                t1 = Math.Max(t1, s.EndTime);
+            }
+            return t1 > t0 ? Tuple.Create(t0, t1) : Tuple.Create(double.NaN, double.NaN);
         }
 
         internal Action ActiveTraceChanged;
@@ -738,14 +741,9 @@ namespace Perception.Components
             t0 = TimeDisplay.TimeController.StartTime;
             t1 = TimeDisplay.TimeController.EndTime;
             if (!double.IsNaN(t0) && !double.IsNaN(t1) && t1 > t0) return true;
-            t0 = double.MaxValue; t1 = double.MinValue;
-            foreach (DTrace t in TimeDisplay.AllTraces())
-            {
-                IDataSweeps s = t.TraceProp.DataSrc?.Sweeps;
-                if (s == null || s.Count == 0) continue;
-                t0 = Math.Min(t0, s.StartTime);
-                t1 = Math.Max(t1, s.EndTime);
-            }
+            Tuple<double, double> range = TimeDisplay.TracesRange();
+            t0 = range.Item1;
+            t1 = range.Item2;
             return t1 > t0;
         }
 
