@@ -354,6 +354,19 @@ namespace TimeView
             Items.Add(page);
             return page;
         }
+
+        /// <summary>Adds the pool source as a trace in that page and pane, adding pages and panes up to them.</summary>
+        internal DTrace AddTrace(int page, int pane, string dataSourceName)
+        {
+            InitPages();
+            while (Count < page) Add();
+            DPage pg = this[page];
+            while (pg.Panes.Count < pane) pg.AddPane();
+            var trace = new DTrace { Pane = pg.Panes[pane] };
+            trace.TraceProp.DataSourceName = dataSourceName;
+            trace.Pane.Traces.Items.Add(trace);
+            return trace;
+        }
     }
 
     public class DPaneProp
@@ -513,13 +526,8 @@ namespace TimeView
             DTrace active = null;
             foreach (System.Xml.XmlElement e in doc.DocumentElement.SelectNodes("Trace"))
             {
-                int page = int.Parse(e.GetAttribute("Page"), ci), pane = int.Parse(e.GetAttribute("Pane"), ci);
-                while (pages.Count < page) pages.Add();
-                while (pages[page].Panes.Count < pane) pages[page].AddPane();
-                var trace = new DTrace { Pane = pages[page].Panes[pane] };
-                trace.TraceProp.DataSourceName = e.InnerText;
+                DTrace trace = pages.AddTrace(int.Parse(e.GetAttribute("Page"), ci), int.Parse(e.GetAttribute("Pane"), ci), e.InnerText);
                 trace.TraceProp.PrimaryColor = uint.Parse(e.GetAttribute("Color"), ci);
-                pages[page].Panes[pane].Traces.Items.Add(trace);
                 if (e.GetAttribute("Active") == "1") active = trace;
             }
             foreach (System.Xml.XmlElement e in doc.DocumentElement.SelectNodes("Cursor"))
@@ -836,14 +844,7 @@ namespace Perception.UserKeys
         public static DTrace AddTrace(Display display, short page, short pane, string dataSourceName)
         {
             if (string.IsNullOrEmpty(dataSourceName)) return null;
-            DPages pages = display.TimeDisplay.CtlLayout.Pages;
-            pages.InitPages();
-            while (pages.Count < page) pages.Add();
-            DPage pg = pages[page];
-            while (pg.Panes.Count < pane) pg.AddPane();
-            var trace = new DTrace { Pane = pg.Panes[pane] };
-            trace.TraceProp.DataSourceName = dataSourceName;
-            pg.Panes[pane].Traces.Items.Add(trace);
+            DTrace trace = display.TimeDisplay.CtlLayout.Pages.AddTrace(page, pane, dataSourceName);
             display.TimeDisplay.SetActiveTrace(trace);
             return trace;
         }
@@ -889,11 +890,9 @@ namespace Perception.UserKeys
             foreach (string name in dataSourceNames)
             {
                 if (string.IsNullOrEmpty(name)) continue;
-                DPane pane = n == 0 ? pages[1].Panes[1] : pages[1].AddPane();
-                var trace = new DTrace { Pane = pane };
-                trace.TraceProp.DataSourceName = name;
+                // The display's first trace takes the first pane; every other one a new pane.
+                DTrace trace = pages.AddTrace(1, n == 0 ? 1 : pages[1].Panes.Count + 1, name);
                 trace.TraceProp.PrimaryColor = (uint)ColorTranslator.ToOle(TraceColors[n++ % TraceColors.Length]);
-                pane.Traces.Items.Add(trace);
                 first = first ?? trace;
             }
             if (first != null) display.TimeDisplay.SetActiveTrace(first);
