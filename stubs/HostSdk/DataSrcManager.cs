@@ -109,6 +109,16 @@ namespace DataSrcManager
             lock (m_Entries) return m_Entries.Remove(Find(name));
         }
 
+        /// <summary>Removes entry <paramref name="name"/> only while it holds <paramref name="source"/>.</summary>
+        internal bool Remove(string name, IDataSrc source)
+        {
+            lock (m_Entries)
+            {
+                PoolEntry e = Find(name);
+                return e != null && e.DataSource == source && m_Entries.Remove(e);
+            }
+        }
+
         private PoolEntry Find(string name)
         {
             foreach (PoolEntry e in m_Entries)

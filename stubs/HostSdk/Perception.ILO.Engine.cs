@@ -122,8 +122,8 @@ namespace Perception.ILO.Engine
             PoolEntries pool = new DataManager().PoolEntries;
             foreach (IDataSrc ch in recording.Channels)
             {
-                if (pool.EntryExists(ch.Name) && pool[ch.Name].DataSource == ch) pool.Remove(ch.Name);
-                if (pool.EntryExists("Active." + ch.Name) && pool["Active." + ch.Name].DataSource == ch) pool.Remove("Active." + ch.Name);
+                pool.Remove(ch.Name, ch);
+                pool.Remove("Active." + ch.Name, ch);
             }
             pool.Remove(recording.TimeMarks.Name);
             if (ActiveRecording == recording) ActiveRecording = m_Open.LastOrDefault();

@@ -41,10 +41,7 @@ namespace Perception.UserVariables
         /// <summary>Removes the pool entry that holds this data source.</summary>
         public void RemoveDatasource(IDataSrc dataSource)
         {
-            if (dataSource == null) return;
-            PoolEntries pool = new DataManager().PoolEntries;
-            if (pool.EntryExists(dataSource.Name) && pool[dataSource.Name].DataSource == dataSource)
-                pool.Remove(dataSource.Name);
+            if (dataSource != null) new DataManager().PoolEntries.Remove(dataSource.Name, dataSource);
         }
     }
 
