@@ -79,8 +79,9 @@ namespace Perception.Host
                     if (item.Tag is CommonOption option) item.Enabled = common != null && common.CanExecute(option);
             };
 
-            BuildSheetsMenu();
-            BuildToolsMenu();
+            Type[] partTypes = PartTypes().ToArray();
+            BuildSheetsMenu(partTypes);
+            BuildToolsMenu(partTypes);
             m_Menu.Width = ClientSize.Width; // Mono's flow layout hides for good the items past the strip's first width
             m_Menu.Items.AddRange(new ToolStripItem[] { file, m_EditMenu, m_SheetsMenu, m_ToolsMenu });
             m_Menu.MenuActivate += (s, e) => UpdateActiveMenuItems();
@@ -126,9 +127,9 @@ namespace Perception.Host
             }
         }
 
-        private void BuildSheetsMenu()
+        private void BuildSheetsMenu(Type[] partTypes)
         {
-            foreach (Type t in PartTypes())
+            foreach (Type t in partTypes)
             {
                 var provider = t.GetCustomAttribute<SheetInformationProviderAttribute>();
                 if (provider != null && typeof(ISheet).IsAssignableFrom(t))
@@ -158,9 +159,9 @@ namespace Perception.Host
         }
 
         /// <summary>Run and Configure of each script action of the parts, and the remote-call box.</summary>
-        private void BuildToolsMenu()
+        private void BuildToolsMenu(Type[] partTypes)
         {
-            foreach (Type t in PartTypes().Where(t => typeof(IScriptAction).IsAssignableFrom(t) && t.GetConstructor(Type.EmptyTypes) != null))
+            foreach (Type t in partTypes.Where(t => typeof(IScriptAction).IsAssignableFrom(t) && t.GetConstructor(Type.EmptyTypes) != null))
             {
                 Type type = t;
                 string name = (Activator.CreateInstance(type) as IScriptActionInfo)?.Text ?? type.Name;
