@@ -116,6 +116,7 @@ namespace Perception
 
         private class WorkbenchImpl : IWorkbench
         {
+            internal HostProgram ProgramOf;
             public string CurrentVwb { get; set; } = "";
 
             public bool SaveData(string file, string name, Stream stream)
@@ -164,17 +165,15 @@ namespace Perception
 
             public void DeleteSheet(ISheet sheet)
             {
-                (ProgramOf as HostProgram)?.SheetDeleteRequested?.Invoke(sheet);
+                ProgramOf?.SheetDeleteRequested?.Invoke(sheet);
             }
 
             public void MoveSheetToParent(ISheet sheet, ISheet parent) { }
 
             public void ToggleTabVisibility(ISheet sheet, bool visible)
             {
-                (ProgramOf as HostProgram)?.SheetVisibilityRequested?.Invoke(sheet, visible);
+                ProgramOf?.SheetVisibilityRequested?.Invoke(sheet, visible);
             }
-
-            internal IProgram ProgramOf;
         }
     }
 }
