@@ -66,6 +66,23 @@ namespace Perception.Tests
             return f;
         }
 
+        /// <summary>On an STA thread: opens the sample (if one is named), shows a new container and runs the job on it.</summary>
+        public static void Shown(string sample, Action<XYDisplayContainer> job)
+        {
+            Shown(sample, () => new XYDisplayContainer(), job);
+        }
+
+        /// <summary>As above, with the container that make gives.</summary>
+        public static void Shown(string sample, Func<XYDisplayContainer> make, Action<XYDisplayContainer> job)
+        {
+            Sta.Run(() =>
+            {
+                if (sample != null) OpenSample(sample);
+                XYDisplayContainer c = make();
+                using (Show(c)) job(c);
+            });
+        }
+
         public static XYDisplay Display(XYDisplayContainer c) { return c.Controls.OfType<XYDisplay>().Single(); }
 
         public static PointPair[] Points(XYGraphControl g, int trace = 1)

@@ -22,47 +22,37 @@ namespace Perception.Tests
         [Fact]
         public void XyPlot_IsCircle()
         {
-            Sta.Run(() =>
+            H.Shown("xy_sincos.csv", c =>
             {
-                H.OpenSample("xy_sincos.csv");
-                var c = new XYDisplayContainer();
-                using (H.Show(c))
-                {
-                    c.XDataSourceName = "X";
-                    c.YDataSourceName = "Y";
-                    c.AutoScale();
-                    XYDisplay d = H.Display(c);
-                    var p = H.Points(d);
-                    Assert.Equal(1000, p.Length);
-                    Assert.All(p, q => Assert.InRange(q.X * q.X + q.Y * q.Y, 0.999, 1.001));
-                    Assert.Equal("X [V]", c.LabelX);
-                    Assert.Equal("Y [V]", c.LabelY);
-                    Assert.True(c.XAxisFrom <= -1 && c.XAxisTo >= 1 && c.YAxisTo <= -1 && c.YAxisFrom >= 1);
-                    using (Bitmap b = d.GetBitmap())
-                        Assert.True(H.CountPixels(b, IsYellow) > 500);
-                }
+                c.XDataSourceName = "X";
+                c.YDataSourceName = "Y";
+                c.AutoScale();
+                XYDisplay d = H.Display(c);
+                var p = H.Points(d);
+                Assert.Equal(1000, p.Length);
+                Assert.All(p, q => Assert.InRange(q.X * q.X + q.Y * q.Y, 0.999, 1.001));
+                Assert.Equal("X [V]", c.LabelX);
+                Assert.Equal("Y [V]", c.LabelY);
+                Assert.True(c.XAxisFrom <= -1 && c.XAxisTo >= 1 && c.YAxisTo <= -1 && c.YAxisFrom >= 1);
+                using (Bitmap b = d.GetBitmap())
+                    Assert.True(H.CountPixels(b, IsYellow) > 500);
             });
         }
 
         [Fact]
         public void Yt_TimeAxis()
         {
-            Sta.Run(() =>
+            H.Shown("xy_sincos.csv", c =>
             {
-                H.OpenSample("xy_sincos.csv");
-                var c = new XYDisplayContainer();
-                using (H.Show(c))
-                {
-                    c.YDataSourceName = "Y";
-                    c.AutoScale();
-                    var p = H.Points(H.Display(c));
-                    Assert.Equal(1000, p.Length);
-                    Assert.All(p, q => Assert.InRange(q.Y - Math.Sin(2 * Math.PI * q.X), -0.001, 0.001));
-                    Assert.Equal("Time [s]", c.LabelX);
-                    Assert.Equal(0f, c.XAxisFrom);
-                    Assert.Equal(1f, c.XAxisTo);
-                    Assert.Equal(10, c.XLinMainDivisions);
-                }
+                c.YDataSourceName = "Y";
+                c.AutoScale();
+                var p = H.Points(H.Display(c));
+                Assert.Equal(1000, p.Length);
+                Assert.All(p, q => Assert.InRange(q.Y - Math.Sin(2 * Math.PI * q.X), -0.001, 0.001));
+                Assert.Equal("Time [s]", c.LabelX);
+                Assert.Equal(0f, c.XAxisFrom);
+                Assert.Equal(1f, c.XAxisTo);
+                Assert.Equal(10, c.XLinMainDivisions);
             });
         }
 
@@ -101,56 +91,47 @@ namespace Perception.Tests
         [Fact]
         public void Dialog_CancelRestores()
         {
-            Sta.Run(() =>
+            H.Shown(null, c =>
             {
-                var c = new XYDisplayContainer();
                 var errors = new List<Exception>();
                 bool gridWhileEditing = true;
-                using (H.Show(c))
+                H.WhenOpen<XYPropertiesForm>(f =>
                 {
-                    H.WhenOpen<XYPropertiesForm>(f =>
-                    {
-                        TestKit.Find<CheckBox>(f, "chkUseCompleteSignal").Checked = true;
-                        TestKit.Find<Button>(f, "btnApply").PerformClick();
-                        TestKit.Find<CheckBox>(f, "chkShowGridLines").Checked = false;
-                        gridWhileEditing = c.Grid;
-                        TestKit.Find<Button>(f, "btnCancel").PerformClick();
-                    }, errors);
-                    c.ShowPropertiesDialog();
-                    Assert.Empty(errors);
-                    Assert.False(gridWhileEditing);
-                    Assert.True(c.Grid);
-                    Assert.Equal(double.MinValue, c.StartTime);
-                    Assert.Equal(double.MaxValue, c.EndTime);
-                }
+                    TestKit.Find<CheckBox>(f, "chkUseCompleteSignal").Checked = true;
+                    TestKit.Find<Button>(f, "btnApply").PerformClick();
+                    TestKit.Find<CheckBox>(f, "chkShowGridLines").Checked = false;
+                    gridWhileEditing = c.Grid;
+                    TestKit.Find<Button>(f, "btnCancel").PerformClick();
+                }, errors);
+                c.ShowPropertiesDialog();
+                Assert.Empty(errors);
+                Assert.False(gridWhileEditing);
+                Assert.True(c.Grid);
+                Assert.Equal(double.MinValue, c.StartTime);
+                Assert.Equal(double.MaxValue, c.EndTime);
             });
         }
 
         [Fact]
         public void AutoScaleY_NiceDivisions()
         {
-            Sta.Run(() =>
+            H.Shown("xy_sincos.csv", c =>
             {
-                H.OpenSample("xy_sincos.csv");
-                var c = new XYDisplayContainer();
-                using (H.Show(c))
-                {
-                    c.YDataSourceName = "Y";
-                    Assert.Equal(5, c.YLinMainDivisions);
-                    c.AutoScaleY();
-                    Assert.Equal(1f, c.YAxisFrom);
-                    Assert.Equal(-1f, c.YAxisTo);
-                    Assert.Equal(10, c.YLinMainDivisions);
+                c.YDataSourceName = "Y";
+                Assert.Equal(5, c.YLinMainDivisions);
+                c.AutoScaleY();
+                Assert.Equal(1f, c.YAxisFrom);
+                Assert.Equal(-1f, c.YAxisTo);
+                Assert.Equal(10, c.YLinMainDivisions);
 
-                    // On a log axis the ends go out to whole decades, one division each.
-                    H.Publish("LogY", 0.001, new[] { 0.03, 1, 450 });
-                    c.YDataSourceName = "LogY";
-                    c.YAxisLogScale = true;
-                    c.AutoScaleY();
-                    Assert.Equal(1000f, c.YAxisFrom, 3);
-                    Assert.Equal(0.01f, c.YAxisTo, 6);
-                    Assert.Equal(5, c.YLinMainDivisions);
-                }
+                // On a log axis the ends go out to whole decades, one division each.
+                H.Publish("LogY", 0.001, new[] { 0.03, 1, 450 });
+                c.YDataSourceName = "LogY";
+                c.YAxisLogScale = true;
+                c.AutoScaleY();
+                Assert.Equal(1000f, c.YAxisFrom, 3);
+                Assert.Equal(0.01f, c.YAxisTo, 6);
+                Assert.Equal(5, c.YLinMainDivisions);
             });
         }
 
@@ -187,41 +168,32 @@ namespace Perception.Tests
         [Fact]
         public void ReplacedSource_Redraws()
         {
-            Sta.Run(() =>
+            H.Shown("xy_sincos.csv", c =>
             {
+                c.XDataSourceName = "X";
+                c.YDataSourceName = "Y";
+                XYDisplay d = H.Display(c);
+                Func<double> radius = () => H.Points(d).Select(q => Math.Sqrt(q.X * q.X + q.Y * q.Y)).DefaultIfEmpty(0).Max();
+                Assert.True(Sta.PumpUntil(() => Math.Abs(radius() - 1) < 0.001));
+                H.OpenSample("xy_sincos_half.csv");
+                Assert.True(Sta.PumpUntil(() => Math.Abs(radius() - 0.5) < 0.001));
                 H.OpenSample("xy_sincos.csv");
-                var c = new XYDisplayContainer();
-                using (H.Show(c))
-                {
-                    c.XDataSourceName = "X";
-                    c.YDataSourceName = "Y";
-                    XYDisplay d = H.Display(c);
-                    Func<double> radius = () => H.Points(d).Select(q => Math.Sqrt(q.X * q.X + q.Y * q.Y)).DefaultIfEmpty(0).Max();
-                    Assert.True(Sta.PumpUntil(() => Math.Abs(radius() - 1) < 0.001));
-                    H.OpenSample("xy_sincos_half.csv");
-                    Assert.True(Sta.PumpUntil(() => Math.Abs(radius() - 0.5) < 0.001));
-                    H.OpenSample("xy_sincos.csv");
-                }
             });
         }
 
         [Fact]
         public void PoolEntriesAdded_BindsLateY()
         {
-            Sta.Run(() =>
+            H.Shown(null, c =>
             {
-                var c = new XYDisplayContainer();
-                using (H.Show(c))
-                {
-                    // The setup names channels that are not in the pool yet, as after a workbench load.
-                    var source = new XYDisplayContainer { XDataSourceName = "LateX", YDataSourceName = "LateY" };
-                    c.SetXmlSetupString(source.GetXmlSetupString());
-                    string[] names = H.OpenCsv("Time [s],LateX [V],LateY [V]", Enumerable.Range(0, 50).Select(i => new double[] { i * 0.01, i, 2 * i }));
-                    c.PoolEntriesAdded(names);
-                    XYDisplay d = H.Display(c);
-                    Assert.True(Sta.PumpUntil(() => H.Points(d).Length == 50));
-                    Assert.All(H.Points(d), q => Assert.Equal(2 * q.X, q.Y));
-                }
+                // The setup names channels that are not in the pool yet, as after a workbench load.
+                var source = new XYDisplayContainer { XDataSourceName = "LateX", YDataSourceName = "LateY" };
+                c.SetXmlSetupString(source.GetXmlSetupString());
+                string[] names = H.OpenCsv("Time [s],LateX [V],LateY [V]", Enumerable.Range(0, 50).Select(i => new double[] { i * 0.01, i, 2 * i }));
+                c.PoolEntriesAdded(names);
+                XYDisplay d = H.Display(c);
+                Assert.True(Sta.PumpUntil(() => H.Points(d).Length == 50));
+                Assert.All(H.Points(d), q => Assert.Equal(2 * q.X, q.Y));
             });
         }
 
@@ -245,12 +217,10 @@ namespace Perception.Tests
         [Fact]
         public void GetPlaceHolder_UnderCaret()
         {
-            Sta.Run(() =>
+            H.Shown(null, c =>
             {
-                var c = new XYDisplayContainer();
                 var errors = new List<Exception>();
                 string seen = null;
-                using (H.Show(c))
                 using (var form = new XYPropertiesForm(c, true))
                 {
                     form.Show();
@@ -289,33 +259,29 @@ namespace Perception.Tests
         [Fact]
         public void Envelope_AtLevel()
         {
-            Sta.Run(() =>
+            H.Shown(null, () => new XYDisplayContainer { ShowZeroXLine = false, ShowZeroYLine = false, Grid = false, EnvelopeColor = Color.Magenta }, c =>
             {
-                var c = new XYDisplayContainer { ShowZeroXLine = false, ShowZeroYLine = false, Grid = false, EnvelopeColor = Color.Magenta };
-                using (H.Show(c))
+                c.DoYScale(1, -1);
+                c.YEnvelopeLevel1 = 0.5;
+                c.YEnvelopeLevel2 = -0.5;
+                XYDisplay d = H.Display(c);
+                Func<int[]> rows = () =>
                 {
-                    c.DoYScale(1, -1);
-                    c.YEnvelopeLevel1 = 0.5;
-                    c.YEnvelopeLevel2 = -0.5;
-                    XYDisplay d = H.Display(c);
-                    Func<int[]> rows = () =>
-                    {
-                        using (Bitmap b = d.GetBitmap())
-                            return Enumerable.Range(0, b.Height).Where(y => b.GetPixel(b.Width / 2, y).ToArgb() == Color.Magenta.ToArgb()).ToArray();
-                    };
-                    Assert.Empty(rows());
-                    c.ShowYEnvelopeLine1 = true;
-                    int[] one = rows();
-                    Assert.NotEmpty(one);
-                    c.ShowYEnvelopeLine2 = true;
-                    int[] both = rows();
-                    int[] two = both.Except(one).ToArray();
-                    Assert.NotEmpty(two);
-                    Assert.True(one.Max() < two.Min());
-                    // Level 0 lies halfway between +0.5 and -0.5.
-                    c.YEnvelopeLevel2 = 0;
-                    Assert.InRange(rows().Except(one).Average(), (one.Average() + two.Average()) / 2 - 1.5, (one.Average() + two.Average()) / 2 + 1.5);
-                }
+                    using (Bitmap b = d.GetBitmap())
+                        return Enumerable.Range(0, b.Height).Where(y => b.GetPixel(b.Width / 2, y).ToArgb() == Color.Magenta.ToArgb()).ToArray();
+                };
+                Assert.Empty(rows());
+                c.ShowYEnvelopeLine1 = true;
+                int[] one = rows();
+                Assert.NotEmpty(one);
+                c.ShowYEnvelopeLine2 = true;
+                int[] both = rows();
+                int[] two = both.Except(one).ToArray();
+                Assert.NotEmpty(two);
+                Assert.True(one.Max() < two.Min());
+                // Level 0 lies halfway between +0.5 and -0.5.
+                c.YEnvelopeLevel2 = 0;
+                Assert.InRange(rows().Except(one).Average(), (one.Average() + two.Average()) / 2 - 1.5, (one.Average() + two.Average()) / 2 + 1.5);
             });
         }
 
@@ -410,18 +376,14 @@ namespace Perception.Tests
         [Fact]
         public void SaveToFile_Png()
         {
-            Sta.Run(() =>
+            H.Shown(null, () => new XYDisplayContainer { FixedReportSize = true, ReportWidth = 300, ReportHeight = 200 }, c =>
             {
-                var c = new XYDisplayContainer { FixedReportSize = true, ReportWidth = 300, ReportHeight = 200 };
                 string file = Path.Combine(Path.GetTempPath(), "xyt_" + Guid.NewGuid().ToString("N") + ".png");
-                using (H.Show(c))
+                c.SaveToFile(file);
+                using (var img = Image.FromFile(file))
                 {
-                    c.SaveToFile(file);
-                    using (var img = Image.FromFile(file))
-                    {
-                        Assert.Equal(System.Drawing.Imaging.ImageFormat.Png, img.RawFormat);
-                        Assert.Equal(new Size(300, 200), img.Size);
-                    }
+                    Assert.Equal(System.Drawing.Imaging.ImageFormat.Png, img.RawFormat);
+                    Assert.Equal(new Size(300, 200), img.Size);
                 }
                 File.Delete(file);
             });
@@ -478,29 +440,24 @@ namespace Perception.Tests
         [Fact]
         public void Report_BlackOnWhite()
         {
-            Sta.Run(() =>
+            H.Shown("xy_sincos.csv", () => new XYDisplayContainer { ReportColorSetting = ReportColorSetting.BlackOnWhite }, c =>
             {
-                H.OpenSample("xy_sincos.csv");
-                var c = new XYDisplayContainer { ReportColorSetting = ReportColorSetting.BlackOnWhite };
-                using (H.Show(c))
+                c.XDataSourceName = "X";
+                c.YDataSourceName = "Y";
+                c.AutoScale();
+                using (Bitmap b = ((IImage)c).GetBitmap())
                 {
-                    c.XDataSourceName = "X";
-                    c.YDataSourceName = "Y";
-                    c.AutoScale();
-                    using (Bitmap b = ((IImage)c).GetBitmap())
-                    {
-                        Assert.Equal(Color.White.ToArgb(), b.GetPixel(1, 1).ToArgb());
-                        Assert.Equal(0, H.CountPixels(b, p => p.R != p.G || p.G != p.B));
-                        Assert.True(H.CountPixels(b, p => p.R < 60) > 500);
-                    }
-                    // Screen colours on the chosen background.
-                    c.ReportColorSetting = ReportColorSetting.ColorOnSelectedBackgroundColor;
-                    c.BackgroundReportingColor = Color.Blue;
-                    using (Bitmap b = c.GetBitmap())
-                    {
-                        Assert.Equal(Color.Blue.ToArgb(), b.GetPixel(1, 1).ToArgb());
-                        Assert.True(H.CountPixels(b, IsYellow) > 500);
-                    }
+                    Assert.Equal(Color.White.ToArgb(), b.GetPixel(1, 1).ToArgb());
+                    Assert.Equal(0, H.CountPixels(b, p => p.R != p.G || p.G != p.B));
+                    Assert.True(H.CountPixels(b, p => p.R < 60) > 500);
+                }
+                // Screen colours on the chosen background.
+                c.ReportColorSetting = ReportColorSetting.ColorOnSelectedBackgroundColor;
+                c.BackgroundReportingColor = Color.Blue;
+                using (Bitmap b = c.GetBitmap())
+                {
+                    Assert.Equal(Color.Blue.ToArgb(), b.GetPixel(1, 1).ToArgb());
+                    Assert.True(H.CountPixels(b, IsYellow) > 500);
                 }
             });
         }
