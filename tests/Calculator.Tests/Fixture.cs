@@ -94,13 +94,6 @@ namespace Perception.Calculator.Tests
             Sta.Pump(300);
         }
 
-        /// <summary>The grid's texts (row-major, header row first).</summary>
-        public static string[][] Texts(CalculatorTable.CalculatorTable t)
-        {
-            var u = t.UserTable;
-            return Enumerable.Range(1, u.RowCount).Select(r => Enumerable.Range(1, u.ColumnCount).Select(c => u.Rows[r].Cells[c].OriginalText).ToArray()).ToArray();
-        }
-
         /// <summary>The item of that name among the sheet's dynamic menu items (and their drop-downs).</summary>
         public static ToolStripItem Item(SheetControl s, string name)
         {

@@ -62,7 +62,7 @@ namespace Perception.Calculator.Tests
             {
                 var t = Fx.Table(s);
                 Assert.Equal(new[] { "Active.Sine", "Active.Pulse" }, t.CalcGridManager.GridRow.Select(r => r.PoolEntry).ToArray());
-                string[][] texts = Fx.Texts(t);
+                var texts = TestKit.Rows(t);
                 Assert.Equal(new[] { "Channel", "RMS", "Mean", "Max", "Max pos", "Min", "Min pos", "pk-pk", "Sigma", "Area", "Energy",
                     "Period", "Freq", "Cycles", "Rise", "Fall", "Pulse", "pk-pk A", "pk-pk B" }, texts[0]);
                 Assert.Equal(new[] { "Sine", "Pulse" }, texts.Skip(1).Select(r => r[0]).ToArray());
@@ -87,7 +87,7 @@ namespace Perception.Calculator.Tests
                 Fx.Near(t, "Pulse", colType.FallTime, 0.0008);
                 Fx.Near(t, "Pulse", colType.PulseTime, 0.030);
                 Assert.Equal("Complete recording", TestKit.Ctl<Label>(t, "lblCalculationInterval").Text);
-                Assert.Equal("707.107m", Fx.Texts(t)[1][1]);
+                Assert.Equal("707.107m", TestKit.Rows(t)[1][1]);
             });
         }
 
@@ -110,7 +110,7 @@ namespace Perception.Calculator.Tests
                     Assert.True(d.IsDirty);
                 });
                 Assert.Equal(1, t.CalcGridManager.RowCount);
-                Assert.DoesNotContain("RMS", Fx.Texts(t)[0]);
+                Assert.DoesNotContain("RMS", TestKit.Rows(t)[0]);
                 Fx.Near(t, "Sine", colType.Mean, 0.63);
                 Assert.Equal("From 0 s to 10ms", TestKit.Ctl<Label>(t, "lblCalculationInterval").Text);
                 Assert.Equal(0.0, TestKit.Pool("CalculatorTable.CalculatorTable.BeginTime"));
@@ -190,7 +190,7 @@ namespace Perception.Calculator.Tests
                     TestKit.Ctl<Button>(d, "btnOK").PerformClick();
                 }, () => Fx.Click(t, "micCells"));
                 CalcCell cell = Fx.Row(t, "Sine").GetCell(colType.RMS);
-                Assert.Equal("0.71 V", Fx.Texts(t)[1][1]);
+                Assert.Equal("0.71 V", TestKit.Rows(t)[1][1]);
                 Assert.Equal(Color.Red.ToArgb(), cell.LevelFontColor.ToArgb());
                 Assert.Equal(Color.Red.ToArgb(), Fx.Grid(t).Rows[1].Cells[1].Style.ForeColor.ToArgb());
                 Assert.Equal(Color.Black.ToArgb(), Fx.Grid(t).Rows[2].Cells[1].Style.ForeColor.ToArgb());
@@ -206,14 +206,14 @@ namespace Perception.Calculator.Tests
                 Fx.Valid(t, "Sine", colType.RMS);
                 Fx.Select(t, 1, 1);
                 Fx.Click(t, "disableCalculationOfSelectedCellsToolStripMenuItem");
-                Assert.Equal("_", Fx.Texts(t)[1][1]);
+                Assert.Equal("_", TestKit.Rows(t)[1][1]);
                 Fx.Item(s, "dymi_Calculate").PerformClick();
                 Fx.Valid(t, "Sine", colType.Mean);
-                Assert.Equal("_", Fx.Texts(t)[1][1]);
+                Assert.Equal("_", TestKit.Rows(t)[1][1]);
                 Fx.Select(t, 1, 1);
                 Fx.Click(t, "enableCalculationOfSelectedCellsToolStripMenuItem");
                 Fx.Valid(t, "Sine", colType.RMS);
-                Assert.True(Sta.PumpUntil(() => Fx.Texts(t)[1][1] == "707.107m"));
+                Assert.True(Sta.PumpUntil(() => TestKit.Rows(t)[1][1] == "707.107m"));
             });
         }
 
