@@ -34,7 +34,7 @@ namespace LogFile2Table.Tests
                     SheetControl first = bench.Open(), second = bench.Open();
                     Assert.Equal(InitializeState.Initialized, first.InitializeState);
                     Assert.False(((Panel)TestKit.Field(first, "pnlDemoApplication")).Visible);
-                    Assert.True(Ui.Named<Button>(first, "btnReadLogFile").Visible);
+                    Assert.True(TestKit.Ctl<Button>(first, "btnReadLogFile").Visible);
                     Assert.True(Bench.Table(first).Visible);
                     var names = bench.Program.ComponentManager.GetAllOfType<Perception.ISheetComponent>().Select(c => c.UserName).ToList();
                     Assert.Equal(new[] { "Logfile Table", "Logfile Table 2" }, names);
@@ -52,13 +52,12 @@ namespace LogFile2Table.Tests
                 using (var bench = new Bench())
                 {
                     SheetControl sheet = bench.Open();
-                    Ui.OnDialog<LogFileNameEditor>(d => { d.LogFileName = LogFile; Ui.Ok(d); });
-                    Ui.Click(sheet, "btnLogFileName");
+                    TestKit.Modal<LogFileNameEditor>(d => { d.LogFileName = LogFile; Ui.Ok(d); }, () => Ui.Click(sheet, "btnLogFileName"));
                     Bench.Settle();
-                    Assert.Equal("logfile.xml", Ui.Named<Label>(sheet, "lblLogFileName").Text);
+                    Assert.Equal("logfile.xml", TestKit.Ctl<Label>(sheet, "lblLogFileName").Text);
                     Assert.Equal(LogFile, Settings.Default.LogFileName);
                     Assert.StartsWith(LogFile, Settings.Default.LogFileNameHistoryList);
-                    Assert.Equal(4, Ui.Cells(Bench.Table(sheet)).Length);
+                    Assert.Equal(4, TestKit.Rows(Bench.Table(sheet)).Count);
                     Assert.Equal(4, Bench.Table(sheet).TableColumnCount);
                 }
             });
@@ -94,15 +93,14 @@ namespace LogFile2Table.Tests
                 {
                     SheetControl sheet = bench.Open();
                     Bench.Read(sheet, LogFile);
-                    Ui.OnDialog<LogFileTableProperties>(d =>
+                    TestKit.Modal<LogFileTableProperties>(d =>
                     {
-                        Ui.Named<NumericUpDown>(d, "nupRows").Value = 2;
-                        var grid = Ui.Named<DataGridView>(d, "dataGridView1");
+                        TestKit.Ctl<NumericUpDown>(d, "nupRows").Value = 2;
+                        var grid = TestKit.Ctl<DataGridView>(d, "dataGridView1");
                         grid.Rows[2].Cells[0].Value = "{Weight!Value,0.0!Units}";
                         grid.Rows[2].Cells[1].Value = "Weight: {Weight!Value,0} kg";
                         Ui.Ok(d);
-                    });
-                    Ui.Click(sheet, "btnTableProperties");
+                    }, () => Ui.Click(sheet, "btnTableProperties"));
                     Bench.Settle();
                     var table = Bench.Table(sheet);
                     Assert.Equal(7, table.TableRowCount);
@@ -125,20 +123,19 @@ namespace LogFile2Table.Tests
                     string before = Bench.Layout(sheet);
                     for (int i = 0; i < 2; i++)
                     {
-                        Ui.OnDialog<LogFileTableProperties>(d =>
+                        TestKit.Modal<LogFileTableProperties>(d =>
                         {
-                            var grid = Ui.Named<DataGridView>(d, "dataGridView1");
+                            var grid = TestKit.Ctl<DataGridView>(d, "dataGridView1");
                             Assert.Equal("Recording_ID", grid.Rows[0].Cells[0].Value);
                             grid.Rows[0].Cells[0].Value = "Changed";
                             grid.CurrentCell = grid.Rows[1].Cells[1];
                             ((ToolStripMenuItem)TestKit.Field(d, "miClearCells")).PerformClick();
-                            Ui.Named<Button>(d, "btnCancel").PerformClick();
-                        });
-                        Ui.Click(sheet, "btnTableProperties");
+                            TestKit.Ctl<Button>(d, "btnCancel").PerformClick();
+                        }, () => Ui.Click(sheet, "btnTableProperties"));
                         Bench.Settle();
                         Assert.Equal(before, Bench.Layout(sheet));
                     }
-                    Assert.Equal("Recording_ID", Ui.Cells(Bench.Table(sheet))[0][0]);
+                    Assert.Equal("Recording_ID", TestKit.Rows(Bench.Table(sheet))[0][0]);
                 }
             });
         }
@@ -183,29 +180,27 @@ namespace LogFile2Table.Tests
                     SheetControl sheet = bench.Open();
                     Bench.Read(sheet, LogFile);
                     var bounds = new System.Drawing.Rectangle(40, 50, 520, 380);
-                    Ui.OnDialog<RecordingSelectionForm>(d =>
+                    TestKit.Modal<RecordingSelectionForm>(d =>
                     {
-                        var list = Ui.Named<ListView>(d, "lvRecordings");
+                        var list = TestKit.Ctl<ListView>(d, "lvRecordings");
                         Assert.Equal("R2", list.Items[1].Text);
                         Assert.Equal("9.5", list.Items[1].SubItems[3].Text);
                         list.Items[1].Checked = false;
                         d.Bounds = bounds;
                         Ui.Ok(d);
-                    });
-                    Ui.Click(sheet, "btnRecordingSelection");
+                    }, () => Ui.Click(sheet, "btnRecordingSelection"));
                     Bench.Settle();
                     var table = Bench.Table(sheet);
-                    Assert.Equal(new[] { "Recording_ID", "R1", "R3" }, Ui.Cells(table).Select(r => r[0]));
+                    Assert.Equal(new[] { "Recording_ID", "R1", "R3" }, TestKit.Rows(table).Select(r => r[0]));
 
                     System.Drawing.Rectangle reopened = default(System.Drawing.Rectangle);
                     bool r2 = true;
-                    Ui.OnDialog<RecordingSelectionForm>(d =>
+                    TestKit.Modal<RecordingSelectionForm>(d =>
                     {
                         reopened = d.Bounds;
-                        r2 = Ui.Named<ListView>(d, "lvRecordings").Items[1].Checked;
-                        Ui.Named<Button>(d, "btnCancel").PerformClick();
-                    });
-                    Ui.Click(sheet, "btnRecordingSelection");
+                        r2 = TestKit.Ctl<ListView>(d, "lvRecordings").Items[1].Checked;
+                        TestKit.Ctl<Button>(d, "btnCancel").PerformClick();
+                    }, () => Ui.Click(sheet, "btnRecordingSelection"));
                     Assert.False(r2);
                     Assert.Equal(bounds, reopened);
                 }
@@ -221,16 +216,15 @@ namespace LogFile2Table.Tests
                 {
                     SheetControl sheet = bench.Open();
                     Bench.Read(sheet, LogFile);
-                    Ui.OnDialog<DataSelctionForm>(d =>
+                    TestKit.Modal<DataSelctionForm>(d =>
                     {
-                        Ui.Named<CheckBox>(d, "chkAll").Checked = false;
+                        TestKit.Ctl<CheckBox>(d, "chkAll").Checked = false;
                         Condition(d, 0, "Weight", DataSelectionSetup.ComparisionOperator.Is_greater_than, "10");
                         Condition(d, 1, "Date", DataSelectionSetup.ComparisionOperator.Is_less_than, "2024-03-03");
                         Ui.Ok(d);
-                    });
-                    Ui.Click(sheet, "btnDataSelection");
+                    }, () => Ui.Click(sheet, "btnDataSelection"));
                     Bench.Settle();
-                    Assert.Equal(new[] { "Recording_ID", "R1" }, Ui.Cells(Bench.Table(sheet)).Select(r => r[0]));
+                    Assert.Equal(new[] { "Recording_ID", "R1" }, TestKit.Rows(Bench.Table(sheet)).Select(r => r[0]));
                     var setup = (DataSelectionSetup)TestKit.Field(Bench.Log(sheet), "m_DataSelectionSetup");
                     Assert.Equal(new DateTime(2024, 3, 3), setup.Data[1].Value);
                     Assert.Equal("10", setup.Data[0].Value);
@@ -240,11 +234,11 @@ namespace LogFile2Table.Tests
 
         static void Condition(Form d, int row, string field, DataSelectionSetup.ComparisionOperator op, string value)
         {
-            Ui.Named<CheckBox>(d, "chkUsed" + row).Checked = true;
-            Ui.Named<ComboBox>(d, "cbxField" + row).Text = field;
-            Ui.Named<ComboBox>(d, "cbxOperator" + row).SelectedIndex = (int)op;
-            Ui.Named<TextBox>(d, "txtValue" + row).Text = value;
-            Ui.Named<ComboBox>(d, "cbxAndOr" + row).SelectedIndex = 0;
+            TestKit.Ctl<CheckBox>(d, "chkUsed" + row).Checked = true;
+            TestKit.Ctl<ComboBox>(d, "cbxField" + row).Text = field;
+            TestKit.Ctl<ComboBox>(d, "cbxOperator" + row).SelectedIndex = (int)op;
+            TestKit.Ctl<TextBox>(d, "txtValue" + row).Text = value;
+            TestKit.Ctl<ComboBox>(d, "cbxAndOr" + row).SelectedIndex = 0;
         }
 
         [Fact]
@@ -300,8 +294,8 @@ namespace LogFile2Table.Tests
                     SheetControl target = bench.Open();
                     Assert.True(((ISaveLoadSheet)target).Load(file));
                     Assert.Equal(LogFile, Bench.Log(target).LogFileName);
-                    Assert.Equal(Ui.Cells(Bench.Table(source)), Ui.Cells(Bench.Table(target)));
-                    Assert.Equal(new[] { "Recording", "R1", "R3" }, Ui.Cells(Bench.Table(target)).Select(r => r[0]));
+                    Assert.Equal(TestKit.Rows(Bench.Table(source)), TestKit.Rows(Bench.Table(target)));
+                    Assert.Equal(new[] { "Recording", "R1", "R3" }, TestKit.Rows(Bench.Table(target)).Select(r => r[0]));
                     Assert.Equal(Bench.Layout(source), Bench.Layout(target));
                     var loaded = (DataSelectionSetup)TestKit.Field(Bench.Log(target), "m_DataSelectionSetup");
                     Assert.False(loaded.SelectAll);
@@ -320,7 +314,7 @@ namespace LogFile2Table.Tests
                 using (var bench = new Bench())
                 {
                     var (first, second, vwb) = TwoSheetWorkbench(bench);
-                    Assert.Equal(new[] { "Recording_ID", "R1", "R2", "R3" }, Ui.Cells(Bench.Table(first)).Select(r => r[0]));
+                    Assert.Equal(new[] { "Recording_ID", "R1", "R2", "R3" }, TestKit.Rows(Bench.Table(first)).Select(r => r[0]));
                     Assert.Equal("R1 | 12.3kg", Ui.Row(Bench.Table(second), 2));
                     Assert.Equal(LogFile, Bench.Log(first).LogFileName);
                     Assert.Equal(LogCopy, Bench.Log(second).LogFileName);
@@ -360,7 +354,7 @@ namespace LogFile2Table.Tests
                     Assert.True(second.CanExecute(Perception.CommonOption.Paste));
                     second.Paste();
                     Assert.Equal("Source sheet", second.UserName);
-                    Assert.Equal(Ui.Cells(Bench.Table(first)), Ui.Cells(Bench.Table(second)));
+                    Assert.Equal(TestKit.Rows(Bench.Table(first)), TestKit.Rows(Bench.Table(second)));
                     Assert.Equal(Bench.Layout(first), Bench.Layout(second));
 
                     var infos = bench.SaveWorkbench(vwb, first, second);
@@ -369,7 +363,7 @@ namespace LogFile2Table.Tests
                     Assert.Equal("Source sheet", sheets[1].UserName);
                     Assert.Equal(LogFile, Bench.Log(sheets[0]).LogFileName);
                     Assert.Equal(LogFile, Bench.Log(sheets[1]).LogFileName);
-                    Assert.Equal(Ui.Cells(Bench.Table(sheets[0])), Ui.Cells(Bench.Table(sheets[1])));
+                    Assert.Equal(TestKit.Rows(Bench.Table(sheets[0])), TestKit.Rows(Bench.Table(sheets[1])));
                     Assert.Equal(Bench.Layout(sheets[0]), Bench.Layout(sheets[1]));
                 }
             });

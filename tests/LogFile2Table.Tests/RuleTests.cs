@@ -111,7 +111,7 @@ namespace LogFile2Table.Tests
                 Assert.True(log.GetValuesFromXMLLogIntoTable(LogFile, log.table1));
                 var recordings = (System.Collections.Generic.List<RecordingInfo>)TestKit.Field(log, "m_Recordings");
                 Assert.Equal(new[] { "R3;1", "R1;0", "R2;1" }, recordings.Select(r => r.ToString()));
-                Assert.Equal(new[] { "Recording_ID", "R3", "R2" }, Ui.Cells(log.table1).Select(r => r[0]));
+                Assert.Equal(new[] { "Recording_ID", "R3", "R2" }, TestKit.Rows(log.table1).Select(r => r[0]));
                 Assert.False(log.GetValuesFromXMLLogIntoTable(LogFile + ".missing", log.table1));
             });
         }

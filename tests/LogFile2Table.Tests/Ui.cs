@@ -7,7 +7,6 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.Serialization;
 using System.Threading;
 using System.Windows.Forms;
-using Timer = System.Windows.Forms.Timer;
 using Perception;
 using Perception.Common;
 using Perception.Components;
@@ -17,12 +16,10 @@ using static Perception.Tests.TestKit;
 
 namespace LogFile2Table.Tests
 {
-    /// <summary>Reflection, control lookup, modal dialogs and the table's texts.</summary>
+    /// <summary>Reflection, a long-lived STA thread, buttons, a temporary folder and a table row's text.</summary>
     static class Ui
     {
         public static void Set(object o, string field, object value) => o.GetType().GetField(field, Any).SetValue(o, value);
-
-        public static T Named<T>(Control c, string name) where T : Control => All(c).OfType<T>().First(k => k.Name == name);
 
         /// <summary>
         /// Mono's WinForms posts BackgroundWorker events to the first UI thread of the process, so
@@ -60,7 +57,7 @@ namespace LogFile2Table.Tests
             return result;
         }
 
-        public static void Click(Control c, string button) => Named<Button>(c, button).PerformClick();
+        public static void Click(Control c, string button) => Ctl<Button>(c, button).PerformClick();
 
         public static string TempDir()
         {
@@ -69,33 +66,9 @@ namespace LogFile2Table.Tests
             return dir;
         }
 
-        /// <summary>When a dialog of type T shows, runs the action on it (which closes it).</summary>
-        public static void OnDialog<T>(Action<T> act) where T : Form
-        {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (form == null) return;
-                timer.Stop();
-                timer.Dispose();
-                act(form);
-            };
-            timer.Start();
-        }
+        public static void Ok(Form form) => Ctl<Button>(form, "btnOK").PerformClick();
 
-        public static void Ok(Form form) => Named<Button>(form, "btnOK").PerformClick();
-
-        /// <summary>The texts of the user table, row by row.</summary>
-        public static string[][] Cells(Table table)
-        {
-            IUserTable t = table.UserTable;
-            return Enumerable.Range(1, t.RowCount)
-                .Select(r => Enumerable.Range(1, t.ColumnCount).Select(c => t.Columns[c].Cells[r].OriginalText).ToArray())
-                .ToArray();
-        }
-
-        public static string Row(Table table, int row) => string.Join(" | ", Cells(table)[row - 1]);
+        public static string Row(Table table, int row) => string.Join(" | ", Rows(table)[row - 1]);
     }
 
     /// <summary>The stand-in program with log sheets shown in forms, as Host.exe opens them.</summary>
