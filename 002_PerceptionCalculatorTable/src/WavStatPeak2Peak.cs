@@ -119,7 +119,8 @@ namespace Perception.CalculatorTable
 
 			// Interpolate linearly inside the bin to get a fractional bin index. Example: totals
 			// 10 then 30 and level 15 give (k-1) + 0.25.
-			double dIdxStart = nStart - 1 + (dLevel - (nStart > 0 ? adWork[nStart-1] : 0)) / (adWork[nStart] - (nStart > 0 ? adWork[nStart - 1] : 0));
+			double dBelowStart = (nStart > 0) ? adWork[nStart - 1] : 0;
+			double dIdxStart = nStart - 1 + (dLevel - dBelowStart) / (adWork[nStart] - dBelowStart);
 
 			dLevel = m_dLevelHigh * (double)(nTotal) / 100.0;
 			int nEnd = -1;
@@ -134,7 +135,8 @@ namespace Perception.CalculatorTable
 				}
 			}
             // Same linear interpolation between bin nEnd and bin nEnd+1 for the high level.
-            double dIdxEnd = nEnd + (dLevel - (nEnd >= 0 ? adWork[nEnd] : 0)) / (adWork[nEnd+1] - (nEnd >= 0 ? adWork[nEnd] : 0));
+            double dAtEnd = (nEnd >= 0) ? adWork[nEnd] : 0;
+            double dIdxEnd = nEnd + (dLevel - dAtEnd) / (adWork[nEnd+1] - dAtEnd);
 			// Map the fractional bin index back to a signal value. Each bin is (upper - lower) /
 			// bins wide.
 			m_dMinValue = dLowerBound + dIdxStart * (dUpperBound - dLowerBound) / m_nBins;
