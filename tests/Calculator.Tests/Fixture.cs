@@ -71,7 +71,7 @@ namespace Perception.Calculator.Tests
         public static double Valid(CalculatorTable.CalculatorTable t, string channel, colType col)
         {
             Func<CalcCell> c = () => Row(t, channel).GetCell(col);
-            Assert.True(Sta.PumpUntil(() => c().CellStatus == cellstatus.valid && !double.IsNaN(c().Value)), channel + " " + col + " not calculated (" + c().CellStatus + ", dirty " + Row(t, channel).IsDirty + ", calculating " + t.CalcGridManager.IsCalculating + ", jobs " + ((Perception.CalculatorTable.Calculations.BackgroundCalculator)Field(t.CalcGridManager, "m_Calculator")).JobsToBeDone + ")");
+            Assert.True(Sta.PumpUntil(() => c().CellStatus == cellstatus.valid && !double.IsNaN(c().Value)), channel + " " + col + " not calculated" + State(t, channel, col));
             return c().Value;
         }
 
@@ -83,7 +83,13 @@ namespace Perception.Calculator.Tests
             double tol = Math.Max(abs, Math.Abs(expected) * 0.02);
             Func<double> v = () => Row(t, channel).GetCell(col).Value;
             Sta.PumpUntil(() => Math.Abs(v() - expected) <= tol && Row(t, channel).GetCell(col).CellStatus == cellstatus.valid);
-            Assert.True(Math.Abs(v() - expected) <= tol, channel + " " + col + ": " + v() + " expected " + expected + " (" + Row(t, channel).GetCell(col).CellStatus + ", dirty " + Row(t, channel).IsDirty + ", calculating " + t.CalcGridManager.IsCalculating + ", jobs " + ((Perception.CalculatorTable.Calculations.BackgroundCalculator)Field(t.CalcGridManager, "m_Calculator")).JobsToBeDone + ")");
+            Assert.True(Math.Abs(v() - expected) <= tol, channel + " " + col + ": " + v() + " expected " + expected + State(t, channel, col));
+        }
+
+        /// <summary>The cell's status, the row's dirty flag and the calculator's state, for failure messages.</summary>
+        static string State(CalculatorTable.CalculatorTable t, string channel, colType col)
+        {
+            return " (" + Row(t, channel).GetCell(col).CellStatus + ", dirty " + Row(t, channel).IsDirty + ", calculating " + t.CalcGridManager.IsCalculating + ", jobs " + ((Perception.CalculatorTable.Calculations.BackgroundCalculator)Field(t.CalcGridManager, "m_Calculator")).JobsToBeDone + ")";
         }
 
         /// <summary>Waits until no row is dirty and no calculation runs, then a little longer.</summary>
