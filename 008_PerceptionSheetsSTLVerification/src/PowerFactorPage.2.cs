@@ -144,6 +144,26 @@ namespace Perception.Sheets.STLVerification
     }
 
     /// <summary>
+    /// The crests of the current between dStart and dEnd (times in row 0, values in row 1), the
+    /// first two shown in the crest boxes; null when dStart is NaN or there are fewer than two.
+    /// </summary>
+    private double[,] ShowTwoCrests(IDataSrc dataCurrent, double dStart, double dEnd)
+    {
+      WavSTLCrests aCrests = new WavSTLCrests(dataCurrent, dStart, dEnd);
+      object oCrests;
+      double[,] arrCrests = null;
+      if (!double.IsNaN(dStart) && aCrests.Exec() == WavCalcResult.OK && aCrests.Result(out oCrests) == WavCalcResult.OK)
+        arrCrests = oCrests as double[,];
+      if (arrCrests == null || arrCrests.GetLength(1) < 2)
+        return null;
+      SetDoubleTotextBox(edtFirstCrestCurrent, arrCrests[0, 0], 8, "s");
+      SetDoubleTotextBox(edtFirstCrestCurrentValue, arrCrests[1, 0], 6, dataCurrent.YUnit);
+      SetDoubleTotextBox(edtSecondCrestCurrent, arrCrests[0, 1], 8, "s");
+      SetDoubleTotextBox(edtSecondCrestCurrentValue, arrCrests[1, 1], 6, dataCurrent.YUnit);
+      return arrCrests;
+    }
+
+    /// <summary>
     /// Symmetrical power factor from the phase shifts between current and voltage zeros, with the
     /// points A to G of the formula block (see LoadFormulas).
     /// </summary>
@@ -212,20 +232,12 @@ namespace Perception.Sheets.STLVerification
         SetDoubleTotextBox(edtStartofCalculations, dCalcStart, 8, "s");
 
         // The next two crests; D and E: the next two current zeros after crest 1.
-        WavSTLCrests aCrests = new WavSTLCrests(dataCurrent, dCalcStart, dCurrentEnd);
-        object oCrests;
-        double[,] arrCrests = null;
-        if (!double.IsNaN(dCalcStart) && aCrests.Exec() == WavCalcResult.OK && aCrests.Result(out oCrests) == WavCalcResult.OK)
-          arrCrests = oCrests as double[,];
-        if (arrCrests == null || arrCrests.GetLength(1) < 2)
+        double[,] arrCrests = ShowTwoCrests(dataCurrent, dCalcStart, dCurrentEnd);
+        if (arrCrests == null)
         {
           MessageBox.Show(this, "Can not find two crests after the start of the calculations", "Power factor");
           return;
         }
-        SetDoubleTotextBox(edtFirstCrestCurrent, arrCrests[0, 0], 8, "s");
-        SetDoubleTotextBox(edtFirstCrestCurrentValue, arrCrests[1, 0], 6, dataCurrent.YUnit);
-        SetDoubleTotextBox(edtSecondCrestCurrent, arrCrests[0, 1], 8, "s");
-        SetDoubleTotextBox(edtSecondCrestCurrentValue, arrCrests[1, 1], 6, dataCurrent.YUnit);
 
         aType = CrossingType.WavFindCrossingOff;
         double dD = FindZero(dataCurrent, arrCrests[0, 0], dCurrentEnd, WavFindDirection.Next, ref aType);
@@ -308,20 +320,12 @@ namespace Perception.Sheets.STLVerification
           SetDoubleTotextBox(edtStartofCurrent, dStart, 8, "s");
         }
 
-        WavSTLCrests aCrests = new WavSTLCrests(dataCurrent, dStart, Double.MaxValue);
-        object oCrests;
-        double[,] arrCrests = null;
-        if (!double.IsNaN(dStart) && aCrests.Exec() == WavCalcResult.OK && aCrests.Result(out oCrests) == WavCalcResult.OK)
-          arrCrests = oCrests as double[,];
-        if (arrCrests == null || arrCrests.GetLength(1) < 2)
+        double[,] arrCrests = ShowTwoCrests(dataCurrent, dStart, Double.MaxValue);
+        if (arrCrests == null)
         {
           MessageBox.Show(this, "Can not find two crests after the start", "Asymmetry");
           return;
         }
-        SetDoubleTotextBox(edtFirstCrestCurrent, arrCrests[0, 0], 8, "s");
-        SetDoubleTotextBox(edtFirstCrestCurrentValue, arrCrests[1, 0], 6, dataCurrent.YUnit);
-        SetDoubleTotextBox(edtSecondCrestCurrent, arrCrests[0, 1], 8, "s");
-        SetDoubleTotextBox(edtSecondCrestCurrentValue, arrCrests[1, 1], 6, dataCurrent.YUnit);
         SetDoubleTotextBox(edtAsymmetry, Tests.GetAsymmetry(arrCrests[1, 0], arrCrests[1, 1]), 6, "");
       }
       finally
