@@ -143,6 +143,13 @@ namespace Perception.Sheets.STLVerification
       return dPosition;
     }
 
+    /// <summary>The first zero crossing of either type, as above.</summary>
+    private static double FindZero(IDataSrc aSource, double dStart, double dEnd, WavFindDirection aDirection)
+    {
+      CrossingType aType = CrossingType.WavFindCrossingOff;
+      return FindZero(aSource, dStart, dEnd, aDirection, ref aType);
+    }
+
     /// <summary>
     /// The crests of the current between dStart and dEnd (times in row 0, values in row 1), the
     /// first two shown in the crest boxes; null when dStart is NaN or there are fewer than two.
@@ -226,8 +233,7 @@ namespace Perception.Sheets.STLVerification
         double dCalcStart = aValidStart.NewStart;
         for (int i = 0; i < (int)nupSkip.Value && !double.IsNaN(dCalcStart); i++)
         {
-          aType = CrossingType.WavFindCrossingOff;
-          dCalcStart = FindZero(dataCurrent, dCalcStart + dQuarter, dCurrentEnd, WavFindDirection.Next, ref aType);
+          dCalcStart = FindZero(dataCurrent, dCalcStart + dQuarter, dCurrentEnd, WavFindDirection.Next);
         }
         SetDoubleTotextBox(edtStartofCalculations, dCalcStart, 8, "s");
 
@@ -239,16 +245,12 @@ namespace Perception.Sheets.STLVerification
           return;
         }
 
-        aType = CrossingType.WavFindCrossingOff;
-        double dD = FindZero(dataCurrent, arrCrests[0, 0], dCurrentEnd, WavFindDirection.Next, ref aType);
-        aType = CrossingType.WavFindCrossingOff;
-        double dE = double.IsNaN(dD) ? double.NaN : FindZero(dataCurrent, dD + dQuarter, dCurrentEnd, WavFindDirection.Next, ref aType);
+        double dD = FindZero(dataCurrent, arrCrests[0, 0], dCurrentEnd, WavFindDirection.Next);
+        double dE = double.IsNaN(dD) ? double.NaN : FindZero(dataCurrent, dD + dQuarter, dCurrentEnd, WavFindDirection.Next);
 
         // F: the first voltage zero after D - 1/4 period; G: the first after F + 1/4 period.
-        aType = CrossingType.WavFindCrossingOff;
-        double dF = double.IsNaN(dE) ? double.NaN : FindZero(dataVoltage, dD - dQuarter, Double.MaxValue, WavFindDirection.Next, ref aType);
-        aType = CrossingType.WavFindCrossingOff;
-        double dG = double.IsNaN(dF) ? double.NaN : FindZero(dataVoltage, dF + dQuarter, Double.MaxValue, WavFindDirection.Next, ref aType);
+        double dF = double.IsNaN(dE) ? double.NaN : FindZero(dataVoltage, dD - dQuarter, Double.MaxValue, WavFindDirection.Next);
+        double dG = double.IsNaN(dF) ? double.NaN : FindZero(dataVoltage, dF + dQuarter, Double.MaxValue, WavFindDirection.Next);
         if (double.IsNaN(dG))
         {
           MessageBox.Show(this, "Can not find the current and voltage zeros after the first crest", "Power factor");
