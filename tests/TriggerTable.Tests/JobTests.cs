@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
-using Perception.Common;
 using Perception.Components;
 using Perception.ILO.Engine;
 using Perception.Tests;
@@ -265,8 +264,7 @@ namespace Perception.TriggerTable.Tests
             Sta.Run(() =>
             {
                 Reset();
-                var program = new HostProgram();
-                ProgramProvider.Program = program;
+                var program = NewProgram();
                 using (var form = new Form())
                 {
                     TriggerTable t = Show(form, program);

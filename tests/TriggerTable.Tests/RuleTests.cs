@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
-using Perception.Common;
 using Perception.Tests;
 using Xunit;
 using static Perception.TriggerTable.Tests.Fx;
@@ -66,7 +65,7 @@ namespace Perception.TriggerTable.Tests
             Sta.Run(() =>
             {
                 Reset();
-                ProgramProvider.Program = new HostProgram();
+                NewProgram();
                 Preferences.Instance.TimemarkerDecimals = 5;
                 var info = new SerializationInfo(typeof(TriggerTable), new FormatterConverter());
                 info.AddValue("UserName", "Loaded");
