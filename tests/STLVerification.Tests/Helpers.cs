@@ -41,15 +41,6 @@ namespace STLVerification.Tests
             throw new MissingFieldException(o.GetType().Name, field);
         }
 
-        /// <summary>Loads a sample recording into the pool, as File > Open recording does.</summary>
-        public static RmOpenRecording Open(string sample)
-        {
-            Assert(RecordingManagerFactory.Create().OpenRecordings.OpenRecording(Sample(sample), "", out RmOpenRecording rec));
-            return rec;
-        }
-
-        static void Assert(bool b) { if (!b) throw new InvalidOperationException("recording not opened"); }
-
         /// <summary>Message box texts shown since the last Sheet() call (answered Yes).</summary>
         public static readonly List<string> Messages = new List<string>();
 
@@ -114,10 +105,13 @@ namespace STLVerification.Tests
             finally { timer.Stop(); timer.Dispose(); }
         }
 
-        /// <summary>Shows the sample's channel as the only trace of the display.</summary>
+        /// <summary>
+        /// Loads the sample into the pool, as File > Open recording does, and shows its channel as
+        /// the only trace of the display.
+        /// </summary>
         public static DTrace Trace(PerceptionDisplay display, string sample, string channel)
         {
-            Open(sample);
+            Xunit.Assert.True(RecordingManagerFactory.Create().OpenRecordings.OpenRecording(Sample(sample), "", out _));
             DisplayHelper.ClearDisplay(display.pDisplay);
             return DisplayHelper.AddTrace(display.pDisplay, 1, 1, channel);
         }
