@@ -54,6 +54,7 @@ namespace Perception.Host
             // A sheet a part adds (e.g. a new user sheet) gets its tab once the part is done with it.
             m_Program.SheetAdded += sheet => { if (IsHandleCreated) BeginInvoke((Action)(() => { if (TabOf(sheet) == null && m_Program.SheetManager.GetAllOfType<ISheet>().Contains(sheet)) AddTab(sheet); })); };
             m_Program.SheetVisibilityRequested += (sheet, visible) => { TabPage page = TabOf(sheet); if (page != null && visible) m_Tabs.SelectedTab = page; };
+            RecordingManagerFactory.Create().OpenRecordings.RecordingOpened += (s, name, reference) => RefreshPool(); // also those a part opens
 
             Text = "Host";
             Bounds = Screen.PrimaryScreen.WorkingArea;
@@ -287,6 +288,7 @@ namespace Perception.Host
             RestoreItems();
             if (control is ISheet sheet) m_Program.SheetManager.Remove(sheet);
             if (control is ISheetComponent component) m_Program.ComponentManager.Remove(component);
+            ActiveControl = m_Tabs; // under Mono, removing the page that holds the focus fails in the next paint
             m_Tabs.TabPages.Remove(page);
             page.Dispose();
             RefreshDynamicItems();
@@ -384,8 +386,6 @@ namespace Perception.Host
                 m_Status.Text = "Cannot read recording " + fileName;
                 return false;
             }
-            m_Status.Text = "Recordings: " + string.Join(", ", open.Recordings.Select(r => Path.GetFileName(r.FileName) + " (" + r.Channels.Count + " channels)"));
-            RefreshPool();
             var names = new string[recording.DataSourceNames.Length];
             for (int i = 0; i < names.Length; i++) names[i] = (string)recording.DataSourceNames.GetValue(i + 1);
             foreach (TabPage page in m_Tabs.TabPages)
@@ -396,8 +396,10 @@ namespace Perception.Host
             return true;
         }
 
+        /// <summary>Shows the open recordings in the status line and the pool's names in the list.</summary>
         private void RefreshPool()
         {
+            m_Status.Text = "Recordings: " + string.Join(", ", RecordingManagerFactory.Create().OpenRecordings.Recordings.Select(r => Path.GetFileName(r.FileName) + " (" + r.Channels.Count + " channels)"));
             new DataManager().PoolEntries.GetNames("*", PoolEntryType.All, out Array names);
             m_PoolList.BeginUpdate();
             m_PoolList.Items.Clear();

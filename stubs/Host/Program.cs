@@ -9,6 +9,7 @@ namespace Perception.Host
         [STAThread]
         private static void Main(string[] args)
         {
+            System.IO.Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData)); // as on Windows, where it always exists
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.ThreadException += (s, e) => MessageBox.Show(e.Exception.ToString(), "Host", MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -95,12 +95,14 @@ namespace DataSrcManager
             return dataSource != null;
         }
 
-        /// <summary>Sets the data source of entry <paramref name="name"/>, creating it if needed.</summary>
+        /// <summary>Sets the data source of entry <paramref name="name"/>, creating it if needed; replacing a source raises DataChanged too.</summary>
         public PoolEntry Publish(string name, IDataSrc source, PoolEntryType type)
         {
             PoolEntry e = this[name];
+            bool replaced = e.DataSource != null && !ReferenceEquals(e.DataSource, source);
             e.EntryType = type;
             e.DataSource = source;
+            if (replaced) e.OnDataChanged();
             return e;
         }
 

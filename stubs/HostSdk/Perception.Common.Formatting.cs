@@ -12,12 +12,13 @@ namespace Perception.Common
     /// <summary>Date part of an absolute time; the names of all parts, one value per line.</summary>
     public enum DateFormat
     {
-        dtfComplete = 0, None = dtfComplete, Full = dtfComplete,
+        dtfComplete = 0, None = dtfComplete,
         dtfShortDate = 1, Short = dtfShortDate,
         dtfLongDate = 2, Long = dtfLongDate,
         WindowsFmt = 3,
         ShowDateAsNoDetails = 4,
         ShowDateAsMinuteDetails = 5,
+        Full = 6,
     }
 
     /// <summary>An absolute time.</summary>
@@ -116,7 +117,8 @@ namespace Perception.Common
 
         /// <summary>
         /// "HH:mm:ss" with the given decimals (rounded), preceded by the short or long date for
-        /// dtfShortDate / dtfLongDate only.
+        /// dtfShortDate / dtfLongDate and by the short date for Full; ShowDateAsNoDetails gives the
+        /// short date alone, ShowDateAsMinuteDetails the short date with "HH:mm".
         /// </summary>
         public static string DateTimeExToStr(DateTimeEx time, int decimals, DateFormat format)
         {
@@ -129,7 +131,9 @@ namespace Perception.Common
             string text = d.ToString("HH:mm:ss", ci);
             if (decimals > 0)
                 text += ci.NumberFormat.NumberDecimalSeparator + (d.Ticks % TimeSpan.TicksPerSecond).ToString("0000000").PadRight(decimals, '0').Substring(0, decimals);
-            if (format == DateFormat.dtfShortDate) return d.ToString("d", ci) + " " + text;
+            if (format == DateFormat.ShowDateAsNoDetails) return d.ToString("d", ci);
+            if (format == DateFormat.ShowDateAsMinuteDetails) return d.ToString("d", ci) + " " + d.ToString("HH:mm", ci);
+            if (format == DateFormat.dtfShortDate || format == DateFormat.Full) return d.ToString("d", ci) + " " + text;
             if (format == DateFormat.dtfLongDate) return d.ToString("D", ci) + " " + text;
             return text;
         }

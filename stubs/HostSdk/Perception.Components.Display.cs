@@ -136,14 +136,29 @@ namespace TimeView
     /// <summary>A horizontal cursor; Location is a fraction of the active trace's range, 0 at its top.</summary>
     public class DHorizontalCursor
     {
-        public double Location { get; set; } = 0.5;
+        internal Action Changed;
+        private double m_dLocation = 0.5;
+
+        public double Location
+        {
+            get { return m_dLocation; }
+            set { m_dLocation = value; Changed?.Invoke(); }
+        }
     }
 
     public class DHorizontalCursors
     {
         private readonly DHorizontalCursor[] m_Cursors = { new DHorizontalCursor { Location = 0.25 }, new DHorizontalCursor { Location = 0.75 } };
+        private readonly Action m_Changed;
+        private bool m_bVisible;
 
-        public bool Visible { get; set; }
+        internal DHorizontalCursors(Action changed) { m_Changed = changed; foreach (DHorizontalCursor c in m_Cursors) c.Changed = changed; }
+
+        public bool Visible
+        {
+            get { return m_bVisible; }
+            set { m_bVisible = value; m_Changed?.Invoke(); }
+        }
         public int ActiveIndex { get; set; } = 1;
         public DHorizontalCursor this[int index] => m_Cursors[index - 1];
     }
@@ -363,6 +378,7 @@ namespace TimeView
             DPage pg = this[page];
             while (pg.Panes.Count < pane) pg.AddPane();
             var trace = new DTrace { Pane = pg.Panes[pane] };
+            trace.DisplayMarkers.Changed = Layout.Owner.Refresh;
             trace.TraceProp.DataSourceName = dataSourceName;
             trace.Pane.Traces.Items.Add(trace);
             return trace;
@@ -391,10 +407,11 @@ namespace TimeView
             Pages = new DPages { Layout = this };
             Pages.Changed = owner.Refresh;
             Pages.InitPages();
+            HorizontalCursors = new DHorizontalCursors(owner.Refresh);
         }
 
         public DPages Pages { get; }
-        public DHorizontalCursors HorizontalCursors { get; } = new DHorizontalCursors();
+        public DHorizontalCursors HorizontalCursors { get; }
         public DSlopeCursors SlopeCursors { get; } = new DSlopeCursors();
         public DLayoutProp LayoutProp { get; } = new DLayoutProp();
         public DCursors Cursors => Owner.Cursors;
@@ -568,8 +585,8 @@ namespace Perception.Components
         public T Data { get; }
     }
 
-    /// <summary>The time display component: a plain plot of the first page with its cursors.</summary>
-    public class Display : UserControl, IDisplay
+    /// <summary>The time display component: a plain plot of the first page with its cursors; a workbench keeps its name.</summary>
+    public class Display : UserControl, IDisplay, System.Runtime.Serialization.ISerializable
     {
         private string m_strUserName = "";
 
@@ -581,6 +598,10 @@ namespace Perception.Components
             TabStop = true;
             AllowDrop = true;
         }
+
+        protected Display(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : this() { UserName = info.GetString("UserName"); }
+
+        public void GetObjectData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) => info.AddValue("UserName", UserName);
 
         /// <summary>Pool names dragged from the host's list become traces.</summary>
         protected override void OnDragEnter(DragEventArgs e)

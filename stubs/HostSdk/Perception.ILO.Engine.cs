@@ -100,6 +100,7 @@ namespace Perception.ILO.Engine
                 pool.Publish(ch.Name, ch, PoolEntryType.dvpe_linear_master_source);
                 pool.Publish("Active." + ch.Name, ch, PoolEntryType.dvpe_linear_master_source);
                 names.Add(ch.Name);
+                names.Add("Active." + ch.Name);
             }
             pool.Publish(recording.TimeMarks.Name, recording.TimeMarks, PoolEntryType.TimeMarks);
             names.Add(recording.TimeMarks.Name);

@@ -1,9 +1,10 @@
 // Stand-in for the host's SDK: the STL calculators for short-circuit test waveforms
 // (Perception.WavCalc.STL). Each computes its result for real, in the simplest honest form of
 // the method it stands for:
-// - signal start/end: the first (last) sample whose magnitude reaches 10 % of the largest
-//   magnitude in the range, moved back (on) to the foot of that rise, where the magnitude stops
-//   falling; the frequency argument is kept but not needed;
+// - signal start: the sample before the first one that leaves the noise floor, twice the largest
+//   magnitude in the first half of the samples before the first one reaching 10 % of the largest
+//   magnitude in the range; signal end: the last sample reaching those 10 %, moved on to where the
+//   magnitude stops falling; the frequency argument is kept but not needed;
 // - crests: the extreme sample of each half wave between zero crossings (or the range ends),
 //   kept when it lies inside that half wave;
 // - 3-crest RMS: ((A + C) / 2 - B) / (2 sqrt 2) from three consecutive crests A, B, C;
@@ -57,15 +58,15 @@ namespace Perception.WavCalc.STL
             return i >= 0 ? i : ~i;
         }
 
-        /// <summary>Start (or end) of the signal: the foot of the first (last) rise above 10 % of the largest magnitude.</summary>
+        /// <summary>Start of the signal, where it leaves its noise floor (or end: the foot of the last fall below 10 % of the largest magnitude).</summary>
         public int SignalStartEnd(bool bStart)
         {
             double thr = 0.1 * Y.Max(v => Math.Abs(v));
             if (bStart)
             {
                 int i = Array.FindIndex(Y, v => Math.Abs(v) >= thr);
-                while (i > 0 && Math.Abs(Y[i - 1]) < Math.Abs(Y[i])) i--;
-                return i;
+                double floor = 2 * Y.Take(i / 2).Select(Math.Abs).DefaultIfEmpty(0).Max();
+                return Math.Max(0, Array.FindIndex(Y, v => Math.Abs(v) > floor) - 1);
             }
             int j = Array.FindLastIndex(Y, v => Math.Abs(v) >= thr);
             while (j < Count - 1 && Math.Abs(Y[j + 1]) < Math.Abs(Y[j])) j++;

@@ -169,6 +169,12 @@ namespace Perception.Calculator.Tests
                 Fx.Near(t, "Sine", colType.RMS, 0.7071);
                 sine.Status = DataSourceStatus.STATIC;
                 Fx.Near(t, "Sine", colType.RMS, 1.414);
+
+                // A recording with the same channels replaces the entries' sources: the rows follow.
+                string csv = TestKit.TempCsv("calc_");
+                File.WriteAllLines(csv, new[] { "Time [s],Sine [V],Pulse [V]" }.Concat(Enumerable.Range(0, 1000).Select(i => i * 0.0001 + "," + 3 * Math.Sin(Math.PI * i * 0.01) + ",0")));
+                Assert.True(Perception.ILO.Engine.RecordingManagerFactory.Create().OpenRecordings.OpenRecording(csv, "", out _));
+                Fx.Near(t, "Sine", colType.RMS, 2.121);
             });
         }
 

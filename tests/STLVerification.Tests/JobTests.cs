@@ -168,7 +168,8 @@ namespace STLVerification.Tests
                 var page = H.Page<PowerFactorPage>(sheet);
                 H.OpenPf(page, "stl_asym_xr10.csv");
                 H.Click(page, "btnCalculateAsymmetricalPowerFactor_Click");
-                Assert.Equal(100 * Math.Cos(Math.Atan(10)), H.Box(page, "txtAsymmetricalPowerfactorDecimals"), 0);
+                double ideal = 100 * Math.Cos(Math.Atan(10)); // the crest envelope fit gives 9.80 %
+                Assert.InRange(H.Box(page, "txtAsymmetricalPowerfactorDecimals"), ideal - 0.3, ideal + 0.3);
                 Display d = H.Get<PerceptionDisplay>(page, "PowerFactorDisplay").pDisplay;
                 H.Get<CheckBox>(page, "chkShowEnvelopes").Checked = true;
                 Assert.Equal(3, d.TimeDisplay.CtlLayout.Pages[1].Panes[1].Traces.Count);

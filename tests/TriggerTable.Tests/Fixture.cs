@@ -115,11 +115,11 @@ namespace Perception.TriggerTable.Tests
             Modal<TriggerTableProperties>(d => { set(d); Ctl<Button>(d, "btnOK").PerformClick(); }, () => Click(t, "propertiesToolStripMenuItem1"));
         }
 
-        /// <summary>The local clock text of the sample's start plus s seconds.</summary>
+        /// <summary>The local date and clock text (Full) of the sample's start plus s seconds.</summary>
         public static string Local(double s, int decimals = 3)
         {
             DateTime d = new DateTime(2024, 3, 1, 8, 0, 0, DateTimeKind.Utc).ToLocalTime().AddSeconds(s);
-            return d.ToString("HH:mm:ss") + CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator + (d.Ticks % TimeSpan.TicksPerSecond).ToString("0000000").Substring(0, decimals);
+            return d.ToString("d") + " " + d.ToString("HH:mm:ss") + CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator + (d.Ticks % TimeSpan.TicksPerSecond).ToString("0000000").Substring(0, decimals);
         }
 
         public static string F(double v, int decimals) => v.ToString("F" + decimals);

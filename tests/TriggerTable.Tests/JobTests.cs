@@ -106,8 +106,14 @@ namespace Perception.TriggerTable.Tests
                 WaitRows(t, 5);
                 rows = Rows(t);
                 Assert.Equal(new[] { "Time (UTC)", "ΔT (hh:mm:ss)" }, rows[0].Skip(1).Take(2));
-                string utc = new DateTime(2024, 3, 1, 8, 0, 4, 500).ToString("HH:mm:ss") + F(0.5, 2).Substring(1);
-                Assert.Equal(new[] { utc, "0:00:04.0" }, rows[3].Skip(1).Take(2));
+                var at = new DateTime(2024, 3, 1, 8, 0, 4, 500);
+                Assert.Equal(new[] { at.ToString("d") + " " + at.ToString("HH:mm:ss") + F(0.5, 2).Substring(1), "0:00:04.0" }, rows[3].Skip(1).Take(2));
+                Load(t, "<TimemarkerDateFormat>4</TimemarkerDateFormat>");
+                WaitRows(t, 5);
+                Assert.Equal(at.ToString("d"), Rows(t)[3][1]);
+                Load(t, "<TimemarkerDateFormat>5</TimemarkerDateFormat>");
+                WaitRows(t, 5);
+                Assert.Equal(at.ToString("d") + " 08:00", Rows(t)[3][1]);
                 Assert.Equal("1:02:05.5", Reader.Seconds2String(3725.5));
                 Assert.Equal("- 0:01:30.0", Reader.Seconds2String(-90));
 

@@ -187,7 +187,7 @@ namespace Perception.Tests
             H.Shown(null, c =>
             {
                 // The setup names channels that are not in the pool yet, as after a workbench load.
-                var source = new XYDisplayContainer { XDataSourceName = "LateX", YDataSourceName = "LateY" };
+                var source = new XYDisplayContainer { XDataSourceName = "Active.LateX", YDataSourceName = "LateY" };
                 c.SetXmlSetupString(source.GetXmlSetupString());
                 string[] names = H.OpenCsv("Time [s],LateX [V],LateY [V]", Enumerable.Range(0, 50).Select(i => new double[] { i * 0.01, i, 2 * i }));
                 c.PoolEntriesAdded(names);
