@@ -164,7 +164,7 @@ namespace Perception.ZENLELIX.ColorPicker
             // CustomColorsPanel
             // 
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             Controls.Add(btnColor);
             Controls.Add(btnMore);
             Controls.Add(colorPanel1);

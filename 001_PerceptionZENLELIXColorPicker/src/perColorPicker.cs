@@ -228,7 +228,7 @@ namespace Perception.ZENLELIX.ColorPicker
             // perColorPicker
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.Controls.Add(this.tabControlColors);
             this.Name = "perColorPicker";
             this.Size = new System.Drawing.Size(148, 186);

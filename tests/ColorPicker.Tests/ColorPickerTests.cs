@@ -145,6 +145,15 @@ namespace ColorPicker.Tests
         });
 
         [Fact]
+        public void PaletteAndItsButtonsFitThePopup() => Ui.Job(Color.Black, (combo, popup, picked) =>
+        {
+            Ui.Find<TabControl>(popup).SelectedIndex = 0;
+            var panel = Ui.Find<CustomColorsPanel>(popup);
+            Assert.True(panel.Parent.ClientRectangle.Contains(panel.Bounds), panel.Bounds.ToString());
+            Assert.All(panel.Controls.Cast<Control>(), c => Assert.True(panel.ClientRectangle.Contains(c.Bounds), c.Bounds + " in " + panel.Size));
+        });
+
+        [Fact]
         public void PresetColourIsPreselected()
         {
             Ui.Job(SystemColors.Window, (combo, popup, picked) =>
