@@ -626,6 +626,8 @@ namespace Perception.ZENLELIX.XYDisplay
                 scale.FormatAuto = false;
                 scale.Format = strFormat;
             }
+            else if (!bLog)
+                scale.Format = "0." + new string('#', Math.Max(0, 2 - (int)Math.Floor(Math.Log10(scale.MajorStep))));
             scale.FontSpec.Size = 9;
             scale.FontSpec.FontColor = bBlack ? Color.Black : m_LabelColor;
             axis.Title.FontSpec.Size = 10;

@@ -314,6 +314,22 @@ namespace Perception.Tests
         }
 
         [Fact]
+        public void AxisLabels_RoundedToStep()
+        {
+            Sta.Run(() =>
+            {
+                var d = new XYGraphControl();
+                d.DoYScale(0.4f, -0.6f);
+                using (var b = new Bitmap(400, 300))
+                using (Graphics g = Graphics.FromImage(b))
+                {
+                    var s = ((ZedGraph.GraphPane)TestKit.Call(d, "Render", g, new RectangleF(0, 0, 400, 300), false)).YAxis.Scale;
+                    Assert.Equal("0", (s.Min + 3 * s.MajorStep).ToString(s.Format));
+                }
+            });
+        }
+
+        [Fact]
         public void Xml_RoundTrip()
         {
             Sta.Run(() =>
