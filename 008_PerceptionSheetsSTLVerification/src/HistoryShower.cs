@@ -76,7 +76,7 @@ namespace Perception.Sheets.STLVerification
             m_LastSelectedHistoryItem = aItem;
             DeSelectHistoryItems();
             aItem.SetSelected(true);
-            Focus();
+            Select();
         }
 
         /// <summary>Shows no item as selected; LastSelectedHistoryItem stays.</summary>

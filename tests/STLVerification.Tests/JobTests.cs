@@ -242,6 +242,13 @@ namespace STLVerification.Tests
                 Assert.True(H.Get<Button>(insp, "btnSetCursor1").Enabled);
                 H.Click(insp, "btnSetCursor1_Click");
                 Assert.Equal(0.005, d.TimeDisplay.Cursors[1].time, 6);
+                // A clicked history item, not the live value, goes to the cursor.
+                H.Click(insp, "btnLessMore_Click");
+                H.Click(insp, "btnAddToHistory_Click");
+                H.Get<ComboBox>(insp, "cbxSelectedDataSource").SelectedItem = "TestResults.Crests.02.Pos";
+                H.Call(TestKit.All(insp).OfType<HistoryItem>().Single().lblValue, "OnClick", EventArgs.Empty);
+                H.Click(insp, "btnSetCursor2_Click");
+                Assert.Equal(0.005, d.TimeDisplay.Cursors[2].time, 6);
                 H.Click(insp, "btnAddTraceMarker_Click");
                 H.Click(insp, "btnSetMarker_Click");
                 Assert.Equal(2, d.TimeDisplay.ActiveTrace.DisplayMarkers.Count);
