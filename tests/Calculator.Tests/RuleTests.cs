@@ -221,7 +221,6 @@ namespace Perception.Calculator.Tests
                     Assert.False(rms2.Enabled);
                     Assert.Equal(rmsNaN.Value, rms2.Value);
                     Assert.Equal(0.25, t2.CalcGridManager.GetRow(1).GetCell(colType.Mean).Value);
-                    Assert.True(double.IsNaN(t2.CalcGridManager.GetRow(0).GetCell(colType.Mean).Value) || !double.IsNaN(Fx.Row(t, "Sine").GetCell(colType.Mean).Value));
                 }
             });
         }

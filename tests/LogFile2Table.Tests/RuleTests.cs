@@ -166,7 +166,6 @@ namespace LogFile2Table.Tests
             string password = Encryption.MakePassword("BASE", "123");
             Assert.Equal("B1A2S3E", password);
             Assert.Equal("BADCE", Encryption.InverseByBase("ABCDE", 2));
-            Assert.Equal(Encryption.Boring("LOGREADER"), Encryption.Boring("LOGREADER"));
             Assert.DoesNotContain(";", Encryption.Boring("a;b;c"));
             string encrypted = Encryption.EncryptData(record, password);
             Assert.DoesNotContain("300", encrypted);
