@@ -388,6 +388,7 @@ namespace Perception.Host
             }
             var names = new string[recording.DataSourceNames.Length];
             for (int i = 0; i < names.Length; i++) names[i] = (string)recording.DataSourceNames.GetValue(i + 1);
+            names = names.Concat(recording.Channels.Select(c => "Active." + c.Name)).ToArray();
             foreach (TabPage page in m_Tabs.TabPages)
             {
                 MethodInfo m = page.Tag.GetType().GetMethod("PoolEntriesAdded", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);

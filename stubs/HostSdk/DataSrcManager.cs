@@ -47,7 +47,7 @@ namespace DataSrcManager
 
     public interface IPoolEntries
     {
-        /// <summary>The entry of that name, or null when there is none.</summary>
+        /// <summary>The entry of that name; a name not in the pool gets a new, empty entry.</summary>
         PoolEntry this[string name] { get; }
         bool EntryExists(string name);
     }
@@ -75,8 +75,6 @@ namespace DataSrcManager
                 }
             }
         }
-
-        PoolEntry IPoolEntries.this[string name] { get { lock (m_Entries) return Find(name); } }
 
         /// <summary>Names matching the wildcard (* and ?, case-insensitive) and type, in pool order.</summary>
         public void GetNames(string mask, PoolEntryType type, out Array names)

@@ -192,7 +192,7 @@ namespace TimeView
         public object MarkerStartSourceX { get; set; }
         public object MarkerStartSourceY { get; set; }
         public string UnformattedText { get; set; } = "";
-        public string Text => UnformattedText;
+        public string Text => Perception.Common.Parser.ParseText(UnformattedText);
         public DisplayModeType Mode { get; internal set; }
 
         /// <summary>The marker's time: MarkerStartSourceX itself, or the value of the pool entry it names.</summary>

@@ -65,7 +65,7 @@ namespace Perception.ILO.Engine
     {
         public string Name { get; internal set; }
         public string FileName { get; internal set; }
-        /// <summary>The pool names of the recording's sources, 1-based.</summary>
+        /// <summary>The pool names of the recording's own sources (channels and TimeMarks), 1-based.</summary>
         public Array DataSourceNames { get; internal set; }
         public IList<IDataSrc> Channels { get; internal set; }
         public TimeMarksDataSource TimeMarks { get; internal set; }
@@ -100,7 +100,6 @@ namespace Perception.ILO.Engine
                 pool.Publish(ch.Name, ch, PoolEntryType.dvpe_linear_master_source);
                 pool.Publish("Active." + ch.Name, ch, PoolEntryType.dvpe_linear_master_source);
                 names.Add(ch.Name);
-                names.Add("Active." + ch.Name);
             }
             pool.Publish(recording.TimeMarks.Name, recording.TimeMarks, PoolEntryType.TimeMarks);
             names.Add(recording.TimeMarks.Name);

@@ -127,19 +127,22 @@ namespace STLVerification.Tests
             }, () => Click(prep, "btnRecordingOpener_Click"));
         }
 
-        /// <summary>Opens the recording through the power factor page's opener: current first, voltage second.</summary>
-        public static void OpenPf(PowerFactorPage page, string sample)
+        /// <summary>Opens the recording through the power factor page's opener: current first, voltage second. Returns the pair the dialog pre-set.</summary>
+        public static string OpenPf(PowerFactorPage page, string sample)
         {
+            string preset = null;
             Modal(f =>
             {
                 if (f is RecordingOpenerForm r) { r.cbxBoxFileName.Text = Sample(sample); Click(r, "btnOpen_Click"); }
                 if (f is AddTracesToDisplay a)
                 {
+                    preset = a.cbxAvailableTraces1.Text + " / " + a.cbxAvailableTraces2.Text;
                     a.cbxAvailableTraces1.SelectedItem = "I";
                     a.cbxAvailableTraces2.SelectedItem = a.cbxAvailableTraces2.Items.Contains("U") ? "U" : "I";
                 }
                 return DialogResult.OK;
             }, () => Click(page, "btnRecordingOpener_Click"));
+            return preset;
         }
 
         /// <summary>The value a result box holds (its Tag, else its text).</summary>

@@ -124,7 +124,7 @@ namespace STLVerification.Tests
             H.Sheet((sheet, program) =>
             {
                 var page = H.Page<PowerFactorPage>(sheet);
-                H.OpenPf(page, "stl_pf_60deg.csv");
+                Assert.Equal("U / I", H.OpenPf(page, "stl_pf_60deg.csv"));
                 Display d = H.Get<PerceptionDisplay>(page, "PowerFactorDisplay").pDisplay;
                 Assert.Equal(2, d.TimeDisplay.CtlLayout.Pages[1].Panes.Count);
                 H.Yes(() => H.Click(page, "btnInitFormulas_Click"));
@@ -242,6 +242,9 @@ namespace STLVerification.Tests
                 Assert.True(H.Get<Button>(insp, "btnSetCursor1").Enabled);
                 H.Click(insp, "btnSetCursor1_Click");
                 Assert.Equal(0.005, d.TimeDisplay.Cursors[1].time, 6);
+                H.Click(insp, "btnAddTraceMarker_Click");
+                // The live label's placeholder is evaluated by the display.
+                Assert.Equal("TestResults.Crests.01.Pos" + Environment.NewLine + "5.000000m s", d.TimeDisplay.ActiveTrace.DisplayMarkers[1].Text);
                 // A clicked history item, not the live value, goes to the cursor.
                 H.Click(insp, "btnLessMore_Click");
                 H.Click(insp, "btnAddToHistory_Click");
@@ -251,10 +254,10 @@ namespace STLVerification.Tests
                 Assert.Equal(0.005, d.TimeDisplay.Cursors[2].time, 6);
                 H.Click(insp, "btnAddTraceMarker_Click");
                 H.Click(insp, "btnSetMarker_Click");
-                Assert.Equal(2, d.TimeDisplay.ActiveTrace.DisplayMarkers.Count);
-                Assert.Equal(0.005, d.TimeDisplay.ActiveTrace.DisplayMarkers[1].Time, 6);
+                Assert.Equal(3, d.TimeDisplay.ActiveTrace.DisplayMarkers.Count);
+                Assert.Equal(0.005, d.TimeDisplay.ActiveTrace.DisplayMarkers[2].Time, 6);
                 H.Click(insp, "btnClearLastAddedMarker_Click");
-                Assert.Single(d.TimeDisplay.ActiveTrace.DisplayMarkers);
+                Assert.Equal(2, d.TimeDisplay.ActiveTrace.DisplayMarkers.Count);
                 H.Click(insp, "btnClearMarkers_Click");
                 Assert.Empty(d.TimeDisplay.ActiveTrace.DisplayMarkers);
             });

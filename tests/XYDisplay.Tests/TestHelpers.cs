@@ -35,6 +35,7 @@ namespace Perception.Tests
             Assert.True(RecordingManagerFactory.Create().OpenRecordings.OpenRecording(file, "", out RmOpenRecording rec));
             var names = new string[rec.DataSourceNames.Length];
             for (int i = 0; i < names.Length; i++) names[i] = (string)rec.DataSourceNames.GetValue(i + 1);
+            names = names.Concat(rec.Channels.Select(c => "Active." + c.Name)).ToArray();
             return names;
         }
 

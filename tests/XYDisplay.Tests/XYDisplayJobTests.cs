@@ -187,13 +187,14 @@ namespace Perception.Tests
             H.Shown(null, c =>
             {
                 // The setup names channels that are not in the pool yet, as after a workbench load.
-                var source = new XYDisplayContainer { XDataSourceName = "Active.LateX", YDataSourceName = "LateY" };
+                var source = new XYDisplayContainer { XDataSourceName = "Active.LateX", YDataSourceName = "LateY", HeaderText = "Y = {LateY!Value,0.000!Units}" };
                 c.SetXmlSetupString(source.GetXmlSetupString());
                 string[] names = H.OpenCsv("Time [s],LateX [V],LateY [V]", Enumerable.Range(0, 50).Select(i => new double[] { i * 0.01, i, 2 * i }));
                 c.PoolEntriesAdded(names);
                 XYDisplay d = H.Display(c);
                 Assert.True(Sta.PumpUntil(() => H.Points(d).Length == 50));
                 Assert.All(H.Points(d), q => Assert.Equal(2 * q.X, q.Y));
+                Assert.True(Sta.PumpUntil(() => d.HeaderText == "Y = 98.000 V"), d.HeaderText);
             });
         }
 
