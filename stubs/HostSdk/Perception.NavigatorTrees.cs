@@ -69,7 +69,13 @@ namespace Perception.NavigatorTrees
         {
             Controls.Add(m_Combo);
             Height = m_Combo.Height;
-            m_Combo.DropDown += (s, e) => FillNames();
+            m_Combo.DropDown += (s, e) =>
+            {
+                bool wasEmpty = m_Combo.Items.Count == 0;
+                FillNames();
+                // Mono opens no list for a combo box that had no items when it was clicked
+                if (wasEmpty && m_Combo.Items.Count > 0) m_Combo.DroppedDown = true;
+            };
             m_Combo.TextChanged += (s, e) => DataSourceTextChanged?.Invoke(this, e);
         }
 
