@@ -567,6 +567,14 @@ namespace Perception.CalculatorTable
             UnHookStartTimePoolEvents();
             UnHookEndTimePoolEvents();
             m_PeStartTime = null;
+            m_Timer.Stop();
+            m_Timer.Elapsed -= new ElapsedEventHandler(TimerEvent);
+            m_Timer.Dispose();
+            m_Calculator.Started -= new System.EventHandler(this.CalculatorStarted);
+            m_Calculator.Finished -= new System.EventHandler(this.CalculatorFinished);
+            m_Calculator.JobCalculationStarted -= new CalcJobEventHandler(this.JobCalStarted);
+            m_Calculator.JobCalculationFinished -= new CalcJobEventHandler(this.JobCalFinished);
+            m_Calculator.ProgressChanged -= new System.ComponentModel.ProgressChangedEventHandler(this.CalProgressChanged);
             m_bDisposed = true;
         }
 
