@@ -232,9 +232,11 @@ namespace Perception.CalculatorTable.Calculations
             }
             catch
             {
+                bOK = false;
             }
 
             SetCalculationDone(bOK);
+            e.Result = bOK;
         }
         /// <summary>
         /// Raised through the BackgroundWorker's synchronization context, which is normally the UI
@@ -254,7 +256,13 @@ namespace Perception.CalculatorTable.Calculations
             m_bStarted = false;
             m_bStartedFromNewJob = false;
             m_bCancel = false;
-            
+
+            // Jobs added after the loop emptied the queue, but before this point, still need a run.
+            if(e.Error == null && m_bReady && (bool)e.Result && JobsToBeDone > 0)
+            {
+                m_bStartedFromNewJob = true;
+                m_Worker.RunWorkerAsync();
+            }
 
             OnFinished();
         }
@@ -269,28 +277,38 @@ namespace Perception.CalculatorTable.Calculations
             double progressPercentage = 0.0;
             SetProgress(progressPercentage);
 
-            if (m_Jobs.Count < 1)
+            if (JobsToBeDone < 1)
             {
                 return true;
             }
 
             // These are reset at the start of each run. Jobs added later through AddJob/AddJobs
             // raise m_iJobs under the lock.
-            m_iJobs = m_Jobs.Count;
-            m_dPercentagePerStep = 100.0 / (double)(m_iJobs);
+            lock(m_oLock)
+            {
+                m_iJobs = m_Jobs.Count;
+                m_dPercentagePerStep = 100.0 / (double)(m_iJobs);
+            }
 
             m_iJobsDone = 0;
 
-            while(m_Jobs.Count > 0)
+            while(JobsToBeDone > 0)
             {
                 // Remaining jobs are dropped on cancel, and the false result leaves progress where
                 // it stopped.
                 if(m_Worker.CancellationPending)
                 {
-                    m_Jobs.Clear();
+                    lock(m_oLock)
+                    {
+                        m_Jobs.Clear();
+                    }
                     return false;
                 }
-                CalculatorJob aJob = m_Jobs[0];
+                CalculatorJob aJob;
+                lock(m_oLock)
+                {
+                    aJob = m_Jobs[0];
+                }
                 
                 try
                 {
@@ -311,7 +329,10 @@ namespace Perception.CalculatorTable.Calculations
                 {
                 // Removal comes after the finished event, so handlers still see the job in the
                 // queue; a job that throws is removed all the same.
-                m_Jobs.Remove(aJob);
+                lock(m_oLock)
+                {
+                    m_Jobs.Remove(aJob);
+                }
                 }
             }
 
