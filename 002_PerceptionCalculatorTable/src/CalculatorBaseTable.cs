@@ -1382,7 +1382,7 @@ namespace Perception.CalculatorTable
 			public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
 			{
 				base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
-				(DataGridView.EditingControl as UserTableEditingControl).Text = Value.ToString();
+				(DataGridView.EditingControl as UserTableEditingControl).Text = Convert.ToString(Value);
 			}
 
 			// ================================================================
@@ -1486,6 +1486,16 @@ namespace Perception.CalculatorTable
 			{
 				get { return m_bValueChanged; }
 				set { m_bValueChanged = value; }
+			}
+
+			protected override void OnTextChanged(EventArgs e)
+			{
+				m_bValueChanged = true;
+				if (m_DataGridView != null)
+				{
+					m_DataGridView.NotifyCurrentCellDirty(true);
+				}
+				base.OnTextChanged(e);
 			}
 
 			public Cursor EditingPanelCursor
