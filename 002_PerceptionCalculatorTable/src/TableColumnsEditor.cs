@@ -254,6 +254,7 @@ namespace Perception.CalculatorTable
         /// </summary>
         private void RememberState()
         {
+            m_OriginalCheckState.Clear();
             for (int i = 0; i < checkedListBoxColumns.Items.Count; i++)
             {
                 m_OriginalCheckState.Add(checkedListBoxColumns.GetItemChecked(i));
