@@ -87,11 +87,12 @@ namespace Perception.CalculatorTable
         }
 
         /// <summary>
-        /// Records the list contents as the baseline for IsDirty. It appends to the existing
-        /// snapshot without clearing it.
+        /// Records the list contents as the baseline for IsDirty. It replaces the existing
+        /// snapshot.
         /// </summary>
         private void RememberState()
         {
+            m_OrigPoolnames.Clear();
             for (int i = 0; i < listBoxSelectedDatasources.Items.Count; i++)
             {
                 m_OrigPoolnames.Add(listBoxSelectedDatasources.Items[i].ToString());
