@@ -99,7 +99,7 @@ namespace Perception.CalculatorTable
             if ((fs & FontStyle.Strikeout) != 0) ifont += 16;
             // Produces text like "[Font: Name=Arial, Size=9, Style=2, GraphicsUnit=Point]".
             // GetPropValue parses this layout, so the field names and separators must not change.
-            String cFont = "[Font: Name=" + ElementFont.FontFamily.Name + ", Size=" + ElementFont.Size.ToString() + ", Style=" + ifont.ToString() + ", GraphicsUnit=" + ElementFont.Unit.ToString() + "]";
+            String cFont = "[Font: Name=" + ElementFont.FontFamily.Name + ", Size=" + XmlConvert.ToString(ElementFont.Size) + ", Style=" + ifont.ToString() + ", GraphicsUnit=" + ElementFont.Unit.ToString() + "]";
             xmlWork.InnerText = cFont;
         }
 
@@ -198,9 +198,9 @@ namespace Perception.CalculatorTable
             if (!GetPropValue(cFont, "Font", "Size", out string cPropValue)) return dElementValue;
             try
             {
-                // Size was written with float.ToString, so it is parsed with float.Parse using the
-                // same current culture.
-                nFontSize = float.Parse(cPropValue);
+                // Size was written with XmlConvert.ToString, so it is parsed with the matching
+                // culture-independent XmlConvert.ToSingle.
+                nFontSize = XmlConvert.ToSingle(cPropValue);
             }
             catch
             {
