@@ -215,7 +215,7 @@ namespace Perception.ZENLELIX.HarmonicAnalysis
             else
             {
                 myTable = GetTable(this.cbxUserTables.SelectedItem.ToString());
-                if (program != null)
+                if (program != null && myTable != null)
                 {
                     ISheet mySheet = GetSheet(myTable);
                     if (mySheet != null)
@@ -227,7 +227,7 @@ namespace Perception.ZENLELIX.HarmonicAnalysis
 
                 // Only a table with exactly this user name gets this Tag. Other tables keep their
                 // Tag.
-                if (myTable.UserName == "Coefficients Table")
+                if (myTable != null && myTable.UserName == "Coefficients Table")
                 {
                     myTable.Tag = "Configured by Wizard";
                 }
