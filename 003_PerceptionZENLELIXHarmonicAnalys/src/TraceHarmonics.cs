@@ -248,7 +248,7 @@ namespace Perception.ZENLELIX.HarmonicAnalysis
         m_Parent.PoolValuesManager.SetValue(cPrefix + "Value.Peak.AB" + (nIndex + 1).ToString("00"), AB, cYUnits);
         if (AB != 0.0)
         {
-          double f = Math.Acos(A / AB);
+          double f = Math.Atan2(B, A);
           if (m_Parent.Publishφ_r)
           {
             m_Parent.PoolValuesManager.SetValue(cPrefix + "Value.Peak.φr_" + (nIndex + 1).ToString("00"), f, "rad");

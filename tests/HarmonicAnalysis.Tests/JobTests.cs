@@ -145,7 +145,7 @@ namespace Perception.HarmonicAnalysis.Tests
                 var graph = TestKit.Field<XYDisplayContainer>(s, "xyDisplayContainer1");
                 Assert.Equal("Order", graph.XAxisTimeLabel);
                 Assert.Equal(H + "Active.Value.RMS.RMSSpectrum_O", graph.YDataSourceName);
-                Assert.InRange(Fx.Pool(H + "U1.Value.Peak.φd_01"), 0, 180);
+                Assert.InRange(Fx.Pool(H + "U1.Value.Peak.φd_01"), -180, 0);
                 Assert.True(double.IsNaN(Fx.Pool(H + "U1.Value.Peak.φr_01")));
                 Assert.False(double.IsNaN(Fx.Pool(H + "U1.Frequency.F20")));
                 Settings.Default.Reload();
