@@ -105,7 +105,7 @@ namespace Perception.ZENLELIX.LogFile2Table
             // Bold 9-point Arial gives "[Font: Name=Arial, Size=9, Style=2, GraphicsUnit=Point]".
             // GetPropValue cuts each value at the next comma or closing bracket, so values must
             // contain neither.
-            string str = "[Font: Name=" + ElementFont.FontFamily.Name + ", Size=" + ElementFont.Size.ToString() + ", Style=" + num.ToString() + ", GraphicsUnit=" + ElementFont.Unit.ToString() + "]";
+            string str = "[Font: Name=" + ElementFont.FontFamily.Name + ", Size=" + XmlConvert.ToString(ElementFont.Size) + ", Style=" + num.ToString() + ", GraphicsUnit=" + ElementFont.Unit.ToString() + "]";
             element.InnerText = str;
         }
         #endregion
@@ -270,9 +270,8 @@ namespace Perception.ZENLELIX.LogFile2Table
             float sizeInPoints;
             try
             {
-                // float.Parse uses the current culture, as does Size.ToString when the font is
-                // written.
-                sizeInPoints = float.Parse(s1);
+                // XmlConvert reads the culture-independent form that is written for Size.
+                sizeInPoints = XmlConvert.ToSingle(s1);
             }
             catch
             {
