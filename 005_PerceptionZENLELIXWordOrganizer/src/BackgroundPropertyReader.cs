@@ -116,7 +116,7 @@ namespace Perception.ZENLELIX.WordOrganizer
 
                     // Substring match on the filter string, so ".do" or ".rt" would also pass;
                     // files without an extension are skipped.
-                    if ((String.IsNullOrEmpty(oInfo.Extension) == false) && (m_ExtensionFilter.Contains(oInfo.Extension)))
+                    if ((String.IsNullOrEmpty(oInfo.Extension) == false) && (m_ExtensionFilter.IndexOf(oInfo.Extension, StringComparison.OrdinalIgnoreCase) >= 0))
                     {
                         try
                         {

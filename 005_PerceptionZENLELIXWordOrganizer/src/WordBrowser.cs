@@ -127,7 +127,7 @@ namespace Perception.ZENLELIX.WordOrganizer
       // The filter test is a substring search on one string, so an extension counts as accepted if
       // it appears anywhere in m_ExtensionFilter. Example: ".doc" matches inside "*.docx" as well
       // as "*.doc".
-      if (!m_ExtensionFilter.Contains(sExt))
+      if (m_ExtensionFilter.IndexOf(sExt, StringComparison.OrdinalIgnoreCase) < 0)
         return ;
       // Any path holding "~" is skipped, which keeps Word's temporary and owner files out of the
       // list.
@@ -181,7 +181,7 @@ namespace Perception.ZENLELIX.WordOrganizer
       if (string.IsNullOrEmpty(sExt))
         return ;
       
-      if (!m_ExtensionFilter.Contains(sExt))
+      if (m_ExtensionFilter.IndexOf(sExt, StringComparison.OrdinalIgnoreCase) < 0)
         return ;
 
       // The remove is skipped if a file with this path exists again by the time the event is
@@ -217,7 +217,7 @@ namespace Perception.ZENLELIX.WordOrganizer
       string sExt = Path.GetExtension(e.FullPath);
       if (string.IsNullOrEmpty(sExt))
         return ;
-      if (!m_ExtensionFilter.Contains(sExt))
+      if (m_ExtensionFilter.IndexOf(sExt, StringComparison.OrdinalIgnoreCase) < 0)
         return ;
 
       if (e.FullPath.Contains("~"))
@@ -543,7 +543,7 @@ namespace Perception.ZENLELIX.WordOrganizer
         foreach (FileInfo file in files)
         {
           if (string.IsNullOrEmpty(file.Extension)) continue;
-          if (!m_ExtensionFilter.Contains(file.Extension)) continue;
+          if (m_ExtensionFilter.IndexOf(file.Extension, StringComparison.OrdinalIgnoreCase) < 0) continue;
           if (file.FullName.Contains("~"))
             continue;
 

@@ -1404,9 +1404,9 @@ namespace Perception.ZENLELIX.WordOrganizer
                         for (int iIndex = 0; iIndex < files.Length; iIndex++)
                         {
                             System.IO.FileInfo fileInfo = new System.IO.FileInfo(files.GetValue(iIndex).ToString());
-                            // Dropped files need an extension in the browser filter and must
-                            // exist; the filter match is case sensitive.
-                            if (fileInfo.Extension.Length > 0 && this.WordBrowser1.ExtensionFilter.Contains(fileInfo.Extension) && fileInfo.Exists)
+                            // Dropped files need an extension in the browser filter, in any
+                            // case, and must exist.
+                            if (fileInfo.Extension.Length > 0 && this.WordBrowser1.ExtensionFilter.IndexOf(fileInfo.Extension, StringComparison.OrdinalIgnoreCase) >= 0 && fileInfo.Exists)
                             {
                                 ListViewItem item = new ListViewItem(fileInfo.Name, 1);
                                 item.Tag = fileInfo.FullName;
@@ -1444,7 +1444,7 @@ namespace Perception.ZENLELIX.WordOrganizer
                             System.IO.FileInfo fileInfo = new System.IO.FileInfo(files.GetValue(iIndex).ToString());
                             // One acceptable file is enough to allow the drop; the rest are
                             // checked on drop.
-                            if (this.WordBrowser1.ExtensionFilter.Contains(fileInfo.Extension))
+                            if (this.WordBrowser1.ExtensionFilter.IndexOf(fileInfo.Extension, StringComparison.OrdinalIgnoreCase) >= 0)
                             {
                                  e.Effect = DragDropEffects.All;
                                  return;
