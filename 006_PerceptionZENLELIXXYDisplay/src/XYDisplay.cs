@@ -484,8 +484,8 @@ namespace Perception.ZENLELIX.XYDisplay
                     iCounter = iDSSampleCounter;
                 }
 
-                iXResamplingFactor = (int)dXResampleFactor;
-                iYResamplingFactor = (int)dYResampleFactor;
+                iXResamplingFactor = (int)System.Math.Round(dXResampleFactor, 0);
+                iYResamplingFactor = (int)System.Math.Round(dYResampleFactor, 0);
 
                 for (int i = 0; i < iCounter; i++)
                 {
@@ -760,7 +760,7 @@ namespace Perception.ZENLELIX.XYDisplay
                 rf = dataResamplingFactor;
 
                 // Each segment may adjust the factor to a reduction it supports; the returned
-                // interval is still computed from the requested factor.
+                // interval is computed from the factor actually used.
                 if (rf > 1)
                 {
                     int rrf = dataResamplingFactor;
@@ -778,7 +778,7 @@ namespace Perception.ZENLELIX.XYDisplay
                 long hl;
                 if (rf > 1)
                 {
-                    dSampleInterval = sigTrx[i].SampleInterval * dataResamplingFactor;
+                    dSampleInterval = sigTrx[i].SampleInterval * rf;
                     double[,] dData2 = aRawData as double[,];
                     int iFirstS = dData2.GetLowerBound(1);
                     hl = dData2.GetUpperBound(1) - iFirstS + 1;
@@ -814,7 +814,7 @@ namespace Perception.ZENLELIX.XYDisplay
                 }
                 else
                 {
-                    dSampleInterval = sigTrx[1].SampleInterval * dataResamplingFactor;
+                    dSampleInterval = sigTrx[1].SampleInterval * subSampling[0];
                     double[,] dData2 = arrayOfseqRawData[0] as double[,];
 
                     int iFirstA = dData2.GetLowerBound(0);
@@ -1195,6 +1195,10 @@ namespace Perception.ZENLELIX.XYDisplay
                         if (this.SpectrumView)
                         {
                             from = GetMinPeak(m_YDS, start, end);
+                            if (from == double.MaxValue)
+                            {
+                                from = 0.0;
+                            }
                         }
                         
                         if (to <= 0.0)

@@ -27,6 +27,15 @@ namespace Perception.Tests
                 c.YDataSourceName = "Ramp1500us";
                 c.AutoScale();
                 Assert.Empty(H.Points(H.Display(c)));
+                // 0.3 ms over 0.1 ms is 2.9999999999999996 in floating point; the step is still 3.
+                H.Publish("Ramp300us", 0.0003, Enumerable.Range(0, 50).Select(i => i * 0.0003).ToArray());
+                H.Publish("Ramp100us", 0.0001, Enumerable.Range(0, 150).Select(i => i * 0.0001).ToArray());
+                c.XDataSourceName = "Ramp300us";
+                c.YDataSourceName = "Ramp100us";
+                c.AutoScale();
+                p = H.Points(H.Display(c));
+                Assert.Equal(50, p.Length);
+                Assert.All(p, q => Assert.Equal(q.X, q.Y, 6));
             });
         }
 
