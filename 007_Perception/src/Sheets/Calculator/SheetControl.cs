@@ -564,6 +564,8 @@ namespace Perception.Sheets.Calculator
             }
             catch
             {
+                if (ShowError)
+                    MessageBox.Show(this, string.Format(Resources.IDS_ERROR_SAVING_FILE, strFile), Application.ProductName);
                 return false;
             }
             finally
