@@ -71,6 +71,8 @@ namespace Perception.Sheets.STLVerification
                     if (String.Compare(m_strVariableName, value) != 0)
                     {
                         m_strVariableName = value;
+                        if (m_DataManager == null)
+                            return;
                         m_PoolEntry = m_DataManager.PoolEntries[m_strVariableName];
                         // Refreshed here because OnPoolEntryDataChanged only looks up the source
                         // when it is null.
