@@ -85,7 +85,7 @@ namespace Perception.Sheets.STLVerification
                 HookToComponentManager();
                 // The initial display must be passed explicitly because ActiveDisplayChanged is
                 // raised only on later changes.
-                ActiveDisplayChanged(m_ComponentManager.ActiveDisplay);
+                ActiveDisplayChanged(m_ComponentManager != null ? m_ComponentManager.ActiveDisplay : null);
             }
 
             UpdateUI();
@@ -497,9 +497,9 @@ namespace Perception.Sheets.STLVerification
 
             if (markerType == TimeView.MarkerDrawingType.mdtTimeMarker || markerType == TimeView.MarkerDrawingType.mdtTraceMarker)
             {
-                // Units is trimmed without a null check, unlike in SetVerticalCursor.
+                // A null unit is treated as empty before trimming, as in SetVerticalCursor.
                 string strUnits = dataPoolTextBox1.Units;
-                strUnits = strUnits.Trim();
+                strUnits = (strUnits ?? string.Empty).Trim();
                 // A unit other than "s" (ignoring case and surrounding spaces) asks for
                 // confirmation. The default button is No, so pressing Enter cancels the marker.
                 if (!strUnits.Equals("s", StringComparison.InvariantCultureIgnoreCase))
@@ -570,8 +570,8 @@ namespace Perception.Sheets.STLVerification
             if (markerType == TimeView.MarkerDrawingType.mdtTimeMarker || markerType == TimeView.MarkerDrawingType.mdtTraceMarker)
             {
                 string strUnits = historyShower1.LastSelectedHistoryItem.Units;
-                // Units from the history item are trimmed without a null check.
-                strUnits = strUnits.Trim();
+                // A null unit from the history item is treated as empty before trimming.
+                strUnits = (strUnits ?? string.Empty).Trim();
                 if (!strUnits.Equals("s", StringComparison.InvariantCultureIgnoreCase))
                 {
                     string strMessage = String.Format("It looks like you did not select a time variable.{0}The variable units are: '{1}'.{0}{0}Do you want to continue?", Environment.NewLine, strUnits);
@@ -1047,6 +1047,9 @@ namespace Perception.Sheets.STLVerification
 
         private void toolStripMenuItemCopyValue_Click(object sender, EventArgs e)
         {
+            if (String.IsNullOrEmpty(dataPoolTextBox1.Text))
+                return;
+
             Clipboard.SetText(dataPoolTextBox1.Text);
         }
 
