@@ -489,8 +489,8 @@ namespace Perception.Sheets.STLVerification
 		{
 			try
 			{
-                // A cell counts as empty only when its Value is null. A failed read counts as not
-                // empty.
+                // A cell counts as empty when its Value is null. A failed read, or a missing cell,
+                // also counts as empty so that the scan ends.
                 if (null == Cell.GetType().InvokeMember("Value", BindingFlags.GetProperty, null, Cell, null, m_ci))
                 {
                     return true;
@@ -499,6 +499,7 @@ namespace Perception.Sheets.STLVerification
 			}
 			catch
 			{
+				return true;
 			}
 			return false;
 		}
