@@ -351,7 +351,13 @@ namespace Perception.Sheets.STLVerification
 				}
 			}
 
+			string cCurrentSource = dssCurrent.DataSourceName;
+			Perception.FormulaDatabase.FormulaDB FormulaDB = Perception.FormulaDatabase.FormulaDB.Instance;
+			if (cCurrentSource == "Formula.I1" && FormulaDB.Formulas.Count > 2 && FormulaDB.Formulas[2].Name == "I1_InpSignal")
+				dssCurrent.DataSourceName = FormulaDB.Formulas[2].Expression;
+
 			LoadFormulas();
+			dssCurrent.DataSourceName = cCurrentSource;
 
 			if (m_nOffsetCorrection == true && dssCurrent.DataSourceName != "Formula.I1")
 			{

@@ -140,6 +140,25 @@ namespace STLVerification.Tests
         }
 
         [Fact]
+        public void PfInitTwice_KeepsInput()
+        {
+            H.Sheet((sheet, program) =>
+            {
+                var page = H.Page<PowerFactorPage>(sheet);
+                H.OpenPf(page, "stl_pf_60deg.csv");
+                // U starts away from zero, so with U active Init formulas makes the offset-free Formula.I1.
+                H.Call(page, "SetActiveTrace", "U");
+                H.Yes(() => H.Click(page, "btnInitFormulas_Click"));
+                Assert.Equal("Formula.I1", H.Get<Perception.NavigatorTrees.DataSourceSelector>(page, "dssCurrent").DataSourceName);
+                H.Call(page, "SetActiveTrace", "U");
+                H.Yes(() => H.Click(page, "btnInitFormulas_Click"));
+                // The second init takes the input signal again, not Formula.I1 itself.
+                Assert.Equal("I1_InpSignal", FormulaDB.Instance.Formulas[2].Name);
+                Assert.Equal("I", FormulaDB.Instance.Formulas[2].Expression);
+            });
+        }
+
+        [Fact]
         public void PfSym60Deg()
         {
             H.Sheet((sheet, program) =>
