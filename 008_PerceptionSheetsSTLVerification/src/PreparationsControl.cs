@@ -269,7 +269,9 @@ namespace Perception.Sheets.STLVerification
             if(m_PerDisplay != null)
             {
                 DisplayHelper.GetActiveDataSource(m_PerDisplay.pDisplay);
-               txtSTCSignal.Text = m_PerDisplay.pDisplay.TimeDisplay.ActiveTrace.TraceProp.DataSourceName;
+               txtSTCSignal.Text = m_PerDisplay.pDisplay.TimeDisplay.ActiveTrace != null
+                   ? m_PerDisplay.pDisplay.TimeDisplay.ActiveTrace.TraceProp.DataSourceName
+                   : "";
             }
         }
     }
