@@ -74,6 +74,7 @@ namespace Perception.TriggerTable
             set
             {
                 radioSeconds.Checked = value;
+                if (!value && !radioAutoFormat.Checked) radioHHMMSS.Checked = true;
                 UpdateUI();
             }
         }

@@ -84,6 +84,7 @@ namespace Perception.TriggerTableEx
             set
             {
                 radioSeconds.Checked = value;
+                if (!value && !radioAutoFormat.Checked) radioHHMMSS.Checked = true;
                 UpdateUI();
             }
             get { return radioSeconds.Checked; }
