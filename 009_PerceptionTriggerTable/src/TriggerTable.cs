@@ -407,7 +407,15 @@ namespace Perception.TriggerTable
             // NOTE the # is left on purpose or the columns gets hidden
             UserTable.Columns[COL_TIMEMARKER_COUNT].Cells[nRow].OriginalText = TriggerNumber.ToString() + TimeMarker2ShortString(aTimemarker.MarkerType);
             UserTable.Columns[COL_TIMEMARKER_TIME].Cells[nRow].OriginalText = strTime;
-            UserTable.Columns[COL_TIMEMARKER_SWEEP].Cells[nRow].OriginalText = Convert.ToString(nSweepID);
+            dataGridView.Rows[nRow - 1].Cells[COL_TIMEMARKER_TIME - 1].Tag = aTimemarker.Time;
+            UserTable.Columns[COL_TIMEMARKER_DELTA_TIME].Cells[nRow].OriginalText = DeltaT2String(aTimemarker.DeltaTime);
+            if (nSweepID < 0)  // sweep not known yet, let the timer fill it in
+            {
+                UserTable.Columns[COL_TIMEMARKER_SWEEP].Cells[nRow].OriginalText = "";
+                TimerGetSweepID.Enabled = true;
+            }
+            else
+                UserTable.Columns[COL_TIMEMARKER_SWEEP].Cells[nRow].OriginalText = Convert.ToString(nSweepID);
             UserTable.Columns[COL_TIMEMARKER_EVENTINFO].Cells[nRow].OriginalText = aTimemarker.Info;
             UserTable.Columns[COL_TIMEMARKER_EVENTTYPE].Cells[nRow].OriginalText = aTimemarker.EventType;
         }

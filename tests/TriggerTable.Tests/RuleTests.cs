@@ -27,6 +27,11 @@ namespace Perception.TriggerTable.Tests
                 Assert.Equal(new[] { "1", "1", "2", "2", "3", "2" }, Column(t, 4));
                 // Row k is marker k, which a double-click relies on.
                 Assert.Equal(Column(t, 2), Reader.TimeMarkers.Select(m => Local(m.Time)));
+                // A mark outside every sweep gets an empty sweep cell for the sweep timer, not -1.
+                Marks.AddMark(3, "trigger", "Ch_A2");
+                MarksEntry.OnTimeMarkersAdded(7, 7);
+                WaitRows(t, 7);
+                Assert.Equal(new[] { "1", "1", "", "2", "2", "3", "2" }, Column(t, 4));
             });
         }
 
