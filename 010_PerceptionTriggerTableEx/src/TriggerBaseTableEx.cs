@@ -455,6 +455,7 @@ public class TriggerBaseTableEx : UserControl, ITable, ISheetComponent, ISeriali
         // This runs through the property setters, which only act on a change, so the grid is
         // updated here.
         SetRowHeading(itfRowHeadingSelection);
+        dataGridView.RowHeadersVisible = ShowRowHeader;
         SyncWithDataGrid();
     }
 
