@@ -12,10 +12,10 @@ namespace Perception.ZENLELIX.WordOrganizer
         {
             get
             {
-                CreateParams encantParams = base.CreateParams;
+                CreateParams createParams = base.CreateParams;
                 // Asks Windows to paint siblings beneath first, so the label draws over them.
-                encantParams.ExStyle |= 0x20; /*WS_EX_TRANSPARENT*/
-                return encantParams;
+                createParams.ExStyle |= 0x20; /*WS_EX_TRANSPARENT*/
+                return createParams;
             }
         }
 
