@@ -552,20 +552,20 @@ namespace Perception.ZENLELIX.WordOrganizer
           //  set the column size only once, the first time we show them
           if (chkShowAllFields.Checked)
           {
-            int iIMateial = 0;
+            int iStoredWidth = 0;
             for (int iLii = 0; iLii < m_Columns.Count; iLii++)
             {
               if (m_Columns[iLii].Width == 0)
               {
                 // A hidden column (width 0) gets back the width stored in its Tag when it was
                 // hidden. A stored value below 1 becomes 100 so the column is visible again.
-                if (int.TryParse(m_Columns[iLii].Tag.ToString(), out iIMateial) == true)
+                if (int.TryParse(m_Columns[iLii].Tag.ToString(), out iStoredWidth) == true)
                 {
-                  if (iIMateial < 1)
+                  if (iStoredWidth < 1)
                   {
-                    iIMateial = 100; //  force to something that is on screen.
+                    iStoredWidth = 100; //  force to something that is on screen.
                   }
-                  m_Columns[iLii].Width = iIMateial;
+                  m_Columns[iLii].Width = iStoredWidth;
                 }
               }
             }
