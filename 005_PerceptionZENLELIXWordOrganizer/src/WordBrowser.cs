@@ -804,7 +804,7 @@ namespace Perception.ZENLELIX.WordOrganizer
 
     private void SetLocation(Form form)
     {
-      bool bLocalVal = false;
+      bool bFoundValidPosition = false;
       // Saved bounds are used only if some have been saved (width > 0) and they are still on
       // screen. Otherwise the form is centred on this control and kept at least 10 pixels from the
       // top-left.
@@ -816,10 +816,10 @@ namespace Perception.ZENLELIX.WordOrganizer
           form.Top = m_PreviewDialogTop;
           form.Width = m_PreviewDialogWidth;
           form.Height = m_PreviewDialogHeight;
-          bLocalVal = true;
+          bFoundValidPosition = true;
         }
       }
-      if (!bLocalVal)
+      if (!bFoundValidPosition)
       {
         form.Left = (this.Left + (this.Width - form.Width) / 2);
         if (form.Left < 10)
