@@ -208,14 +208,14 @@ namespace Perception.ZENLELIX.WordOrganizer
             RefreshUI();
         }
 
-        private void GetAllWordProperties(string m_FileName)
+        private void GetAllWordProperties(string cFileName)
         {
             WordController myWordControl = new WordController();
             myWordControl.StartWord(true);
             myWordControl.Visible = false;
             List<string> myAllProperties = new List<string>();
 
-            object oWordDoc = myWordControl.OpenDocument(m_FileName);
+            object oWordDoc = myWordControl.OpenDocument(cFileName);
             if (oWordDoc != null)
             {
                 string[] StaticPropertyList;
