@@ -1267,7 +1267,7 @@ namespace Perception.ZENLELIX.WordOrganizer
                 }
                 else
                 {
-                    cWidths += ";" + aListView.Columns[iIndex].Width.ToString();
+                    cWidths += STRING_SEPARATOR + aListView.Columns[iIndex].Width.ToString();
                 }
             }
 
@@ -1281,7 +1281,7 @@ namespace Perception.ZENLELIX.WordOrganizer
         /// </summary>
         private void FromStringToList(string cList, List<int> aOutList)
         {
-            string[] theArray = cList.Split(new char[] { ';' });
+            string[] theArray = cList.Split(new char[] { STRING_SEPARATOR });
             aOutList.Clear(); 
             int iValue = 0;
 
