@@ -714,19 +714,19 @@ namespace Perception.ZENLELIX.WordOrganizer
         internal bool CreateFinalReport(string cMasterFile, string[] aSubdocuments,
                      string cOutputFile, bool bCreatePDF, bool bUnlinked, bool bViewInWordAftercreation)
         {
-            string cPDFCreation = string.Empty;
+            string cCreatedDocument = string.Empty;
 
             // Picture documents from earlier runs are removed first, because the names below are
             // reused by list position.
             DeleteTempFiles();
               
-            string cTempPDFFile = cOutputFile;
+            string cPdfFile = cOutputFile;
 
             // Create a temp-file if we are going to create a PDF file. 
             if (bCreatePDF)
             {
                    // For PDF output the Word document is built in a temporary .docx first;
-                   // cTempPDFFile keeps the path the user chose, and cOutputFile is redirected to
+                   // cPdfFile keeps the path the user chose, and cOutputFile is redirected to
                    // the temp name.
                    if (! GetTempWordFileName( out cOutputFile))
                    {
@@ -841,11 +841,11 @@ namespace Perception.ZENLELIX.WordOrganizer
                        bool bOk = true;
                        // An older PDF at the target path is removed first; if it is locked, the
                        // PDF save is skipped but the path is still recorded below.
-                       if (File.Exists(cTempPDFFile))
+                       if (File.Exists(cPdfFile))
                        {
                              try
                              {
-                                 File.Delete(cTempPDFFile);
+                                 File.Delete(cPdfFile);
                              }
                              catch
                              {
@@ -854,9 +854,9 @@ namespace Perception.ZENLELIX.WordOrganizer
                        }
                        if (bOk)
                        {  
-                             Word.SaveAsPdf(cTempPDFFile);
+                             Word.SaveAsPdf(cPdfFile);
                        } 
-                       cPDFCreation = cTempPDFFile;
+                       cCreatedDocument = cPdfFile;
                        Word.CloseDocument(TheDoc);        
                        Word.Visible = false;
 
@@ -874,9 +874,9 @@ namespace Perception.ZENLELIX.WordOrganizer
                        }
                        // The PDF opens with whatever program the shell has registered for the
                        // extension, not with Word.
-                       if (bViewInWordAftercreation && bOk && File.Exists(cTempPDFFile))
+                       if (bViewInWordAftercreation && bOk && File.Exists(cPdfFile))
                        {
-                             System.Diagnostics.Process.Start(cTempPDFFile);
+                             System.Diagnostics.Process.Start(cPdfFile);
                        }
                   }
                   else
@@ -889,12 +889,12 @@ namespace Perception.ZENLELIX.WordOrganizer
                            Word.CloseDocument(TheDoc);
                            Word.Visible = false;
                        }
-                       cPDFCreation = cOutputFile;
+                       cCreatedDocument = cOutputFile;
                   }
                   // This path is what the "open folder last created document" button reads later.
-                  if (! string.IsNullOrEmpty(cPDFCreation))
+                  if (! string.IsNullOrEmpty(cCreatedDocument))
                   {
-                         Properties.Settings.Default.LastCreatedDocument =  cPDFCreation;
+                         Properties.Settings.Default.LastCreatedDocument =  cCreatedDocument;
                          Properties.Settings.Default.Save();
                   }
                    
