@@ -549,8 +549,7 @@ namespace Perception.ZENLELIX.XYDisplay
 		{
 			if (m_bBusy)
 				return;
-			float fTmp = (float)Core.Conversion.FloatingPoint.ConvertStringToDouble(txtYToVal.Text);
-			m_Display.YAxisTo = fTmp;
+			m_Display.YAxisTo = (float)Core.Conversion.FloatingPoint.ConvertStringToDouble(txtYToVal.Text);
 			m_Display.UpdateDisplayRequest();
 		}
 
@@ -558,8 +557,7 @@ namespace Perception.ZENLELIX.XYDisplay
 		{
 			if (m_bBusy)
 				return;
-			float fTmp = (float)Core.Conversion.FloatingPoint.ConvertStringToDouble(txtXToVal.Text);
-			m_Display.XAxisTo = fTmp;
+			m_Display.XAxisTo = (float)Core.Conversion.FloatingPoint.ConvertStringToDouble(txtXToVal.Text);
 			m_Display.UpdateDisplayRequest();
 		}
 
@@ -569,8 +567,7 @@ namespace Perception.ZENLELIX.XYDisplay
 				return;
 			// The text is parsed as a double and truncated toward zero, so "2.7" gives 2 and
 			// "-1.5" gives -1. The other division boxes use the same conversion.
-			int fTmp = (int)Core.Conversion.FloatingPoint.ConvertStringToDouble(txtYDivisions.Text);
-			m_Display.YLinMainDivisions = fTmp;
+			m_Display.YLinMainDivisions = (int)Core.Conversion.FloatingPoint.ConvertStringToDouble(txtYDivisions.Text);
 			m_Display.UpdateDisplayRequest();
 		}
 
@@ -578,8 +575,7 @@ namespace Perception.ZENLELIX.XYDisplay
 		{
 			if (m_bBusy)
 				return;
-			int fTmp = (int)Core.Conversion.FloatingPoint.ConvertStringToDouble(txtXDivisions.Text);
-			m_Display.XLinMainDivisions = fTmp;
+			m_Display.XLinMainDivisions = (int)Core.Conversion.FloatingPoint.ConvertStringToDouble(txtXDivisions.Text);
 			m_Display.UpdateDisplayRequest();
 		}
 
@@ -587,8 +583,7 @@ namespace Perception.ZENLELIX.XYDisplay
 		{
 			if (m_bBusy)
 				return;
-			int fTmp = (int)Core.Conversion.FloatingPoint.ConvertStringToDouble(txtSubYDivisions.Text);
-			m_Display.YLinSubDivisions = fTmp;
+			m_Display.YLinSubDivisions = (int)Core.Conversion.FloatingPoint.ConvertStringToDouble(txtSubYDivisions.Text);
 			m_Display.UpdateDisplayRequest();
 		}
 
@@ -596,8 +591,7 @@ namespace Perception.ZENLELIX.XYDisplay
 		{
 			if (m_bBusy)
 				return;
-			int fTmp = (int)Core.Conversion.FloatingPoint.ConvertStringToDouble(txtSubXDivisions.Text);
-			m_Display.XLinSubDivisions = fTmp;
+			m_Display.XLinSubDivisions = (int)Core.Conversion.FloatingPoint.ConvertStringToDouble(txtSubXDivisions.Text);
 			m_Display.UpdateDisplayRequest();
 		}
 
