@@ -136,10 +136,8 @@ namespace Perception.ZENLELIX.XYDisplay
             }
 
 
-            Image image = (Image)bitmap;
-
             // Drawn at the page origin, not at the MarginBounds location.
-            e.Graphics.DrawImage(image, new Point(0, 0));
+            e.Graphics.DrawImage(bitmap, new Point(0, 0));
         }
 
         /// <summary>
@@ -149,7 +147,7 @@ namespace Perception.ZENLELIX.XYDisplay
         public Bitmap ResizeBitmap(Bitmap b, int nWidth, int nHeight)
         {
             Bitmap result = new Bitmap(nWidth, nHeight);
-            using (Graphics g = Graphics.FromImage((Image)result))
+            using (Graphics g = Graphics.FromImage(result))
                 g.DrawImage(b, 0, 0, nWidth, nHeight);
             return result;
         }
