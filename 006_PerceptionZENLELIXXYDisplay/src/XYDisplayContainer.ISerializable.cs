@@ -79,8 +79,7 @@ namespace Perception.ZENLELIX.XYDisplay
             XmlHelper.CreateAndFillElement(xmlDoc, node, "ReportHeight", ReportHeight);
             XmlHelper.CreateAndFillElement(xmlDoc, node, "ReportWidth", ReportWidth);
             XmlHelper.CreateAndFillElement(xmlDoc, node, "TraceWidth", TraceWidth);
-            int shape = (int)DotShape;
-            XmlHelper.CreateAndFillElement(xmlDoc, node, "DotShape", shape);
+            XmlHelper.CreateAndFillElement(xmlDoc, node, "DotShape", (int)DotShape);
             XmlHelper.CreateAndFillElement(xmlDoc, node, "TraceColor", TraceColor);
             XmlHelper.CreateAndFillElement(xmlDoc, node, "CursorValueLabelColor", CursorValueLabelColor);
             XmlHelper.CreateAndFillElement(xmlDoc, node, "BackgroundReportingColor", BackgroundReportingColor);
