@@ -825,8 +825,7 @@ namespace Perception.ZENLELIX.XYDisplay
                     double[] rawDataR = new double[iSecondS];
                     for (int ia = 0; ia < iSecondS; ia++)
                     {
-                        double denoiseValue = (dData2[iFirstA, ia + iFirstS] + dData2[iSecondA, ia + iFirstS]) / 2.0;
-                        rawDataR[ia] = denoiseValue;
+                        rawDataR[ia] = (dData2[iFirstA, ia + iFirstS] + dData2[iSecondA, ia + iFirstS]) / 2.0;
                     }
 
                     RawData = rawDataR;
@@ -870,8 +869,7 @@ namespace Perception.ZENLELIX.XYDisplay
                         {
                             double dmin = dData2[iFirstA, ia + iFirstS];
                             double dmax = dData2[iSecondA, ia + iFirstS];
-                            double d = (dmin + dmax) / 2.0;
-                            rawData[ii + ia] = d;
+                            rawData[ii + ia] = (dmin + dmax) / 2.0;
                         }
                         ii += iSecondS;
                     }
