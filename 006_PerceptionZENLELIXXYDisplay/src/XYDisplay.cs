@@ -1151,8 +1151,8 @@ namespace Perception.ZENLELIX.XYDisplay
         /// </summary>
         private bool SetNiceScalingValues(ref double dMinVal, ref double dMaxVal, ref int aMainDivisions)
         {
-            int divs = 0;
-            double[] a = NiceScale.Make(dMinVal, dMaxVal, 10, out divs);
+            int nFractionalDigits = 0;
+            double[] a = NiceScale.Make(dMinVal, dMaxVal, 10, out nFractionalDigits);
             if (a.Length > 1)
             {
                 dMinVal = a[0];
