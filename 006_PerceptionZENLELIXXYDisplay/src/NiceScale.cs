@@ -20,15 +20,15 @@ namespace Perception.ZENLELIX.XYDisplay
             if (addMinMax)
                 values.Add(minVal);
 
-            double range = NiceNum(NiceNum(maxVal - minVal, false) / (ticks - 1), true);
-            double lowerBound = Math.Floor(minVal / range) * range;
-            double upperBound = Math.Ceiling(maxVal / range) * range;
+            double step = NiceNum(NiceNum(maxVal - minVal, false) / (ticks - 1), true);
+            double lowerBound = Math.Floor(minVal / step) * step;
+            double upperBound = Math.Ceiling(maxVal / step) * step;
             // Enough decimals to show one step, e.g. step 0.25 is treated as 1 digit and step 20
             // as 0.
-            nFractionalDigits = (int)Math.Max(-Math.Floor(Math.Log10(range)), 0);
+            nFractionalDigits = (int)Math.Max(-Math.Floor(Math.Log10(step)), 0);
             // The half step of slack keeps the upper bound in the list despite accumulated
             // floating point error.
-            for (double d = lowerBound; d < upperBound + 0.5 * range; d += range)
+            for (double d = lowerBound; d < upperBound + 0.5 * step; d += step)
                 values.Add(d);
 
             if (addMinMax)
