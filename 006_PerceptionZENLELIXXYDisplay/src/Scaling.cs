@@ -343,9 +343,9 @@ namespace Perception.ZENLELIX.XYDisplay
 
             double dFloorMin = dCeilMax - dWidthNorm;
             // Centers the spare width, truncated to an integer number of units.
-            int dFactor = (int)((dWidthNorm - (dMaxNorm - dMinNorm)) / 2);
-            dMaxNorm = (dCeilMax + dFactor);
-            dMinNorm = (dFloorMin + dFactor);
+            int nShift = (int)((dWidthNorm - (dMaxNorm - dMinNorm)) / 2);
+            dMaxNorm = (dCeilMax + nShift);
+            dMinNorm = (dFloorMin + nShift);
             if (bInverse)
                 swap(ref dMaxNorm, ref dMinNorm);
 
