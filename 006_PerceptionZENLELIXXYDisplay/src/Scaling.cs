@@ -99,18 +99,18 @@ namespace Perception.ZENLELIX.XYDisplay
 
             // Above 10 each step multiplies by 0.1; below 1 it multiplies by 10.
             double factor = 10.0 / 100;
-            long factorul = 1;
+            long nLogStep = 1;
 
             if (LESSTHEN(dStore, 1))
             {
                 factor = 10.0;
-                factorul = -1;
+                nLogStep = -1;
             }
 
             while (!GEQTHEN(dStore, 1) || !LESSTHEN(dStore, 10))
             {
                 dNormFactor /= factor;
-                nLogFactor += factorul;
+                nLogFactor += nLogStep;
                 dStore *= factor;
             }
 
