@@ -119,8 +119,8 @@ namespace Perception.ZENLELIX.XYDisplay
         /// </summary>
         public void Dispose()
         {
-            foreach (ParserPlaceHolder strHolder in m_aPlaceholders)
-                strHolder.Dispose();
+            foreach (ParserPlaceHolder placeHolder in m_aPlaceholders)
+                placeHolder.Dispose();
         }
     }
 
