@@ -601,8 +601,8 @@ namespace Perception.Sheets.Calculator
                 // Stores the splitter as total height divided by splitter distance, not in pixels,
                 // so the split keeps its proportion at another sheet size. Example: height 426 and
                 // distance 142 give 3.0.
-                double heightUtoal = 1.0 * splitContainer1.Height / splitContainer1.SplitterDistance;
-                XmlHelper.CreateAndFillElement(doc, n, "Splitter", heightUtoal);
+                double dSplitterRatio = 1.0 * splitContainer1.Height / splitContainer1.SplitterDistance;
+                XmlHelper.CreateAndFillElement(doc, n, "Splitter", dSplitterRatio);
                 PersistencyHelperFunctions.AddDisplayToXmlDoc("CalculatorDisplay", m_CalculatorDisplay, doc, n);
             }
             doc.Save(stream);
