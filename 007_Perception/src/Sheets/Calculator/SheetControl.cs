@@ -724,8 +724,7 @@ namespace Perception.Sheets.Calculator
 
             XmlDocument doc = new XmlDocument();
             doc.Load(stream);
-            string XMLCSISectionKey = "CalcSheet_Data";
-            XmlNode n = XmlHelper.GetNode(doc, XMLCSISectionKey);
+            XmlNode n = XmlHelper.GetNode(doc, "CalcSheet_Data");
             // this is not an valid file
             if (n == null)
                 return;
