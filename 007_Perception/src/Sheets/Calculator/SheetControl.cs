@@ -478,11 +478,9 @@ namespace Perception.Sheets.Calculator
         }
 
         /// <summary>
-        /// denver -53441 (Briveza migration)
-        /// it has come to our notice that, when SaveVwb is used to save a vwb with more than
-        /// one calculator table, the vwb does not load to all the calculator tables, except the last
-        /// one, which is corrected in this method(SaveToFile(string strFile, bool ShowError)
-        /// and accordingly LoadFromFile(string FileName, bool ShowError))
+        /// Saves this sheet to the file with errors shown, under its own key "CalcSheet" plus its
+        /// 1-based place among the calculator sheets, e.g. "CalcSheet2". An empty name returns
+        /// false.
         /// </summary>
         /// <param name="Filename"></param>
         /// <returns></returns>
@@ -635,10 +633,9 @@ namespace Perception.Sheets.Calculator
         }
 
         /// <summary>
-        /// denver -53441 (Briveza migration)
-        /// it has come to our notice that, when SaveVwb is used to save a vwb with more than
-        /// one calculator table, the vwb does not load to all the calculator tables, except the last
-        /// one, which is corrected in this method(LoadFromFile(string FileName, bool ShowError) and accordingly SaveToFile(string strFile, bool ShowError))
+        /// Loads this sheet from the file with errors shown, from its own key "CalcSheet" plus its
+        /// 1-based place among the calculator sheets, as SaveToFile writes it; if that key is
+        /// missing, keys 1 to 9 are tried. An empty name returns false.
         /// </summary>
         /// <param name="Filename"></param>
         /// <returns></returns>
