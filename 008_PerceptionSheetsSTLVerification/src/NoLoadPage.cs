@@ -344,13 +344,13 @@ namespace Perception.Sheets.STLVerification
       }
 
       IDTrace trace = NoLoadDisplay.pDisplay.TimeDisplay.ActiveTrace;
-      double top;
-      double bottom;
-      trace.TraceProp.GetRange(out top, out bottom);
-      // Converts a signal value to a fraction of the active trace's vertical range. Example: with
-      // bottom -10 and top 10, a value of 5 gives (5 + 10) / 20 = 0.75. Values outside the range
-      // give fractions below 0 or above 1.
-      double dHorLocation = (dVal - bottom) / (top - bottom);
+      double dMin;
+      double dMax;
+      trace.TraceProp.GetRange(out dMin, out dMax);
+      // Converts a signal value to a fraction of the active trace's vertical range: dMax gives 0
+      // and dMin gives 1. Example: with dMin -10 and dMax 10, a value of 5 gives
+      // (5 - 10) / (-10 - 10) = 0.25. Values outside the range give fractions below 0 or above 1.
+      double dHorLocation = (dVal - dMax) / (dMin - dMax);
 
       NoLoadDisplay.pDisplay.TimeDisplay.CtlLayout.HorizontalCursors.Visible = true;
       NoLoadDisplay.pDisplay.TimeDisplay.CtlLayout.HorizontalCursors[nCursor] .Location = dHorLocation;
