@@ -1202,7 +1202,7 @@ namespace Perception.Sheets.STLVerification
             btnSecondZeroCurrentCursor2.TabIndex = 61;
             btnSecondZeroCurrentCursor2.Tag = "";
             btnSecondZeroCurrentCursor2.UseVisualStyleBackColor = false;
-            btnSecondZeroCurrentCursor2.Click += btnSecondZeroVoltageCursor2_Click;
+            btnSecondZeroCurrentCursor2.Click += btnSecondZeroCurrentCursor2_Click;
             // 
             // label11
             // 
@@ -1225,7 +1225,7 @@ namespace Perception.Sheets.STLVerification
             btnSecondZeroCurrentCursor1.TabIndex = 60;
             btnSecondZeroCurrentCursor1.Tag = "";
             btnSecondZeroCurrentCursor1.UseVisualStyleBackColor = false;
-            btnSecondZeroCurrentCursor1.Click += btnSecondZeroVoltageCursor1_Click;
+            btnSecondZeroCurrentCursor1.Click += btnSecondZeroCurrentCursor1_Click;
             // 
             // edtSecondCrestCurrentValue
             // 

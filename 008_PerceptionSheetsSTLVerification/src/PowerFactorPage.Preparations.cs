@@ -41,7 +41,7 @@ namespace Perception.Sheets.STLVerification
             }
         }
 
-        private void btnSecondZeroVoltageCursor1_Click(object sender, System.EventArgs e)
+        private void btnSecondZeroCurrentCursor1_Click(object sender, System.EventArgs e)
         {
             double dTimepos = GetTextBoxDouble(this.edtSecondZeroCurrent);
             if (!double.IsNaN(dTimepos))
@@ -51,7 +51,7 @@ namespace Perception.Sheets.STLVerification
             }
         }
 
-        private void btnSecondZeroVoltageCursor2_Click(object sender, System.EventArgs e)
+        private void btnSecondZeroCurrentCursor2_Click(object sender, System.EventArgs e)
         {
             double dTimepos = GetTextBoxDouble(this.edtSecondZeroCurrent);
             if (!double.IsNaN(dTimepos))
