@@ -1114,7 +1114,7 @@ namespace Perception.Sheets.STLVerification
             btnSecondZeroVoltageCursor2.TabIndex = 65;
             btnSecondZeroVoltageCursor2.Tag = "";
             btnSecondZeroVoltageCursor2.UseVisualStyleBackColor = false;
-            btnSecondZeroVoltageCursor2.Click += btnSecondZeroVoltageCursor2_Click_1;
+            btnSecondZeroVoltageCursor2.Click += btnSecondZeroVoltageCursor2_Click;
             // 
             // label8
             // 
@@ -1137,7 +1137,7 @@ namespace Perception.Sheets.STLVerification
             btnSecondZeroVoltageCursor1.TabIndex = 64;
             btnSecondZeroVoltageCursor1.Tag = "";
             btnSecondZeroVoltageCursor1.UseVisualStyleBackColor = false;
-            btnSecondZeroVoltageCursor1.Click += btnSecondZeroVoltageCursor1_Click_1;
+            btnSecondZeroVoltageCursor1.Click += btnSecondZeroVoltageCursor1_Click;
             // 
             // edtFirstCrestCurrentValue
             // 

@@ -81,7 +81,7 @@ namespace Perception.Sheets.STLVerification
             }
         }
 
-        private void btnSecondZeroVoltageCursor1_Click_1(object sender, System.EventArgs e)
+        private void btnSecondZeroVoltageCursor1_Click(object sender, System.EventArgs e)
         {
             double dTimepos = GetTextBoxDouble(this.edtSecondZeroVoltage);
             if (!double.IsNaN(dTimepos))
@@ -91,7 +91,7 @@ namespace Perception.Sheets.STLVerification
             }
         }
 
-        private void btnSecondZeroVoltageCursor2_Click_1(object sender, System.EventArgs e)
+        private void btnSecondZeroVoltageCursor2_Click(object sender, System.EventArgs e)
         {
             double dTimepos = GetTextBoxDouble(this.edtSecondZeroVoltage);
             if (!double.IsNaN(dTimepos))
