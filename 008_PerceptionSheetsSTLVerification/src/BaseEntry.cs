@@ -21,7 +21,7 @@ namespace Perception.Sheets.STLVerification
         protected STLSheet m_ParentSTLSheet;
         protected DataManager m_Datamanager;
         private bool m_bDisposed;
-        protected bool m_nOffsetCorrection;
+        protected bool m_bOffsetCorrection;
         private System.ComponentModel.IContainer components;
 
         public BaseEntry()
@@ -59,7 +59,7 @@ namespace Perception.Sheets.STLVerification
         /// </summary>
         protected void OffsetRemovalNeeded(IDataSrc itfWaveDS)
         {
-            m_nOffsetCorrection = false;
+            m_bOffsetCorrection = false;
 
             //We consider there is DC value in the data source - starightening is needed
             if (IsOffsetRemovalNeeded(itfWaveDS))
@@ -69,7 +69,7 @@ namespace Perception.Sheets.STLVerification
                 DialogResult retVal = PerceptionMessageBox.Show(this, strMessage, "Active trace", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
                 if (retVal == DialogResult.Yes)
                 {
-                    m_nOffsetCorrection = true;
+                    m_bOffsetCorrection = true;
                 }
             }
         }
@@ -131,7 +131,7 @@ namespace Perception.Sheets.STLVerification
                 DataTrace.TraceProp.PrimaryColor = (uint)ColorTranslator.ToOle(Color.FromArgb(255, Color.Yellow)); ;
             }
 
-            if (m_nOffsetCorrection)
+            if (m_bOffsetCorrection)
             {
                 DTrace dtrSignal = DisplayHelper.AddTrace(aPerDisplay.pDisplay, (short)1, (short)1, "Formula.Signal");
                 if (dtrSignal != null)

@@ -78,7 +78,7 @@ namespace Perception.Sheets.STLVerification
         Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) != DialogResult.Yes)
         return;
 
-      m_nOffsetCorrection = false;
+      m_bOffsetCorrection = false;
       LoadFormulas();
       // Formulas are loaded before the display and table are set up, so the table's formula
       // references have targets.

@@ -188,7 +188,7 @@ namespace Perception.Sheets.STLVerification
 
 			if (dlg.ShowDialog(this) == DialogResult.OK)
 			{
-				m_nOffsetCorrection = false;
+				m_bOffsetCorrection = false;
 				string fileName = dlg.cbxBoxFileName.Text;
 				SaveProperieSettings(fileName, SavePath);
 
@@ -335,7 +335,7 @@ namespace Perception.Sheets.STLVerification
 			if (MessageBox.Show(this, "Existing formulas will be removed and replaced by new ones\n\r\n\rAre you sure?", Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) != DialogResult.Yes)
 				return;
 
-			m_nOffsetCorrection = false;
+			m_bOffsetCorrection = false;
 			if (IsOffsetRemovalNeeded(DataSrc1) == true)
 			{
 				var cText = string.Format("The current trace has an offset.{0}{0}Do you want to create a new signal where the offset is removed?", Environment.NewLine);
@@ -347,7 +347,7 @@ namespace Perception.Sheets.STLVerification
 											  MessageBoxButtons.YesNo,
 											  MessageBoxIcon.Asterisk) == DialogResult.Yes)
 				{
-					m_nOffsetCorrection = true;
+					m_bOffsetCorrection = true;
 				}
 			}
 
@@ -359,7 +359,7 @@ namespace Perception.Sheets.STLVerification
 			LoadFormulas();
 			dssCurrent.DataSourceName = cCurrentSource;
 
-			if (m_nOffsetCorrection == true && dssCurrent.DataSourceName != "Formula.I1")
+			if (m_bOffsetCorrection == true && dssCurrent.DataSourceName != "Formula.I1")
 			{
 				var trace = Perception.UserKeys.DisplayHelper.GetDisplayTrace(PowerFactorDisplay.pDisplay, dssCurrent.DataSourceName);
 				if (trace != null)
@@ -384,7 +384,7 @@ namespace Perception.Sheets.STLVerification
 		private void LoadData()
 		{
 			Perception.FormulaDatabase.FormulaDB Formulas = Perception.FormulaDatabase.FormulaDB.Instance;
-			if (m_nOffsetCorrection == true)
+			if (m_bOffsetCorrection == true)
 			{
 				int nIndex = 1;
 

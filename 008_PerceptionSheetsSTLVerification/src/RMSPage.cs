@@ -228,7 +228,7 @@ namespace Perception.Sheets.STLVerification
 				MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) != DialogResult.Yes)
 				return;
 			// OffsetRemovalNeeded runs before LoadFormulas, whose LoadData branches on
-			// m_nOffsetCorrection.
+			// m_bOffsetCorrection.
 			OffsetRemovalNeeded (itfWaveDS);
 			LoadFormulas();
 			InitDisplay (RMSDisplay, preparationsControl1.ActiveTraceName);
@@ -246,7 +246,7 @@ namespace Perception.Sheets.STLVerification
 			FormulaDB aFormulaDB = FormulaDB.Instance;
 			// With offset correction, the raw trace becomes InpSignal, and Signal is InpSignal
 			// minus its mean over a short window at the start.
-			if (m_nOffsetCorrection)
+			if (m_bOffsetCorrection)
 			{
 				aFormulaDB.Formulas[1].Expression = @"Get data from active trace at display";
 				aFormulaDB.Formulas[2].Name = @"InpSignal";

@@ -566,7 +566,7 @@ namespace Perception.Sheets.STLVerification
 				return;
 			}
 
-			// Runs before LoadFormulas, whose LoadData step branches on m_nOffsetCorrection.
+			// Runs before LoadFormulas, whose LoadData step branches on m_bOffsetCorrection.
 			OffsetRemovalNeeded(dataSrcActiveTrace);
 
 			// load all necessary formulas
@@ -714,7 +714,7 @@ namespace Perception.Sheets.STLVerification
 			FormulaDB oFormulaDatabase				= FormulaDB.Instance;
 
 			// check if offset need to be removed
-			if (m_nOffsetCorrection)
+			if (m_bOffsetCorrection)
 			{
                 oFormulaDatabase.Formulas[1].Expression = "Get data from active trace at display";
 
