@@ -447,7 +447,7 @@ namespace Perception.Sheets.STLVerification
 				// Redraws the slope cursors and re-applies the last crest button, so cursor 2
 				// follows the new crest times. A key of none leaves cursor 2 where it is.
 				Update3CrestRMS_SlopeCursors();
-				SetPrev3VertCursor (m_Last3CrestCursorKey);
+				Set3CrestVertCursor (m_Last3CrestCursorKey);
 			}
 			finally
 			{
@@ -531,13 +531,13 @@ namespace Perception.Sheets.STLVerification
 		private void btnPrevA_Click(object sender, System.EventArgs e)
 		{
 			m_Last3CrestCursorKey = last3crestcursorkey.prevA;
-			SetPrev3VertCursor (m_Last3CrestCursorKey);
+			Set3CrestVertCursor (m_Last3CrestCursorKey);
 		}
 
 		/// <summary>
 		/// Sets cursor 2 to the time of the selected crest
 		/// </summary>
-		private void SetPrev3VertCursor (last3crestcursorkey CurKey)
+		private void Set3CrestVertCursor (last3crestcursorkey CurKey)
 		{
 			double dTimeVal = double.NaN;
 			switch (CurKey)
@@ -575,31 +575,31 @@ namespace Perception.Sheets.STLVerification
 		private void btnPrevB_Click(object sender, System.EventArgs e)
 		{
 			m_Last3CrestCursorKey = last3crestcursorkey.prevB;
-			SetPrev3VertCursor (m_Last3CrestCursorKey);
+			Set3CrestVertCursor (m_Last3CrestCursorKey);
 		}
 
 		private void btnPrevC_Click(object sender, System.EventArgs e)
 		{
 			m_Last3CrestCursorKey = last3crestcursorkey.prevC;
-			SetPrev3VertCursor (m_Last3CrestCursorKey);
+			Set3CrestVertCursor (m_Last3CrestCursorKey);
 		}
 
 		private void btnNextA_Click(object sender, System.EventArgs e)
 		{
 			m_Last3CrestCursorKey = last3crestcursorkey.nextA;
-			SetPrev3VertCursor (m_Last3CrestCursorKey);
+			Set3CrestVertCursor (m_Last3CrestCursorKey);
 		}
 
 		private void btnNextB_Click(object sender, System.EventArgs e)
 		{
 			m_Last3CrestCursorKey = last3crestcursorkey.nextB;
-			SetPrev3VertCursor (m_Last3CrestCursorKey);
+			Set3CrestVertCursor (m_Last3CrestCursorKey);
 		}
 
 		private void btnNextC_Click(object sender, System.EventArgs e)
 		{
 			m_Last3CrestCursorKey = last3crestcursorkey.nextC;
-			SetPrev3VertCursor (m_Last3CrestCursorKey);
+			Set3CrestVertCursor (m_Last3CrestCursorKey);
 		}
 
 		private void chk3CrestRMS_ShowSlopeCursors_CheckedChanged(object sender, System.EventArgs e)
