@@ -484,15 +484,15 @@ namespace Perception.Sheets.STLVerification
     {
       // Opening results are used first. A closing result is used for each level only when the
       // opening one is NaN, so one level can come from each operation.
-      double dClosePower = m_dOpen25Percent;
-      if (double.IsNaN(dClosePower))
-        dClosePower = m_dClose25Percent;
+      double d25PercentLevel = m_dOpen25Percent;
+      if (double.IsNaN(d25PercentLevel))
+        d25PercentLevel = m_dClose25Percent;
 
-      double dOpenPower = m_dOpen75Percent;
-      if (double.IsNaN(dOpenPower))
-        dOpenPower = m_dClose75Percent;
+      double d75PercentLevel = m_dOpen75Percent;
+      if (double.IsNaN(d75PercentLevel))
+        d75PercentLevel = m_dClose75Percent;
 
-      if ((double.IsNaN(dClosePower)) || (double.IsNaN(dOpenPower)))
+      if ((double.IsNaN(d25PercentLevel)) || (double.IsNaN(d75PercentLevel)))
       {
         MessageBox.Show("Can not set horizontal cursors because related values are not valid.");
         return;
@@ -502,8 +502,8 @@ namespace Perception.Sheets.STLVerification
       // is the level change per percent and y_intercept is the 0% level. Example: 25% = 2.5 and
       // 75% = 7.5 give dPct = (7.5 - 2.5) / 50 = 0.1, 0% = 2.5 - 0.1 * 25 = 0 and 100% = 0.1 * 100
       // + 0 = 10.
-      double dPct = (dOpenPower - dClosePower) / 50;
-      double y_intercept = dClosePower - dPct * 25;
+      double dPct = (d75PercentLevel - d25PercentLevel) / 50;
+      double y_intercept = d25PercentLevel - dPct * 25;
 
       double dHor1 = y_intercept;
       double dHor2 = 100 * dPct + y_intercept;
