@@ -94,10 +94,10 @@ namespace Perception.Sheets.STLVerification
             dataMinMax.Result(out min, out max);
             double delta = Math.Abs(max - min);
 
-            double lastPartStartTime = itfWaveDS.Sweeps.StartTime;
+            double dSweepStartTime = itfWaveDS.Sweeps.StartTime;
             // The mean is taken over only the first 0.0001 s from the sweep start time, not over
             // the whole signal.
-            WavStatistics DC = new WavStatistics(itfWaveDS, lastPartStartTime, lastPartStartTime + 0.0001);
+            WavStatistics DC = new WavStatistics(itfWaveDS, dSweepStartTime, dSweepStartTime + 0.0001);
             if (DC.Exec() != WavCalcResult.CRES_OK)
             {
                 return false;
