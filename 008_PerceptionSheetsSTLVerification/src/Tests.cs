@@ -185,9 +185,9 @@ namespace Perception.Sheets.STLVerification
             // Guards the divisions below. A zero crest reports 0% instead of dividing by zero.
             if (dCrestA == 0 || dCrestB == 0)
                 return 0;
-            double dMinValue = Math.Abs(dCrestA + dCrestB);
-            double dPercentCrestA = 100 * dMinValue / dCrestA;
-            double dPercentCrestB = 100 * dMinValue / dCrestB;
+            double dCrestDifference = Math.Abs(dCrestA + dCrestB);
+            double dPercentCrestA = 100 * dCrestDifference / dCrestA;
+            double dPercentCrestB = 100 * dCrestDifference / dCrestB;
             // With crests of opposite sign this equals the larger of the two percentages. For
             // A=100 and B=-80 the sum is 20, pA=20 and pB=-25, so 0.5*(20+25+5)=25%. Equal and
             // opposite crests give 0%.
