@@ -526,13 +526,13 @@ namespace Perception.Sheets.STLVerification
 		/// Gets Excel cell in a given Excel sheet
 		/// </summary>
 		/// <param name="nRow">row of the cell</param>
-		/// <param name="nCell">column of the cell</param>
+		/// <param name="nColumn">column of the cell</param>
 		/// <returns>excell cell object</returns>
-        private object GetCell(int nRow, int nCell)
+        private object GetCell(int nRow, int nColumn)
         {
             object[] Params = new Object[2];
             Params[0] = nRow;
-            Params[1] = nCell;
+            Params[1] = nColumn;
 
             object ExcelCell = null;
 
