@@ -56,13 +56,13 @@ namespace Perception.Sheets.STLVerification
             cbxFunctions.Items.Clear();
             foreach (IFunctionInfo aFunction in FunctionInfos.Instance)
             {
-                string cTmp = aFunction.Name;
+                string cName = aFunction.Name;
 
                 // Case-sensitive substring filter. btnPrint_Click and btnCopyToCliboard_Click use
                 // the same test, so change all three together.
-                if (cTmp.Contains("STL"))
+                if (cName.Contains("STL"))
                 {
-					cbxFunctions.Items.Add(cTmp);
+					cbxFunctions.Items.Add(cName);
 				}
             }
         }
