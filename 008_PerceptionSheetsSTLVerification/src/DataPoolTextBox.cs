@@ -266,7 +266,7 @@ namespace Perception.Sheets.STLVerification
             m_DataSource = m_DataManager.PoolEntries[m_strVariableName].DataSource;
             if (m_DataSource != null)
             {
-                ShowValue((object)m_DataSource.Value, m_DataSource.YUnit);
+                ShowValue(m_DataSource.Value, m_DataSource.YUnit);
             }
             else
             {
