@@ -1003,7 +1003,7 @@ namespace Perception.Sheets.STLVerification
               if (!Double.IsNaN(dCrestTime))
               {
 
-                  DCursor cursor1 = (DCursor)this.DisplayZENLELIXDemo.pDisplay.TimeDisplay.Cursors[1];
+                  DCursor cursor1 = this.DisplayZENLELIXDemo.pDisplay.TimeDisplay.Cursors[1];
                   cursor1.time = dCrestTime;
               }
           }
