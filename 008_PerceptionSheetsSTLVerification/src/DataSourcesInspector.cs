@@ -624,7 +624,7 @@ namespace Perception.Sheets.STLVerification
             // The chart layout collections are indexed from 1 to Count inclusive, not from 0.
             for (int i = 1; i <= aCount; i++)
             {
-                var aPage = (TimeView.DPage)aDisplay.TimeDisplay.CtlLayout.Pages[i];
+                var aPage = aDisplay.TimeDisplay.CtlLayout.Pages[i];
 
                 #region Remove DisplayMarkers
                 var DisplayMarkers = aPage.DisplayMarkers;
@@ -640,7 +640,7 @@ namespace Perception.Sheets.STLVerification
                 var aPagePanes = aPage.Panes;
                 for (int j = 1; j <= aPagePanes.Count; j++)
                 {
-                    var aPagePane = (TimeView.DPane)aPagePanes[j];
+                    var aPagePane = aPagePanes[j];
                     for (int k = 1; k <= aPagePane.Traces.Count; k++)
                     {
                         var aPaneTrace = aPagePane.Traces[k];
