@@ -471,7 +471,7 @@ namespace Perception.Sheets.STLVerification
 
             // This runs before Construct creates the pages, so its visible effect is the bold font
             // on the first button. Initialize selects the intro page again once the pages exist.
-            SelectMenuUserControl(0);
+            SelectMenuUserControl(MEN_ID_INTRO);
             this.MenuPanel.BackColor = System.Drawing.SystemColors.ControlDark;
         }
 
