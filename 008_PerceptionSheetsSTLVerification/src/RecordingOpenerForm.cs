@@ -46,8 +46,7 @@ namespace Perception.Sheets.STLVerification
             // The file browser starts in the folder of the current entry.
             if (!string.IsNullOrEmpty(cbxBoxFileName.Text))
             {
-                string szPath = Path.GetDirectoryName(cbxBoxFileName.Text);
-                frmDialog.InitialDirectory = szPath;
+                frmDialog.InitialDirectory = Path.GetDirectoryName(cbxBoxFileName.Text);
             }
 
             if (frmDialog.ShowDialog(this) == DialogResult.OK)
@@ -92,8 +91,7 @@ namespace Perception.Sheets.STLVerification
                     {
                         // The source array is one-based, so slot i takes element i + 1. A length
                         // of 3 reads elements 1 to 3.
-                        string str = arr.GetValue(i + 1).ToString();
-                        m_aDataSourceNames[i] = str;                       
+                        m_aDataSourceNames[i] = arr.GetValue(i + 1).ToString();
                     }
                 }
 
