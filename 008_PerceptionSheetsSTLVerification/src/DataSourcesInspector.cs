@@ -744,14 +744,12 @@ namespace Perception.Sheets.STLVerification
         /// </summary>
         public static double GetDouble(object BoxedResult)
         {
-            double retVal;
             if (BoxedResult == null)
                 return double.NaN;
 
             try
             {
-                retVal = Convert.ToDouble(BoxedResult);
-                return retVal;
+                return Convert.ToDouble(BoxedResult);
             }
             catch
             {
