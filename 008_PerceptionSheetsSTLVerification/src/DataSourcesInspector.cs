@@ -697,8 +697,7 @@ namespace Perception.Sheets.STLVerification
 
         private bool SetTraceMarker(TimeView.DTrace aTrace, TimeView.DisplayModeType aDispModeType, double dPosition, TimeView.MarkerDrawingType aMarkerType)
         {
-            string strDsName = dPosition.ToString();
-            return SetTraceMarker(aTrace, aDispModeType, dPosition, strDsName, aMarkerType);
+            return SetTraceMarker(aTrace, aDispModeType, dPosition, dPosition.ToString(), aMarkerType);
         }
 
         private bool SetTraceMarker(TimeView.DTrace aTrace, TimeView.DisplayModeType aDispModeType, string strDataSourcename, TimeView.MarkerDrawingType aMarkerType)
