@@ -265,8 +265,7 @@ namespace Perception.Sheets.STLVerification
 
             try
             {
-                double dTest = Convert.ToDouble(BoxedResult);
-                return dTest;
+                return Convert.ToDouble(BoxedResult);
             }
             catch
             {
@@ -300,8 +299,7 @@ namespace Perception.Sheets.STLVerification
                 }
             }
 
-            double dVal = ConvertStringToDouble(aTxtBox.Text);
-            return dVal;
+            return ConvertStringToDouble(aTxtBox.Text);
         }
 
         protected bool GetFixedRangeTrace(PerceptionDisplay aPerDisplay, string TraceName, out double RangeHigh, out double RangeLow)
