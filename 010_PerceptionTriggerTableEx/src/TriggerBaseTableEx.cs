@@ -567,7 +567,7 @@ public class TriggerBaseTableEx : UserControl, ITable, ISheetComponent, ISeriali
 
     private int GetDefaultColumnCount()
     {
-        return 6;
+        return Design_Column_Count;
     }
 
     private int GetDefaultRowCount()
@@ -583,7 +583,7 @@ public class TriggerBaseTableEx : UserControl, ITable, ISheetComponent, ISeriali
         catch
         {
         }
-        return 10;
+        return Design_Row_Count;
     }
 
     private RowHeadingSelection GetDefaultRowHeading()
@@ -599,7 +599,7 @@ public class TriggerBaseTableEx : UserControl, ITable, ISheetComponent, ISeriali
         catch
         {
         }
-        return RowHeadingSelection.NoHeading;
+        return Design_Row_Heading_Selection;
     }
 
     private void UpdateRowNumbering()
@@ -886,9 +886,9 @@ public class TriggerBaseTableEx : UserControl, ITable, ISheetComponent, ISeriali
     {
         // Keeps the row header at least 24 pixels wide, the Minimum_RowHeader_Width value,
         // whatever width is assigned.
-        if (dataGridView.RowHeadersWidth < 24)
+        if (dataGridView.RowHeadersWidth < Minimum_RowHeader_Width)
         {
-            dataGridView.RowHeadersWidth = 24;
+            dataGridView.RowHeadersWidth = Minimum_RowHeader_Width;
         }
     }
 
