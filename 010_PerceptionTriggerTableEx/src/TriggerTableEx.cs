@@ -123,12 +123,12 @@ namespace Perception.TriggerTableEx
 
 			// Width indices are 0-based dataGridView indices, one below the UserTable column
 			// constants.
-			dataGridView.Columns[0].Width = 40;
-			dataGridView.Columns[1].Width = 100;
-			dataGridView.Columns[2].Width = 100;
-			dataGridView.Columns[3].Width = 40;
-			dataGridView.Columns[5].Width = 100;
-			dataGridView.Columns[4].Width = 100;
+			dataGridView.Columns[COL_TIMEMARKER_COUNT - 1].Width = 40;
+			dataGridView.Columns[COL_TIMEMARKER_TIME - 1].Width = 100;
+			dataGridView.Columns[COL_TIMEMARKER_DELTA_TIME - 1].Width = 100;
+			dataGridView.Columns[COL_TIMEMARKER_SWEEP - 1].Width = 40;
+			dataGridView.Columns[COL_TIMEMARKER_EVENTINFO - 1].Width = 100;
+			dataGridView.Columns[COL_TIMEMARKER_EVENTTYPE - 1].Width = 100;
 
 			dataGridView.ReadOnly = true;
 			dataGridView.MultiSelect = false;
@@ -333,21 +333,21 @@ namespace Perception.TriggerTableEx
 					m_RowTimeMarkers[nIndex] = aTimemarker;
 				}
 
-				UserTable.Columns[1].Cells[nRow].OriginalText = TriggerNumber.ToString() + TimeMarker2ShortString(aTimemarker.MarkerType);
-				UserTable.Columns[2].Cells[nRow].OriginalText = strTime;
-				dataGridView.Rows[nRow - 1].Cells[1].Tag = aTimemarker.Time;
-				UserTable.Columns[3].Cells[nRow].OriginalText = DeltaT2String(aTimemarker.DeltaTime);
+				UserTable.Columns[COL_TIMEMARKER_COUNT].Cells[nRow].OriginalText = TriggerNumber.ToString() + TimeMarker2ShortString(aTimemarker.MarkerType);
+				UserTable.Columns[COL_TIMEMARKER_TIME].Cells[nRow].OriginalText = strTime;
+				dataGridView.Rows[nRow - 1].Cells[COL_TIMEMARKER_TIME - 1].Tag = aTimemarker.Time;
+				UserTable.Columns[COL_TIMEMARKER_DELTA_TIME].Cells[nRow].OriginalText = DeltaT2String(aTimemarker.DeltaTime);
 
 				// A negative sweep ID means it is not yet known. The cell is left empty and the
 				// timer retries every 2 s.
 				if (SweepId < 0)
 				{
-					UserTable.Columns[4].Cells[nRow].OriginalText = "";
+					UserTable.Columns[COL_TIMEMARKER_SWEEP].Cells[nRow].OriginalText = "";
 					TimerGetSweepID.Enabled = true;
 				}
 				else
 				{
-					UserTable.Columns[4].Cells[nRow].OriginalText = SweepId.ToString();
+					UserTable.Columns[COL_TIMEMARKER_SWEEP].Cells[nRow].OriginalText = SweepId.ToString();
 				}
 
 				if (UserTable.ColumnCount >= COL_TIMEMARKER_EVENTINFO)
@@ -425,9 +425,9 @@ namespace Perception.TriggerTableEx
 			int nRow = nIndex + 2;
 			if (nRow > 1 && nRow <= UserTable.RowCount)
 			{
-				UserTable.Columns[1].Cells[nRow].OriginalText = TriggerNumber.ToString() + TimeMarker2ShortString(aTimemarker.MarkerType);
-				UserTable.Columns[2].Cells[nRow].OriginalText = strTime;
-				UserTable.Columns[4].Cells[nRow].OriginalText = SweepId < 0 ? "" : SweepId.ToString();
+				UserTable.Columns[COL_TIMEMARKER_COUNT].Cells[nRow].OriginalText = TriggerNumber.ToString() + TimeMarker2ShortString(aTimemarker.MarkerType);
+				UserTable.Columns[COL_TIMEMARKER_TIME].Cells[nRow].OriginalText = strTime;
+				UserTable.Columns[COL_TIMEMARKER_SWEEP].Cells[nRow].OriginalText = SweepId < 0 ? "" : SweepId.ToString();
 				UserTable.Columns[(int)COL_TIMEMARKER_EVENTINFO].Cells[nIndex + 2].OriginalText = aTimemarker.Info;
 				UserTable.Columns[(int)COL_TIMEMARKER_EVENTTYPE].Cells[nIndex + 2].OriginalText = aTimemarker.EventType;
 				return true;
@@ -549,37 +549,37 @@ namespace Perception.TriggerTableEx
 			// Only the header row remains. Data rows are added back by reader events.
 			TableRowCount = 1;
 
-			UserTable.Columns[1].Cells[1].OriginalText = "#";
+			UserTable.Columns[COL_TIMEMARKER_COUNT].Cells[1].OriginalText = "#";
 
 			switch (m_Preferences.TimemarkerTimeFormat)
 			{
 				case TrigTimeFormat.Relative:
-					UserTable.Columns[2].Cells[1].OriginalText = Resources.TXT_Time;
+					UserTable.Columns[COL_TIMEMARKER_TIME].Cells[1].OriginalText = Resources.TXT_Time;
 					break;
 				case TrigTimeFormat.Local:
-					UserTable.Columns[2].Cells[1].OriginalText = Resources.TXT_Time_Local;
+					UserTable.Columns[COL_TIMEMARKER_TIME].Cells[1].OriginalText = Resources.TXT_Time_Local;
 					break;
 				case TrigTimeFormat.UTC:
-					UserTable.Columns[2].Cells[1].OriginalText = Resources.TXT_TIME_UTC;
+					UserTable.Columns[COL_TIMEMARKER_TIME].Cells[1].OriginalText = Resources.TXT_TIME_UTC;
 					break;
 				default:
-					UserTable.Columns[2].Cells[1].OriginalText = Resources.TXT_Time;
+					UserTable.Columns[COL_TIMEMARKER_TIME].Cells[1].OriginalText = Resources.TXT_Time;
 					break;
 			}
 
 			switch (m_Preferences.DT_Format)
 			{
 				case DeltaTFormat.InSeconds:
-					UserTable.Columns[3].Cells[1].OriginalText = "ΔT (s)";
+					UserTable.Columns[COL_TIMEMARKER_DELTA_TIME].Cells[1].OriginalText = "ΔT (s)";
 					break;
 				case DeltaTFormat.InHoursMinutesSeconds:
-					UserTable.Columns[3].Cells[1].OriginalText = "ΔT (hh:mm:ss)";
+					UserTable.Columns[COL_TIMEMARKER_DELTA_TIME].Cells[1].OriginalText = "ΔT (hh:mm:ss)";
 					break;
 				case DeltaTFormat.Auto:
-					UserTable.Columns[3].Cells[1].OriginalText = "ΔT (auto)";
+					UserTable.Columns[COL_TIMEMARKER_DELTA_TIME].Cells[1].OriginalText = "ΔT (auto)";
 					break;
 				default:
-					UserTable.Columns[3].Cells[1].OriginalText = "ΔT (s)";
+					UserTable.Columns[COL_TIMEMARKER_DELTA_TIME].Cells[1].OriginalText = "ΔT (s)";
 					break;
 			}
 
@@ -597,7 +597,7 @@ namespace Perception.TriggerTableEx
 
 			// Header styling is applied only when the cell exists. The same bold font instance is
 			// shared by all header cells.
-			ICell cell = UserTable.Rows[1].Cells[1];
+			ICell cell = UserTable.Rows[1].Cells[COL_TIMEMARKER_COUNT];
 			if (cell != null)
 			{
 				Font font = new Font(cell.Font, FontStyle.Bold);
@@ -606,15 +606,15 @@ namespace Perception.TriggerTableEx
 				Color backColor = System.Drawing.SystemColors.ActiveBorder;
 
 				SetCellColorAndFont(cell, font, foreColor, backColor);
-				cell = UserTable.Rows[1].Cells[2];
+				cell = UserTable.Rows[1].Cells[COL_TIMEMARKER_TIME];
 				SetCellColorAndFont(cell, font, foreColor, backColor);
-				cell = UserTable.Rows[1].Cells[3];
+				cell = UserTable.Rows[1].Cells[COL_TIMEMARKER_DELTA_TIME];
 				SetCellColorAndFont(cell, font, foreColor, backColor);
-				cell = UserTable.Rows[1].Cells[4];
+				cell = UserTable.Rows[1].Cells[COL_TIMEMARKER_SWEEP];
 				SetCellColorAndFont(cell, font, foreColor, backColor);
-				cell = UserTable.Rows[1].Cells[6]; // Info
+				cell = UserTable.Rows[1].Cells[COL_TIMEMARKER_EVENTINFO]; // Info
 				SetCellColorAndFont(cell, font, foreColor, backColor);
-				cell = UserTable.Rows[1].Cells[5]; // Type
+				cell = UserTable.Rows[1].Cells[COL_TIMEMARKER_EVENTTYPE]; // Type
 				SetCellColorAndFont(cell, font, foreColor, backColor);
 
 				for (int nCpt = 0; nCpt < nNbAdditionnalColumns; ++nCpt)
