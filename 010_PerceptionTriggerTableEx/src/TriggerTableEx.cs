@@ -352,11 +352,11 @@ namespace Perception.TriggerTableEx
 
 				if (UserTable.ColumnCount >= COL_TIMEMARKER_EVENTINFO)
 				{
-					UserTable.Columns[(int)COL_TIMEMARKER_EVENTINFO].Cells[nRow].OriginalText = aTimemarker.Info;
+					UserTable.Columns[COL_TIMEMARKER_EVENTINFO].Cells[nRow].OriginalText = aTimemarker.Info;
 				}
 				if (UserTable.ColumnCount >= COL_TIMEMARKER_EVENTTYPE)
 				{
-					UserTable.Columns[(int)COL_TIMEMARKER_EVENTTYPE].Cells[nRow].OriginalText = aTimemarker.EventType;
+					UserTable.Columns[COL_TIMEMARKER_EVENTTYPE].Cells[nRow].OriginalText = aTimemarker.EventType;
 				}
 
 				// Extra fields are read by position, so oExtraData must hold at least
@@ -428,8 +428,8 @@ namespace Perception.TriggerTableEx
 				UserTable.Columns[COL_TIMEMARKER_COUNT].Cells[nRow].OriginalText = TriggerNumber.ToString() + TimeMarker2ShortString(aTimemarker.MarkerType);
 				UserTable.Columns[COL_TIMEMARKER_TIME].Cells[nRow].OriginalText = strTime;
 				UserTable.Columns[COL_TIMEMARKER_SWEEP].Cells[nRow].OriginalText = SweepId < 0 ? "" : SweepId.ToString();
-				UserTable.Columns[(int)COL_TIMEMARKER_EVENTINFO].Cells[nIndex + 2].OriginalText = aTimemarker.Info;
-				UserTable.Columns[(int)COL_TIMEMARKER_EVENTTYPE].Cells[nIndex + 2].OriginalText = aTimemarker.EventType;
+				UserTable.Columns[COL_TIMEMARKER_EVENTINFO].Cells[nIndex + 2].OriginalText = aTimemarker.Info;
+				UserTable.Columns[COL_TIMEMARKER_EVENTTYPE].Cells[nIndex + 2].OriginalText = aTimemarker.EventType;
 				return true;
 			}
 			return false;
@@ -584,9 +584,9 @@ namespace Perception.TriggerTableEx
 			}
 
 
-			UserTable.Columns[(int)COL_TIMEMARKER_SWEEP].Cells[1].OriginalText = "Sweep";
-			UserTable.Columns[(int)COL_TIMEMARKER_EVENTTYPE].Cells[1].OriginalText = "Type";
-			UserTable.Columns[(int)COL_TIMEMARKER_EVENTINFO].Cells[1].OriginalText = "Info";
+			UserTable.Columns[COL_TIMEMARKER_SWEEP].Cells[1].OriginalText = "Sweep";
+			UserTable.Columns[COL_TIMEMARKER_EVENTTYPE].Cells[1].OriginalText = "Type";
+			UserTable.Columns[COL_TIMEMARKER_EVENTINFO].Cells[1].OriginalText = "Info";
 
 
 			for (int nCpt = 0; nCpt < nNbAdditionnalColumns; ++nCpt)
@@ -1263,10 +1263,10 @@ namespace Perception.TriggerTableEx
 
 				for (int nCount = 2; nCount <= UserTable.RowCount; ++nCount)
 				{
-					string s = UserTable.Columns[(int)COL_TIMEMARKER_EVENTINFO].Cells[nCount].OriginalText;
+					string s = UserTable.Columns[COL_TIMEMARKER_EVENTINFO].Cells[nCount].OriginalText;
 					if (!string.IsNullOrEmpty(s))
 					{
-						if (UserTable.Columns[(int)COL_TIMEMARKER_SWEEP].Cells[nCount].OriginalText == "")
+						if (UserTable.Columns[COL_TIMEMARKER_SWEEP].Cells[nCount].OriginalText == "")
 						{
 							// Reads the double stored in the Tag by UpdateRow. Grid column 1 is
 							// UserTable column 2, the time column.
@@ -1274,10 +1274,10 @@ namespace Perception.TriggerTableEx
 							if (oTime != null)
 							{
 								double dblTime = (double)oTime;
-								int nSweep = m_RecTrgReader.FindSweepID(dblTime, UserTable.Columns[(int)COL_TIMEMARKER_EVENTINFO].Cells[nCount].OriginalText, RecordingInterface.TimeMarkType.Trigger);
+								int nSweep = m_RecTrgReader.FindSweepID(dblTime, UserTable.Columns[COL_TIMEMARKER_EVENTINFO].Cells[nCount].OriginalText, RecordingInterface.TimeMarkType.Trigger);
 								if (nSweep > 0)
 								{
-									UserTable.Columns[(int)COL_TIMEMARKER_SWEEP].Cells[nCount].OriginalText = nSweep.ToString();
+									UserTable.Columns[COL_TIMEMARKER_SWEEP].Cells[nCount].OriginalText = nSweep.ToString();
 								}
 							}
 						}
