@@ -290,7 +290,7 @@ namespace Perception.TriggerTable
             {
                 // After AddRow, RowCount is the 1-based number of the new last row. For example,
                 // the header plus three markers gives row 4, which is grid row 3.
-                nRow = ((IOfficeTable)UserTable).RowCount;
+                nRow = UserTable.RowCount;
 
                 // row ("nRow-1"): ID = NOTE the # is left on purpose or the columns gets hidden
                 UserTable.Columns[COL_TIMEMARKER_COUNT].Cells[nRow].OriginalText = TriggerNumber.ToString() + TimeMarker2ShortString(aTimemarker.MarkerType);
@@ -311,9 +311,9 @@ namespace Perception.TriggerTable
                     UserTable.Columns[COL_TIMEMARKER_SWEEP].Cells[nRow].OriginalText = Convert.ToString(nSweepID);
 
                 // These columns are written only if the table has that many columns.
-                if (((IOfficeTable)UserTable).ColumnCount >= COL_TIMEMARKER_EVENTINFO)
+                if (UserTable.ColumnCount >= COL_TIMEMARKER_EVENTINFO)
                     UserTable.Columns[COL_TIMEMARKER_EVENTINFO].Cells[nRow].OriginalText = aTimemarker.Info;
-                if (((IOfficeTable)UserTable).ColumnCount >= COL_TIMEMARKER_EVENTTYPE)
+                if (UserTable.ColumnCount >= COL_TIMEMARKER_EVENTTYPE)
                     UserTable.Columns[COL_TIMEMARKER_EVENTTYPE].Cells[nRow].OriginalText = aTimemarker.EventType;
             }
             catch
@@ -372,7 +372,7 @@ namespace Perception.TriggerTable
             // Rows outside the table are ignored.
             int nRow = nIndex + 2;  // index=0 => row=2, due to the header row
 
-            if (nRow < 2 || nRow > ((IOfficeTable)UserTable).RowCount)
+            if (nRow < 2 || nRow > UserTable.RowCount)
             {
                 return;
             }
@@ -396,7 +396,7 @@ namespace Perception.TriggerTable
 
             int nRow = nIndex + 2;  // index=0 => row=2, due to the header row
 
-            if (nRow < 2 || nRow > ((IOfficeTable)UserTable).RowCount)  // try to add instead of insert
+            if (nRow < 2 || nRow > UserTable.RowCount)  // try to add instead of insert
             {
                 AddTrigger(nIndex, TriggerNumber, aTimemarker);
                 return;
@@ -748,7 +748,7 @@ namespace Perception.TriggerTable
                 TableToWord aConv = new TableToWord();
                 try
                 {
-                    aConv.Post((IOfficeTable)m_UserTable, m_strUserName);
+                    aConv.Post(m_UserTable, m_strUserName);
                 }
                 catch
                 {
@@ -779,7 +779,7 @@ namespace Perception.TriggerTable
                 TableToExcel aConv = new TableToExcel();
                 try
                 {
-                    aConv.Post((IOfficeTable)m_UserTable, m_strUserName);
+                    aConv.Post(m_UserTable, m_strUserName);
                 }
                 catch
                 {
@@ -810,7 +810,7 @@ namespace Perception.TriggerTable
                 TableToExcel aConv = new TableToExcel();
                 try
                 {
-                    aConv.Append((IOfficeTable)m_UserTable, m_strUserName);
+                    aConv.Append(m_UserTable, m_strUserName);
                 }
                 catch
                 {
@@ -841,7 +841,7 @@ namespace Perception.TriggerTable
                 TableToExcel aConv = new TableToExcel();
                 try
                 {
-                    aConv.CopyToCurrentCell((IOfficeTable)m_UserTable);
+                    aConv.CopyToCurrentCell(m_UserTable);
                 }
                 catch
                 {
@@ -940,14 +940,14 @@ namespace Perception.TriggerTable
         {
             ReadOnlyCollection<IDisplay> displays = null;
             IProgram program = ProgramProvider.Program;
-            displays = ((IManager<ISheetComponent>)program.ComponentManager).GetAllOfType<IDisplay>();
+            displays = program.ComponentManager.GetAllOfType<IDisplay>();
 
             if (displays == null)
                 return null;
 
             foreach (IDisplay aDisplay in displays)
             {
-                if (((ISheetComponent)aDisplay).UserName == cDisplayName)
+                if (aDisplay.UserName == cDisplayName)
                     return aDisplay as Display;
             }
             return null;
@@ -1189,7 +1189,7 @@ namespace Perception.TriggerTable
                 m_bBusyGetSweepID = true;
                 TimerGetSweepID.Enabled = false;
 
-                for (int nRow = 2; nRow <= ((IOfficeTable)UserTable).RowCount; nRow++)
+                for (int nRow = 2; nRow <= UserTable.RowCount; nRow++)
                 {
                     // Only rows with Info text and an empty sweep cell are looked up. Only a
                     // positive sweep ID is written.

@@ -1029,7 +1029,7 @@ namespace Perception.TriggerTableEx
 			{
 				foreach (IDisplay d in displays)
 				{
-					if (((ISheetComponent)d).UserName == cDisplayName)
+					if (d.UserName == cDisplayName)
 					{
 						var myDisplay = d as Display;
 						return myDisplay;
