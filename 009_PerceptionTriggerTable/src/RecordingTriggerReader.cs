@@ -196,7 +196,7 @@ namespace Perception.TriggerTable
         {
             if (m_DataManager.PoolEntries.EntryExists(aDSName))
             {
-                return (IDataSrc)m_DataManager.PoolEntries[aDSName].DataSource;
+                return m_DataManager.PoolEntries[aDSName].DataSource;
             }
             else
                 return null;

@@ -220,7 +220,7 @@ namespace Perception.TriggerTableEx
         {
             if (m_DataManager.PoolEntries.EntryExists(aDSName))
             {
-                return ((IPoolEntry)m_DataManager.PoolEntries[aDSName]).DataSource;
+                return m_DataManager.PoolEntries[aDSName].DataSource;
             }
             return null;
         }
