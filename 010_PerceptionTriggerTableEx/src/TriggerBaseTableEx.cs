@@ -252,8 +252,8 @@ public class TriggerBaseTableEx : UserControl, ITable, ISheetComponent, ISeriali
             m_strUserName = value;
             if (pnlSidebar != null)
             {
-                ((Control)(object)pnlSidebar).Name = m_strUserName;
-                ((Control)(object)pnlSidebar).Invalidate();
+                pnlSidebar.Name = m_strUserName;
+                pnlSidebar.Invalidate();
             }
             if (this.UserNameChanged != null)
             {
@@ -439,7 +439,7 @@ public class TriggerBaseTableEx : UserControl, ITable, ISheetComponent, ISeriali
         m_UserTable = new UserTableGrid();
         Construct();
         UserName = userName;
-        ((Control)(object)pnlSidebar).Name = UserName;
+        pnlSidebar.Name = UserName;
         // A new table always starts with at least 16 columns. Its row count comes from the
         // application settings, 10 by default.
         while (m_UserTable.ColumnCount < 16)
@@ -470,7 +470,7 @@ public class TriggerBaseTableEx : UserControl, ITable, ISheetComponent, ISeriali
         // to be the restored table by then.
         Deserialize(info, c);
         Construct();
-        ((Control)(object)pnlSidebar).Name = UserName;
+        pnlSidebar.Name = UserName;
         // The fields already hold the restored values, so the property setters would see no change
         // and do nothing. The values are therefore pushed straight to the sidebar and grid.
         pnlSidebar.ShowControlName = ShowControlName;
@@ -1249,10 +1249,10 @@ public class TriggerBaseTableEx : UserControl, ITable, ISheetComponent, ISeriali
         dataGridView.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.DisableResizing;
         dataGridView.CellDoubleClick += new DataGridViewCellEventHandler(dataGridView_CellDoubleClick);
         dataGridView.MouseDown += new MouseEventHandler(dataGridView_MouseDown);
-        ((Control)(object)pnlSidebar).AllowDrop = true;
-        ((Control)(object)pnlSidebar).BackColor = SystemColors.ActiveCaption;
+        pnlSidebar.AllowDrop = true;
+        pnlSidebar.BackColor = SystemColors.ActiveCaption;
         resources.ApplyResources(pnlSidebar, "pnlSidebar");
-        ((Control)(object)pnlSidebar).Name = "pnlSidebar";
+        pnlSidebar.Name = "pnlSidebar";
         resources.ApplyResources(this, "$this");
         base.AutoScaleMode = AutoScaleMode.Font;
         base.Controls.Add(dataGridView);
