@@ -349,11 +349,11 @@ namespace Perception.TriggerTableEx
 				// The current enum value is passed as an int default, so a missing element leaves
 				// the setting unchanged. The stored integer is cast back without a range check.
 				int iset	=	(int)m_TimemarkerTimeFormat;
-				iset		=	(int)XmlHelper.GetElement(xmlNode, "TimemarkerTimeFormat",	iset);
+				iset		=	XmlHelper.GetElement(xmlNode, "TimemarkerTimeFormat",	iset);
 				m_TimemarkerTimeFormat = (TrigTimeFormat)iset;
 
 				iset		=	(int)m_TimemarkerDateFormat;
-				iset		=	(int)XmlHelper.GetElement(xmlNode, "TimemarkerDateFormat",	iset);
+				iset		=	XmlHelper.GetElement(xmlNode, "TimemarkerDateFormat",	iset);
 				m_TimemarkerDateFormat = (Common.DateFormat)iset;
 
 				m_ShowEventMarks				= XmlHelper.GetElement(xmlNode, "ShowEventMarks",				m_ShowEventMarks);
