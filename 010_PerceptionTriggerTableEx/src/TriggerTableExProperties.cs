@@ -243,7 +243,7 @@ namespace Perception.TriggerTableEx
             // compares unequal in HasParameterBeenChanged.
             if ((cSelectedDisplay == null) || (cSelectedDisplay.Length == 0))
             {
-                DisplayComboBox.SelectedIndex = (int)0;
+                DisplayComboBox.SelectedIndex = 0;
             }
             else
             {
@@ -485,7 +485,7 @@ namespace Perception.TriggerTableEx
             }
 
             int NumberOfColumns = (int)numNumberOfColumns.Value;
-            bool ShowLabels = (NumberOfColumns > (int)0);
+            bool ShowLabels = (NumberOfColumns > 0);
             lblNumberOfColumns.Visible = ShowLabels;
             lblColumnTitle.Visible = ShowLabels;
             lblColumnWaveform.Visible = ShowLabels;
@@ -499,7 +499,7 @@ namespace Perception.TriggerTableEx
                 // values. Only the first NumberOfColumns entries are saved or compared.
                 m_ExtraColumns[i].Visible = (i < NumberOfColumns);
             }
-            panelExtraDelay.Enabled = (NumberOfColumns > (int)0);
+            panelExtraDelay.Enabled = (NumberOfColumns > 0);
         }
 
         #endregion
