@@ -54,8 +54,7 @@ namespace Perception.TriggerTable
                 XmlHelper.CreateAndFillElement(xmlDoc, xmlParent, "DT_Decimals", m_DT_Decimals);
                 XmlHelper.CreateAndFillElement(xmlDoc, xmlParent, "DT_NumberOfDigits", m_DT_NumberOfDigits);
                 XmlHelper.CreateAndFillElement(xmlDoc, xmlParent, "DT_Format", (int)m_DT_Format);
-                int ss = (int)m_DT_TrigSecondsFormat;
-                XmlHelper.CreateAndFillElement(xmlDoc, xmlParent, "DT_TrigSecondsFormat", ss);
+                XmlHelper.CreateAndFillElement(xmlDoc, xmlParent, "DT_TrigSecondsFormat", (int)m_DT_TrigSecondsFormat);
                 XmlHelper.CreateAndFillElement(xmlDoc, xmlParent, "DT_BeforeSeparator", m_DT_BeforeSeparator);
                 XmlHelper.CreateAndFillElement(xmlDoc, xmlParent, "DT_AfterSeparator", m_DT_AfterSeparator);
                 XmlHelper.CreateAndFillElement(xmlDoc, xmlParent, "DT_AutoThreshold", m_DT_AutoThreshold);
