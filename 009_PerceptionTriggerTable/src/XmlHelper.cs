@@ -13,8 +13,7 @@ namespace Perception.TriggerTable {
         }
 
         public static XmlNode GetNode(XmlNode xmlParent, string strName) {
-            XmlNode xmlNode = xmlParent.SelectSingleNode(strName);
-            return xmlNode;
+            return xmlParent.SelectSingleNode(strName);
         }
 
         public static void CreateAndFillElement(XmlDocument xmlDoc, XmlNode xmlNodeParent, string ElementName, object ElementValue) {
@@ -106,8 +105,7 @@ namespace Perception.TriggerTable {
             else {
                 // Parsed with XmlConvert to match the writers, so "1.5" reads as 1.5 regardless of
                 // the current culture.
-                double cnvtd = System.Xml.XmlConvert.ToDouble(xmlNodeChild.InnerText);
-                return cnvtd;
+                return System.Xml.XmlConvert.ToDouble(xmlNodeChild.InnerText);
             }
         }
 
