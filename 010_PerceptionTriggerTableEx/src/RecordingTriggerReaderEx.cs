@@ -689,7 +689,6 @@ namespace Perception.TriggerTableEx
 
         private string Seconds2StringInSeconds(double aSeconds)
         {
-            _ = m_Preferences.DT_NumberOfDigits;
             string text = string.Empty;
             // Fixed point with 3 and 2 digits gives "###.##". Scientific with 4 digits gives
             // "#.###E##", engineering with 3 gives "#.##k", and floating point with 4 gives
@@ -735,7 +734,6 @@ namespace Perception.TriggerTableEx
         internal string Seconds2String(double aSeconds)
         {
             int dT_Decimals = m_Preferences.DT_Decimals;
-            _ = m_Preferences.DT_NumberOfDigits;
             bool flag = true;
             // The flag selects plain seconds. Auto switches to h:m:s above DT_AutoThreshold.
             if (m_Preferences.DT_Format == DeltaTFormat.InHoursMinutesSeconds)
