@@ -792,8 +792,7 @@ namespace Perception.TriggerTableEx
         private bool MatchWildcardString(string pattern, string input)
         {
             string text = "^";
-            string text2 = pattern;
-            foreach (char c in text2)
+            foreach (char c in pattern)
             {
                 switch (c)
                 {
