@@ -197,19 +197,19 @@ namespace Perception.TriggerTableEx
         {
             if (objDSValue != null)
             {
-                string text = objDSValue.ToString();
-                string text2 = "";
+                string strValue = objDSValue.ToString();
+                string strUnitSuffix = "";
                 double result;
-                if (double.TryParse(text, out result))
+                if (double.TryParse(strValue, out result))
                 {
                     // "!Units" is 6 characters. "0.00!Units" formats with "0.00" and then appends
                     // the unit text.
                     if (formatString.EndsWith("!Units"))
                     {
                         formatString = formatString.Substring(0, formatString.Length - 6);
-                        text2 = yUnits;
+                        strUnitSuffix = yUnits;
                     }
-                    return Parser.GetFormatedValue(result, formatString, yUnits) + text2;
+                    return Parser.GetFormatedValue(result, formatString, yUnits) + strUnitSuffix;
                 }
             }
             // A null or non-numeric value shows as "---".
@@ -315,15 +315,15 @@ namespace Perception.TriggerTableEx
                 FillDataSourceNamesArray(activeRecording);
                 for (int i = 0; i < activeRecording.DataSourceNames.Length; i++)
                 {
-                    string text = activeRecording.DataSourceNames.GetValue(i + 1).ToString();
-                    IDataSrc dataSourceFromPool = GetDataSourceFromPool(text);
+                    string cDataSourceName = activeRecording.DataSourceNames.GetValue(i + 1).ToString();
+                    IDataSrc dataSourceFromPool = GetDataSourceFromPool(cDataSourceName);
                     // Only trigger sources are linked, and only one channel per recorder root.
                     // "Rec.A" and "Rec.B" share the root "Rec" and yield one channel. m_Channels
                     // is not cleared here, so a root linked earlier blocks re-adding.
-                    if (dataSourceFromPool != null && (dataSourceFromPool.DataType == DataSourceDataType.dsdtTriggerBinary || dataSourceFromPool.DataType == DataSourceDataType.dsdtTriggerAscii) && !IsRecorderAlreadyInList(text))
+                    if (dataSourceFromPool != null && (dataSourceFromPool.DataType == DataSourceDataType.dsdtTriggerBinary || dataSourceFromPool.DataType == DataSourceDataType.dsdtTriggerAscii) && !IsRecorderAlreadyInList(cDataSourceName))
                     {
-                        ActiveChannel item = new ActiveChannel(this, dataSourceFromPool, text);
-                        m_Channels.Add(item);
+                        ActiveChannel channel = new ActiveChannel(this, dataSourceFromPool, cDataSourceName);
+                        m_Channels.Add(channel);
                     }
                 }
             }
@@ -397,7 +397,7 @@ namespace Perception.TriggerTableEx
 
         private void GetTriggersIfDirty()
         {
-            bool flag = true;
+            bool bAskDynamicMenuUpdate = true;
             if (m_Channels == null)
             {
                 return;
@@ -412,9 +412,9 @@ namespace Perception.TriggerTableEx
                     m_Channels[i].GetTimeMarkers(double.MinValue, double.MaxValue);
                     // The menu rebuild is requested at most once per tick, and only when some
                     // channel was dirty.
-                    if (flag)
+                    if (bAskDynamicMenuUpdate)
                     {
-                        flag = false;
+                        bAskDynamicMenuUpdate = false;
                         UpdateDynamicMenuStatus();
                     }
                 }
@@ -480,17 +480,17 @@ namespace Perception.TriggerTableEx
             {
                 return -1;
             }
-            string text = string.Empty;
+            string cName = string.Empty;
             if (aMarkerType == TimeMarkType.tmTriggerBinary || aMarkerType == TimeMarkType.tmTriggerAscii)
             {
                 // Same space and hyphen replacement as GetChannel, so trigger info is compared
                 // with pool names in the same form.
-                text = cInfo;
-                text = text.Replace(" ", "_");
-                text = text.Replace("-", "_");
+                cName = cInfo;
+                cName = cName.Replace(" ", "_");
+                cName = cName.Replace("-", "_");
             }
             // Without trigger info the first data source that yields a sweep for this time wins.
-            if (string.IsNullOrEmpty(text))
+            if (string.IsNullOrEmpty(cName))
             {
                 for (int i = 0; i < m_DS_Names.Length; i++)
                 {
@@ -504,14 +504,14 @@ namespace Perception.TriggerTableEx
             }
             for (int j = 0; j < m_DS_Names.Length; j++)
             {
-                string text2 = m_DS_Names[j];
-                string[] array = text2.Split('.');
-                if (array.Length != 0)
+                string cDataSourceName = m_DS_Names[j];
+                string[] parts = cDataSourceName.Split('.');
+                if (parts.Length != 0)
                 {
-                    string text3 = array[array.Length - 1];
-                    if (text.Contains(text3))
+                    string cChannelName = parts[parts.Length - 1];
+                    if (cName.Contains(cChannelName))
                     {
-                        int sweepNumber2 = GetSweepNumber(dTime, text2);
+                        int sweepNumber2 = GetSweepNumber(dTime, cDataSourceName);
                         if (sweepNumber2 >= 0)
                         {
                             return sweepNumber2;
@@ -521,7 +521,7 @@ namespace Perception.TriggerTableEx
             }
             // With trigger info but no name match, the first data source is tried as a last
             // resort.
-            if (!string.IsNullOrEmpty(text) && m_DS_Names.Length != 0)
+            if (!string.IsNullOrEmpty(cName) && m_DS_Names.Length != 0)
             {
                 string cDSName2 = m_DS_Names[0];
                 int sweepNumber3 = GetSweepNumber(dTime, cDSName2);
@@ -561,8 +561,8 @@ namespace Perception.TriggerTableEx
             {
                 return false;
             }
-            double num = double.NaN;
-            int num2 = -1;
+            double dPreviousTime = double.NaN;
+            int nPreviousIndex = -1;
             for (int i = 0; i < m_TimeMarkers.Count; i++)
             {
                 if (m_TimeMarkers[i].Time == aTime && m_TimeMarkers[i].MarkerType == TimeMarkType.tmTriggerBinary)
@@ -574,33 +574,33 @@ namespace Perception.TriggerTableEx
                 if (m_TimeMarkers[i].Time > aTime && m_TimeMarkers[i].MarkerType == TimeMarkType.tmTriggerBinary)
                 {
                     // With no binary trigger before aTime, the first later one is taken.
-                    if (double.IsNaN(num))
+                    if (double.IsNaN(dPreviousTime))
                     {
                         nNumber = m_TimeMarkers[i].Number;
                         nIndex = i;
                         return true;
                     }
-                    if (Math.Abs(aTime - num) > Math.Abs(m_TimeMarkers[i].Time - aTime))
+                    if (Math.Abs(aTime - dPreviousTime) > Math.Abs(m_TimeMarkers[i].Time - aTime))
                     {
                         nNumber = m_TimeMarkers[i].Number;
                         nIndex = i;
                         return true;
                     }
-                    nNumber = m_TimeMarkers[num2].Number;
-                    nIndex = num2;
+                    nNumber = m_TimeMarkers[nPreviousIndex].Number;
+                    nIndex = nPreviousIndex;
                     return true;
                 }
                 if (m_TimeMarkers[i].MarkerType == TimeMarkType.tmTriggerBinary)
                 {
-                    num = m_TimeMarkers[i].Time;
-                    num2 = i;
+                    dPreviousTime = m_TimeMarkers[i].Time;
+                    nPreviousIndex = i;
                 }
             }
             // No trigger lies after aTime, so the last earlier one is returned.
-            if (!double.IsNaN(num))
+            if (!double.IsNaN(dPreviousTime))
             {
-                nNumber = m_TimeMarkers[num2].Number;
-                nIndex = num2;
+                nNumber = m_TimeMarkers[nPreviousIndex].Number;
+                nIndex = nPreviousIndex;
                 return true;
             }
             return false;
@@ -622,33 +622,33 @@ namespace Perception.TriggerTableEx
             // Scans backwards from the newest marker. An exact time and type match returns true.
             // Otherwise nIndex is the position after the last marker earlier than aTime, and
             // nNumber is one past the nearest earlier marker of the same type.
-            for (int num = m_TimeMarkers.Count - 1; num >= 0; num--)
+            for (int i = m_TimeMarkers.Count - 1; i >= 0; i--)
             {
-                if (m_TimeMarkers[num].Time == aTime && m_TimeMarkers[num].MarkerType == aTimeMarkType)
+                if (m_TimeMarkers[i].Time == aTime && m_TimeMarkers[i].MarkerType == aTimeMarkType)
                 {
-                    nNumber = m_TimeMarkers[num].Number;
-                    dPreviousTime = m_TimeMarkers[num].Time;
-                    nIndex = num;
+                    nNumber = m_TimeMarkers[i].Number;
+                    dPreviousTime = m_TimeMarkers[i].Time;
+                    nIndex = i;
                     return true;
                 }
-                if (aTime > m_TimeMarkers[num].Time)
+                if (aTime > m_TimeMarkers[i].Time)
                 {
-                    for (int num2 = num; num2 >= 0; num2--)
+                    for (int j = i; j >= 0; j--)
                     {
-                        if (m_TimeMarkers[num2].MarkerType == aTimeMarkType)
+                        if (m_TimeMarkers[j].MarkerType == aTimeMarkType)
                         {
-                            nNumber = m_TimeMarkers[num2].Number + 1;
-                            dPreviousTime = m_TimeMarkers[num2].Time;
+                            nNumber = m_TimeMarkers[j].Number + 1;
+                            dPreviousTime = m_TimeMarkers[j].Time;
                             break;
                         }
                     }
-                    nIndex = num + 1;
+                    nIndex = i + 1;
                     return false;
                 }
-                if (aTime < m_TimeMarkers[num].Time && m_TimeMarkers[num].MarkerType == aTimeMarkType)
+                if (aTime < m_TimeMarkers[i].Time && m_TimeMarkers[i].MarkerType == aTimeMarkType)
                 {
-                    nNumber = m_TimeMarkers[num].Number;
-                    dPreviousTime = m_TimeMarkers[num].Time;
+                    nNumber = m_TimeMarkers[i].Number;
+                    dPreviousTime = m_TimeMarkers[i].Time;
                 }
             }
             // aTime lies before every marker: the position is the front, numbering restarts at 1,
@@ -689,7 +689,7 @@ namespace Perception.TriggerTableEx
 
         private string Seconds2StringInSeconds(double aSeconds)
         {
-            string text = string.Empty;
+            string cFormat = string.Empty;
             // Fixed point with 3 and 2 digits gives "###.##". Scientific with 4 digits gives
             // "#.###E##", engineering with 3 gives "#.##k", and floating point with 4 gives
             // "####.".
@@ -697,101 +697,101 @@ namespace Perception.TriggerTableEx
             {
                 for (int i = 0; i < m_Preferences.DT_BeforeSeparator; i++)
                 {
-                    text += "#";
+                    cFormat += "#";
                 }
-                text += ".";
+                cFormat += ".";
                 for (int j = 0; j < m_Preferences.DT_AfterSeparator; j++)
                 {
-                    text += "#";
+                    cFormat += "#";
                 }
             }
             else
             {
                 for (int k = 0; k < m_Preferences.DT_NumberOfDigits; k++)
                 {
-                    text += "#";
+                    cFormat += "#";
                 }
                 if ((m_Preferences.DT_TrigSecondsFormat == TrigSecondsFormat.Scientific || m_Preferences.DT_TrigSecondsFormat == TrigSecondsFormat.Engineering) && m_Preferences.DT_NumberOfDigits > 1)
                 {
-                    text = text.Insert(1, ".");
+                    cFormat = cFormat.Insert(1, ".");
                 }
                 if (m_Preferences.DT_TrigSecondsFormat == TrigSecondsFormat.FloatingPoint)
                 {
-                    text += ".";
+                    cFormat += ".";
                 }
                 if (m_Preferences.DT_TrigSecondsFormat == TrigSecondsFormat.Scientific)
                 {
-                    text += "E##";
+                    cFormat += "E##";
                 }
                 if (m_Preferences.DT_TrigSecondsFormat == TrigSecondsFormat.Engineering)
                 {
-                    text += "k";
+                    cFormat += "k";
                 }
             }
-            return Parser.GetFormatedValue(aSeconds, text, "s");
+            return Parser.GetFormatedValue(aSeconds, cFormat, "s");
         }
 
         internal string Seconds2String(double aSeconds)
         {
-            int dT_Decimals = m_Preferences.DT_Decimals;
-            bool flag = true;
-            // The flag selects plain seconds. Auto switches to h:m:s above DT_AutoThreshold.
+            int nDecimals = m_Preferences.DT_Decimals;
+            bool bSec = true;
+            // bSec selects plain seconds. Auto switches to h:m:s above DT_AutoThreshold.
             if (m_Preferences.DT_Format == DeltaTFormat.InHoursMinutesSeconds)
             {
-                flag = false;
+                bSec = false;
             }
             else if (m_Preferences.DT_Format == DeltaTFormat.Auto)
             {
                 if (aSeconds > (double)m_Preferences.DT_AutoThreshold)
                 {
-                    flag = false;
+                    bSec = false;
                 }
                 else
                 {
-                    flag = true;
+                    bSec = true;
                 }
             }
-            string text = "";
-            double num = aSeconds;
+            string cSign = "";
+            double dSeconds = aSeconds;
             if (aSeconds < 0.0)
             {
-                text = "- ";
-                num = 0.0 - aSeconds;
+                cSign = "- ";
+                dSeconds = 0.0 - aSeconds;
             }
             // The seconds format gets the signed value; the "- " prefix applies only to h:m:s.
-            if (flag)
+            if (bSec)
             {
                 return Seconds2StringInSeconds(aSeconds);
             }
             // 3725.5 s with 1 decimal gives 1 h, 2 min, 5.5 s and "1:02:05.5".
-            int num2 = (int)Math.Truncate(num / 3600.0);
-            num -= (double)(num2 * 3600);
-            int num3 = (int)Math.Truncate(num / 60.0);
-            num -= (double)(num3 * 60);
-            string text2;
-            double num4;
-            if (dT_Decimals == 0)
+            int nHours = (int)Math.Truncate(dSeconds / 3600.0);
+            dSeconds -= (double)(nHours * 3600);
+            int nMin = (int)Math.Truncate(dSeconds / 60.0);
+            dSeconds -= (double)(nMin * 60);
+            string cFormat;
+            double dSec;
+            if (nDecimals == 0)
             {
-                text2 = "{3:00}";
+                cFormat = "{3:00}";
                 // Math.Round rounds halves to even, so 2.5 s shows as "02".
-                num4 = (int)Math.Round(num, 0);
+                dSec = (int)Math.Round(dSeconds, 0);
             }
             else
             {
-                num4 = Math.Round(num, dT_Decimals);
-                text2 = "{3:00.";
-                for (int i = 0; i < dT_Decimals; i++)
+                dSec = Math.Round(dSeconds, nDecimals);
+                cFormat = "{3:00.";
+                for (int i = 0; i < nDecimals; i++)
                 {
-                    text2 += "0";
+                    cFormat += "0";
                 }
-                text2 += "}";
+                cFormat += "}";
             }
-            return string.Format("{0}{1}:{2:00}:" + text2, text, num2, num3, num4);
+            return string.Format("{0}{1}:{2:00}:" + cFormat, cSign, nHours, nMin, dSec);
         }
 
         private bool MatchWildcardString(string pattern, string input)
         {
-            string text = "^";
+            string strRegex = "^";
             foreach (char c in pattern)
             {
                 switch (c)
@@ -800,18 +800,18 @@ namespace Perception.TriggerTableEx
                         // Each literal character is wrapped in a character class so regex symbols
                         // such as '.' or '+' match themselves. '*' matches any run and '?' one
                         // character. The pattern is anchored and case-sensitive.
-                        text = text + "[" + c.ToString() + "]";
+                        strRegex = strRegex + "[" + c.ToString() + "]";
                         break;
                     case '*':
-                        text += ".*";
+                        strRegex += ".*";
                         break;
                     case '?':
-                        text += ".";
+                        strRegex += ".";
                         break;
                 }
             }
-            text += "$";
-            return new Regex(text).IsMatch(input);
+            strRegex += "$";
+            return new Regex(strRegex).IsMatch(input);
         }
 
         private bool IsPassingFilter(string strFilter, string input)
