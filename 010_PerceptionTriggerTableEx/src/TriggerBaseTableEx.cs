@@ -689,12 +689,12 @@ public class TriggerBaseTableEx : UserControl, ITable, ISheetComponent, ISeriali
     private int GetEmptyRowFromBottom()
     {
         // The search starts one past the last row so that the first check is row RowCount itself.
-        int num = m_UserTable.RowCount + 1;
-        while (num > 1 && IsRowEmpty(num - 1))
+        int nRow = m_UserTable.RowCount + 1;
+        while (nRow > 1 && IsRowEmpty(nRow - 1))
         {
-            num--;
+            nRow--;
         }
-        return num;
+        return nRow;
     }
 
     private bool IsCellEmpty(int column, int row)
@@ -724,32 +724,32 @@ public class TriggerBaseTableEx : UserControl, ITable, ISheetComponent, ISeriali
 
     private bool IsRowEmpty(IRow row)
     {
-        bool flag = true;
+        bool bEmpty = true;
         foreach (ICell cell in row.Cells)
         {
-            flag = flag && IsCellEmpty(cell);
+            bEmpty = bEmpty && IsCellEmpty(cell);
         }
-        return flag;
+        return bEmpty;
     }
 
     private bool IsColumnEmpty(IColumn column)
     {
-        bool flag = true;
+        bool bEmpty = true;
         foreach (ICell cell in column.Cells)
         {
-            flag = flag && IsCellEmpty(cell);
+            bEmpty = bEmpty && IsCellEmpty(cell);
         }
-        return flag;
+        return bEmpty;
     }
 
     private bool IsTableEmpty(IUserTable table)
     {
-        bool flag = true;
+        bool bEmpty = true;
         foreach (IRow row in table.Rows)
         {
-            flag = flag && IsRowEmpty(row);
+            bEmpty = bEmpty && IsRowEmpty(row);
         }
-        return flag;
+        return bEmpty;
     }
 
     public virtual ToolStripItem[] GetDynamicMenu()
@@ -976,8 +976,8 @@ public class TriggerBaseTableEx : UserControl, ITable, ISheetComponent, ISeriali
             BeginInvoke(new UserTable_CellEvent(UserTable_CellChanged), itfCell);
             return;
         }
-        int index = itfCell.Row.Index;
-        int index2 = itfCell.Column.Index;
+        int nRow = itfCell.Row.Index;
+        int nColumn = itfCell.Column.Index;
         if (dataGridView.Rows.Count < 1)
         {
             return;
@@ -987,7 +987,7 @@ public class TriggerBaseTableEx : UserControl, ITable, ISheetComponent, ISeriali
             // The user table numbers rows and columns from 1 and the grid from 0, so table index N
             // is grid index N - 1 everywhere in this class. Table row 3, column 2 is grid cell
             // [2][1].
-            DataGridViewCell dataGridViewCell = dataGridView.Rows[index - 1].Cells[index2 - 1];
+            DataGridViewCell dataGridViewCell = dataGridView.Rows[nRow - 1].Cells[nColumn - 1];
             // While the user is editing, the grid keeps its own text so the edit in progress is
             // not overwritten. Font and height are still refreshed.
             if (!m_bUserEditing)
@@ -997,7 +997,7 @@ public class TriggerBaseTableEx : UserControl, ITable, ISheetComponent, ISeriali
             dataGridViewCell.Style.Font = itfCell.Font;
             // The row height is recomputed from all its cells, because a font change can make a
             // line taller or shorter.
-            dataGridViewCell.OwningRow.Height = dataGridViewCell.OwningRow.GetPreferredHeight(index - 1, DataGridViewAutoSizeRowMode.AllCells, fixedWidth: false);
+            dataGridViewCell.OwningRow.Height = dataGridViewCell.OwningRow.GetPreferredHeight(nRow - 1, DataGridViewAutoSizeRowMode.AllCells, fixedWidth: false);
         }
         catch
         {
