@@ -231,7 +231,6 @@ namespace Perception.TriggerTable
                 this.BeginInvoke(new EventHandler(OnClearTimeMarkerTable), new object[] { sender, e });
             else
             {
-                string s = string.Format("Clear TimeMarker Table");
                 ClearTriggerTable();
             }
         }

@@ -249,7 +249,6 @@ namespace Perception.TriggerTableEx
 				BeginInvoke(new EventHandler(OnClearTimeMarkerTable), new object[] { sender, e });
 				return;
 			}
-			String.Format(Resources.ClearTimeMarkerTable);
 			ClearTriggerTable();
 		}
 
