@@ -44,8 +44,7 @@ namespace Perception.TriggerTableEx
 			{
 				// The bare format is wrapped for the editor, e.g. "F2" becomes
 				// "{Active.Group1.Recorder_A.Ch_A1!Value,F2}".
-				string str = STR_DSNAME + value + "}";
-				this.dataSourceFormatSetup1.PlaceHolder = str;
+				this.dataSourceFormatSetup1.PlaceHolder = STR_DSNAME + value + "}";
 				this.chkUnits.Checked = value.Contains(STR_UNITS);
 			}
 		}

@@ -1030,8 +1030,7 @@ namespace Perception.TriggerTableEx
 				{
 					if (d.UserName == cDisplayName)
 					{
-						var myDisplay = d as Display;
-						return myDisplay;
+						return d as Display;
 					}
 				}
 			}

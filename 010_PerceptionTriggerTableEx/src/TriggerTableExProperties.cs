@@ -402,11 +402,9 @@ namespace Perception.TriggerTableEx
 
             // Choosing the no-link entry stores that resource text itself as the display name. An
             // empty combo stores null.
-            string SelectedDisplayName1 = (string)cbxDisplays.SelectedItem;
-            m_Preferences.LinkedDisplay1 = SelectedDisplayName1;
+            m_Preferences.LinkedDisplay1 = (string)cbxDisplays.SelectedItem;
 
-            string SelectedDisplayName2 = (string)cbxDisplays2.SelectedItem;
-            m_Preferences.LinkedDisplay2 = SelectedDisplayName2;
+            m_Preferences.LinkedDisplay2 = (string)cbxDisplays2.SelectedItem;
 
             m_Preferences.DT_Format = deltaTFormatting1.FormatDeltaT;
             m_Preferences.DT_AutoThreshold = deltaTFormatting1.AutoThresholdDeltaT;
