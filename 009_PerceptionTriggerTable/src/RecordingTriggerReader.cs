@@ -753,7 +753,6 @@ namespace Perception.TriggerTable
             // Builds a pattern for Parser.GetFormatedValue with unit "s". FixedPoint with 3 and 2
             // digits gives "###.##". With 4 digits, Scientific gives "#.###E##", Engineering gives
             // "#.###k" and FloatingPoint gives "####.".
-            int nDecimals = m_Preferences.DT_NumberOfDigits;
             string cFormat = string.Empty;
             if (m_Preferences.DT_TrigSecondsFormat == TrigSecondsFormat.FixedPoint)
             {
@@ -790,7 +789,6 @@ namespace Perception.TriggerTable
         {
 
             int nDecimals = m_Preferences.DT_Decimals;
-            int nDigits = m_Preferences.DT_NumberOfDigits;
 
             bool bSec = true;
             if (m_Preferences.DT_Format == DeltaTFormat.InHoursMinutesSeconds) bSec = false;
