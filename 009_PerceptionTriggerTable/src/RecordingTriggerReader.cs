@@ -799,11 +799,11 @@ namespace Perception.TriggerTable
 
             }
 
-            string cMin = "";
+            string cSign = "";
             double dSeconds = aSeconds;
             if (aSeconds < 0)
             {
-                cMin = "- ";
+                cSign = "- ";
                 dSeconds = -aSeconds;
             }
 
@@ -837,7 +837,7 @@ namespace Perception.TriggerTable
                     }
                     cFormat += "}";
                 }
-                return string.Format("{0}{1}:{2:00}:" + cFormat, cMin, nHours, nMin, dSec);
+                return string.Format("{0}{1}:{2:00}:" + cFormat, cSign, nHours, nMin, dSec);
             }
 
 
