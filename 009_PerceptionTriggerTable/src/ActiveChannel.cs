@@ -182,16 +182,16 @@ namespace Perception.TriggerTable
 
 			object o;
 			m_TimeMarks.Data(dStartTime, dEndTime, out o);
-			ITimeMarks i = o as ITimeMarks;
-			if (i != null)
+			ITimeMarks marks = o as ITimeMarks;
+			if (marks != null)
 			{
-				if (i.Count > 0)
+				if (marks.Count > 0)
 				{
-					for (int j = 0; j < i.Count; j++)
+					for (int j = 0; j < marks.Count; j++)
 					{
 						// The marker collection is indexed from 1: for a Count of 3 the loop reads
 						// items 1, 2 and 3.
-						ITimeMark itfTimeMark = i[j + 1];
+						ITimeMark itfTimeMark = marks[j + 1];
 
 						// Only event marks and both trigger kinds are passed on to the parent;
 						// bookmarks, markers and voice marks are not.
