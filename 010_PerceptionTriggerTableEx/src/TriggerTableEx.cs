@@ -1259,23 +1259,23 @@ namespace Perception.TriggerTableEx
 				// back on.
 				TimerGetSweepID.Enabled = false;
 
-				for (int nCount = 2; nCount <= UserTable.RowCount; ++nCount)
+				for (int nRow = 2; nRow <= UserTable.RowCount; ++nRow)
 				{
-					string s = UserTable.Columns[COL_TIMEMARKER_EVENTINFO].Cells[nCount].OriginalText;
+					string s = UserTable.Columns[COL_TIMEMARKER_EVENTINFO].Cells[nRow].OriginalText;
 					if (!string.IsNullOrEmpty(s))
 					{
-						if (UserTable.Columns[COL_TIMEMARKER_SWEEP].Cells[nCount].OriginalText == "")
+						if (UserTable.Columns[COL_TIMEMARKER_SWEEP].Cells[nRow].OriginalText == "")
 						{
 							// Reads the double stored in the Tag by UpdateRow. Grid column 1 is
 							// UserTable column 2, the time column.
-							object oTime = dataGridView.Rows[nCount - 1].Cells[COL_TIMEMARKER_TIME - 1].Tag;
+							object oTime = dataGridView.Rows[nRow - 1].Cells[COL_TIMEMARKER_TIME - 1].Tag;
 							if (oTime != null)
 							{
 								double dblTime = (double)oTime;
-								int nSweep = m_RecTrgReader.FindSweepID(dblTime, UserTable.Columns[COL_TIMEMARKER_EVENTINFO].Cells[nCount].OriginalText, RecordingInterface.TimeMarkType.Trigger);
+								int nSweep = m_RecTrgReader.FindSweepID(dblTime, UserTable.Columns[COL_TIMEMARKER_EVENTINFO].Cells[nRow].OriginalText, RecordingInterface.TimeMarkType.Trigger);
 								if (nSweep > 0)
 								{
-									UserTable.Columns[COL_TIMEMARKER_SWEEP].Cells[nCount].OriginalText = nSweep.ToString();
+									UserTable.Columns[COL_TIMEMARKER_SWEEP].Cells[nRow].OriginalText = nSweep.ToString();
 								}
 							}
 						}
