@@ -902,13 +902,13 @@ namespace Perception.TriggerTable
         {
             // Preferences are written and the table refreshed only when the dialog returns OK and
             // something changed.
-            TriggerTableProperties FIP = new TriggerTableProperties();
-            FIP.InitParams();
-            if (FIP.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
+            TriggerTableProperties dialog = new TriggerTableProperties();
+            dialog.InitParams();
+            if (dialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
             {
-                if (FIP.IsDirty)
+                if (dialog.IsDirty)
                 {
-                    FIP.UpdatePreferences();
+                    dialog.UpdatePreferences();
                     m_RecTrgReader.RefreshTimeMarkerReader();
                 }
             }
