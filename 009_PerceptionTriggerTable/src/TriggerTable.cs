@@ -1017,10 +1017,10 @@ namespace Perception.TriggerTable
 
                 // The width is measured in relative trace time, so the centring is done in the
                 // same units as the marker time.
-                double TimeSpan = rEnd - rStart;  // Display Window Delta T in relative trigger time
+                double span = rEnd - rStart;  // Display Window Delta T in relative trigger time
                 
-                rStart = dTime - TimeSpan / 2;
-                rEnd = dTime + TimeSpan / 2;
+                rStart = dTime - span / 2;
+                rEnd = dTime + span / 2;
 
                 double sStart = rStart;
                 double sEnd = rEnd;
