@@ -17,11 +17,11 @@ namespace Perception.ZENLELIX.ColorPicker
 		/// </summary>
 		public override int Compare(Color c1, Color c2)
 		{
-			int eAlphaDiff = (int)c1.A - (int)c2.A;
+			int aDiff = (int)c1.A - (int)c2.A;
 			float hDiff = c1.GetHue() - c2.GetHue();
 			float sDiff = c1.GetSaturation() - c2.GetSaturation();
 			float bDiff = c1.GetBrightness() - c2.GetBrightness();
-			return Math.Sign((((eAlphaDiff*360 + hDiff)*255 + sDiff)*255 + bDiff)*255);
+			return Math.Sign((((aDiff*360 + hDiff)*255 + sDiff)*255 + bDiff)*255);
 		}
 	}
 
