@@ -37,7 +37,7 @@ namespace ColorPickerTest
 			
 			m_ColorPicker = new perColorPickerForm();
 			m_ColorPicker.ColorSelected += new ColorSelectedEventHandler(OnColorSelected);
-			m_ColorPicker.Deactivate += new EventHandler(fc_Deactivate);
+			m_ColorPicker.Deactivate += new EventHandler(m_ColorPicker_Deactivate);
 			this.ResumeLayout(false);
 		}
 
@@ -65,7 +65,7 @@ namespace ColorPickerTest
 		/// <summary>
 		/// Leaving the picker releases the pressed button look.
 		/// </summary>
-		private void fc_Deactivate(object sender, EventArgs e)
+		private void m_ColorPicker_Deactivate(object sender, EventArgs e)
 		{
 			Checked = false;
 		}
