@@ -412,34 +412,34 @@ namespace Perception.CalculatorTable
                 switch (col.ColType)
                 {
                     case colType.RMS:
-                        checkedListBoxColumns.SetItemChecked(0, col.Visible);
+                        checkedListBoxColumns.SetItemChecked(COL_RMS, col.Visible);
                         break;
                     case colType.Mean:
-                        checkedListBoxColumns.SetItemChecked(1, col.Visible);
+                        checkedListBoxColumns.SetItemChecked(COL_Mean, col.Visible);
                         break;
                     case colType.Max:
-                        checkedListBoxColumns.SetItemChecked(2, col.Visible);
+                        checkedListBoxColumns.SetItemChecked(COL_Max, col.Visible);
                         break;
                     case colType.MaxPos:
-                        checkedListBoxColumns.SetItemChecked(3, col.Visible);
+                        checkedListBoxColumns.SetItemChecked(COL_MaxPos, col.Visible);
                         break;
                     case colType.Min:
-                        checkedListBoxColumns.SetItemChecked(4, col.Visible);
+                        checkedListBoxColumns.SetItemChecked(COL_Min, col.Visible);
                         break;
                     case colType.MinPos:
-                        checkedListBoxColumns.SetItemChecked(5, col.Visible);
+                        checkedListBoxColumns.SetItemChecked(COL_MinPos, col.Visible);
                         break;
                     case colType.PeakPeak:
-                        checkedListBoxColumns.SetItemChecked(6, col.Visible);
+                        checkedListBoxColumns.SetItemChecked(COL_PeakPeak, col.Visible);
                         break;
                     case colType.Sigma:
-                        checkedListBoxColumns.SetItemChecked(7, col.Visible);
+                        checkedListBoxColumns.SetItemChecked(COL_Sigma, col.Visible);
                         break;
                     case colType.AreaUnderCurve:
-                        checkedListBoxColumns.SetItemChecked(8, col.Visible);
+                        checkedListBoxColumns.SetItemChecked(COL_AreaUnderCurve, col.Visible);
                         break;
                     case colType.EnergyUnderCurve:
-                        checkedListBoxColumns.SetItemChecked(9, col.Visible);
+                        checkedListBoxColumns.SetItemChecked(COL_EnergyUnderCurve, col.Visible);
                         break;
                     case colType.Period:
                         checkedListBoxColumns.SetItemChecked(COL_Period, col.Visible);
@@ -460,7 +460,7 @@ namespace Perception.CalculatorTable
                         checkedListBoxColumns.SetItemChecked(COL_PulseTime, col.Visible);
                         break;
                     case colType.PeakPeakA:
-                        checkedListBoxColumns.SetItemChecked(16, col.Visible);
+                        checkedListBoxColumns.SetItemChecked(COL_PeakPeakA, col.Visible);
                         break;
                     case colType.PeakPeakB:
                         checkedListBoxColumns.SetItemChecked(COL_PeakPeakB, col.Visible);
@@ -647,41 +647,41 @@ namespace Perception.CalculatorTable
         {
             switch(nCheckBoxIndex)
             {
-                case 0:
+                case COL_RMS:
                     return colType.RMS;
-                case 1:
+                case COL_Mean:
                     return colType.Mean;
-                case 2:
+                case COL_Max:
                     return colType.Max;
-                case 3:
+                case COL_MaxPos:
                     return colType.MaxPos;
-                case 4:
+                case COL_Min:
                     return colType.Min;
-                case 5:
+                case COL_MinPos:
                     return colType.MinPos;
-                case 6:
+                case COL_PeakPeak:
                     return colType.PeakPeak;
-                case 7:
+                case COL_Sigma:
                     return colType.Sigma;
-                case 8:
+                case COL_AreaUnderCurve:
                     return colType.AreaUnderCurve;
-                case 9:
+                case COL_EnergyUnderCurve:
                     return colType.EnergyUnderCurve;
-                case 10:
+                case COL_Period:
                     return colType.Period;
-                case 11:
+                case COL_Frequency:
                     return colType.Frequency;
-                case 12:
+                case COL_Cycles:
                     return colType.Cycles;
-                case 13:
+                case COL_RiseTime:
                     return colType.RiseTime;
-                case 14:
+                case COL_FallTime:
                     return colType.FallTime;
-                case 15:
+                case COL_PulseTime:
                     return colType.PulseTime;
-                case 16:
+                case COL_PeakPeakA:
                     return colType.PeakPeakA;
-                case 17:
+                case COL_PeakPeakB:
                     return colType.PeakPeakB;
             }
             return colType.Max;
