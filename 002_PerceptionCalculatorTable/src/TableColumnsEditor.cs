@@ -73,14 +73,12 @@ namespace Perception.CalculatorTable
         private void InitStatPeak2Peak()
         {
             txtHeaderStatA.Text = m_GridManager.StatPeak2PeakHeaderA;
-            txtHeaderStatA.Text = m_GridManager.StatPeak2PeakHeaderA;
             // Percentages are shown with the current culture's ToString. IsDirty compares text, so
             // "95" typed as "95.0" counts as a change.
             txtPeak2PeakAPercentage.Text = m_GridManager.StatPeak2PeakPercentageA.ToString();
             // Setting Value outside the spinner's 10..10000 range throws
             // ArgumentOutOfRangeException, so the manager's bin counts must lie in that range.
             nupPeak2PeakABins.Value      = m_GridManager.StatPeak2PeakBinsA;
-            txtHeaderStatB.Text = m_GridManager.StatPeak2PeakHeaderB;
             txtHeaderStatB.Text = m_GridManager.StatPeak2PeakHeaderB;
             txtPeak2PeakBPercentage.Text = m_GridManager.StatPeak2PeakPercentageB.ToString();
             nupPeak2PeakBBins.Value      = m_GridManager.StatPeak2PeakBinsB;
