@@ -93,15 +93,15 @@ namespace Perception.CalculatorTable
 				m_ExecResult = WavCalcResult.GENERALERROR;
 				return base.Execute();
 			}
-			int[] aOneLiners;
-			wHist.Result(out aOneLiners);
+			int[] anBinCounts;
+			wHist.Result(out anBinCounts);
 			// Turn the bin counts into a running total. adWork[i] is the number of samples in bins
 			// 0..i, so the last entry equals nTotal.
 			int nTotal = 0;
-			double[] adWork = new double[aOneLiners.Length];
-			for (int i = 0; i < aOneLiners.Length; ++i)
+			double[] adWork = new double[anBinCounts.Length];
+			for (int i = 0; i < anBinCounts.Length; ++i)
 			{
-				nTotal += aOneLiners[i];
+				nTotal += anBinCounts[i];
 				adWork[i] = (double)(nTotal);
 			}
 			// Sample count at the low percentile. Example: 1.5% of 1000 samples is 15.
