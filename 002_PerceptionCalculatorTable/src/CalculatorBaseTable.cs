@@ -751,7 +751,7 @@ namespace Perception.CalculatorTable
 			{
 				// Grid indices are 0-based and model indices 1-based, so grid cell (0, 0) maps to
 				// model Rows[1].Cells[1].
-				ICell cell = m_UserTable.Rows[selectedCell.RowIndex+1].Cells[selectedCell.ColumnIndex+1] as ICell;
+				ICell cell = m_UserTable.Rows[selectedCell.RowIndex+1].Cells[selectedCell.ColumnIndex+1];
 				if (cell != null)
 				{
 					cell.Font			= newFont;
@@ -1137,7 +1137,7 @@ namespace Perception.CalculatorTable
 			{
 				// Same offset as the rest of the control: grid row 0 is model row 1. The texts are
 				// collected in the order SelectedCells yields them.
-				ICell cell			= m_UserTable.Rows[selectedCell.RowIndex+1].Cells[selectedCell.ColumnIndex+1] as ICell;
+				ICell cell			= m_UserTable.Rows[selectedCell.RowIndex+1].Cells[selectedCell.ColumnIndex+1];
 				copiedText.Add(cell.OriginalText);
 			}
 			// If anything was copied, save it for later
