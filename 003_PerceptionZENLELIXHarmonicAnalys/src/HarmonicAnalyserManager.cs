@@ -157,12 +157,12 @@ namespace Perception.ZENLELIX.HarmonicAnalysis
                 }
                 // Active bindings and trace results are cleared even when no PoolValuesManager
                 // exists.
-                ClearActiveThree();
+                ClearActivePoolEntries();
                 ClearAllTraceHarmonics();
             }
         }
 
-        private void ClearActiveThree()
+        private void ClearActivePoolEntries()
         {
             DataManager dataManager = new DataManager();
             System.Array poolEntries = new string[] { };
@@ -221,7 +221,7 @@ namespace Perception.ZENLELIX.HarmonicAnalysis
         {
             // Clearing comes first so that a previously active trace's sources never remain,
             // including when no trace is given.
-            ClearActiveThree();
+            ClearActivePoolEntries();
             if (aAciveTrace == null)
             { // do noting
                 return;
