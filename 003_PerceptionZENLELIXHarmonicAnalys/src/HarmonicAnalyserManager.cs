@@ -199,13 +199,13 @@ namespace Perception.ZENLELIX.HarmonicAnalysis
             // Returns null when the entry is missing, is null, or has no data source.
             if (!dataManager.PoolEntries.EntryExists(cPoolVariableName))
                 return null;
-            PoolEntry pxyHarmonic = dataManager.PoolEntries[cPoolVariableName];
-            if ( pxyHarmonic == null)
+            PoolEntry poolEntry = dataManager.PoolEntries[cPoolVariableName];
+            if ( poolEntry == null)
                 return null;
-            IDataSrc ydList = pxyHarmonic.DataSource;
-            if (ydList == null)
+            IDataSrc dataSource = poolEntry.DataSource;
+            if (dataSource == null)
                 return null;
-            return ydList;
+            return dataSource;
         }
 
         public static string PoolVarNameNoPrefix(string cPoolName)
@@ -491,18 +491,18 @@ namespace Perception.ZENLELIX.HarmonicAnalysis
                 return double.NaN;
             }
 
-            PoolEntry variablePool = dataManager.PoolEntries[cPoolVariableName];
-            if (variablePool == null)
+            PoolEntry poolEntry = dataManager.PoolEntries[cPoolVariableName];
+            if (poolEntry == null)
                 return double.NaN;
-            IDataSrc cols = variablePool.DataSource;
-            if (cols == null)
+            IDataSrc dataSource = poolEntry.DataSource;
+            if (dataSource == null)
                 return double.NaN;
 
             // Non-numeric sources give NaN, which callers use as "no value".
-            if (cols.DataType != DataSourceDataType.DTNumeric)
+            if (dataSource.DataType != DataSourceDataType.DTNumeric)
                 return double.NaN;
 
-            double dResult = GetDouble(cols.Value);
+            double dResult = GetDouble(dataSource.Value);
             if (double.IsNaN(dResult))
             {
                 return double.NaN;
