@@ -414,7 +414,7 @@ namespace Perception.ZENLELIX.HarmonicAnalysis
             // The forward search starts a fifth of the way from the start crossing back toward the
             // cursor, so it cannot return the start crossing itself. For example, cursor 10.0 and
             // start 9.5 give a search from 9.6.
-            dCycleEnd = GetNextZero(iCycle, dCycleStart+ (Math.Abs((double)(dStartPos - dCycleStart)) / 5), true);
+            dCycleEnd = GetNextZero(iCycle, dCycleStart+ (Math.Abs(dStartPos - dCycleStart) / 5), true);
             if (double.IsNaN(dCycleEnd))
                 return false;
 
