@@ -320,11 +320,11 @@ namespace Perception.ZENLELIX.HarmonicAnalysis
 
     public void CreateFourrierCoefficientsWaveform(string cPrefix)
     {
-      int nNumberOfCycles = m_aFourrierCoefficients.Length / 2;
+      int nNumberOfCoefficients = m_aFourrierCoefficients.Length / 2;
 
       const int INTERPOL = 100;
 
-      double[] aWaveArray = new double[INTERPOL * (nNumberOfCycles + 1)];
+      double[] aWaveArray = new double[INTERPOL * (nNumberOfCoefficients + 1)];
 
       for (int nIndexW = 0; nIndexW < aWaveArray.Length; nIndexW++)
       {
@@ -347,7 +347,7 @@ namespace Perception.ZENLELIX.HarmonicAnalysis
         double A, B;
         double DataRangeFrom = double.MinValue;
 
-        for (int nIndexCalc = 0; nIndexCalc < nNumberOfCycles; nIndexCalc++)
+        for (int nIndexCalc = 0; nIndexCalc < nNumberOfCoefficients; nIndexCalc++)
         {
           A = m_aFourrierCoefficients[nIndexCalc, 0];
           B = m_aFourrierCoefficients[nIndexCalc, 1];
