@@ -214,7 +214,7 @@ namespace Perception.ZENLELIX.HarmonicAnalysis
       string cYUnits = itfDataSource.YUnit;
 
       double A, B, AB;
-      double dSqrt2 = 1 / Math.Sqrt(2);
+      double dInvSqrt2 = 1 / Math.Sqrt(2);
 
       if (nNumberOfCoefficients < 1)
       {
@@ -259,8 +259,8 @@ namespace Perception.ZENLELIX.HarmonicAnalysis
           }
         }
         m_Parent.PoolValuesManager.SetValue(cPrefix + "Value.Percentage.AB" + (nIndex + 1).ToString("00"), 100 * AB / dThisWholeRms, "%");
-        A *= dSqrt2;
-        B *= dSqrt2;
+        A *= dInvSqrt2;
+        B *= dInvSqrt2;
         AB = Math.Sqrt(A * A + B * B);
 
         if (m_Parent.PublishA == true)
