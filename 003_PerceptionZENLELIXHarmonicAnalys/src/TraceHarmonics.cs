@@ -224,7 +224,7 @@ namespace Perception.ZENLELIX.HarmonicAnalysis
       A = Calculator.FourrierCoefficients[0, 0];
       B = Calculator.FourrierCoefficients[0, 1];
       double dRMSHarmonics = 0;
-      double dThisWholeRms = Math.Sqrt(A * A + B * B);
+      double dFundamentalPeak = Math.Sqrt(A * A + B * B);
       for (int nIndex = 0; nIndex < nNumberOfCoefficients; nIndex++)
       {
         A = Calculator.FourrierCoefficients[nIndex, 0];
@@ -258,7 +258,7 @@ namespace Perception.ZENLELIX.HarmonicAnalysis
             m_Parent.PoolValuesManager.SetValue(cPrefix + "Value.Peak.φd_" + (nIndex + 1).ToString("00"), f * 180 / Math.PI, "°");
           }
         }
-        m_Parent.PoolValuesManager.SetValue(cPrefix + "Value.Percentage.AB" + (nIndex + 1).ToString("00"), 100 * AB / dThisWholeRms, "%");
+        m_Parent.PoolValuesManager.SetValue(cPrefix + "Value.Percentage.AB" + (nIndex + 1).ToString("00"), 100 * AB / dFundamentalPeak, "%");
         A *= dInvSqrt2;
         B *= dInvSqrt2;
         AB = Math.Sqrt(A * A + B * B);
