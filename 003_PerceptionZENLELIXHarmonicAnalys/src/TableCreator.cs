@@ -542,10 +542,8 @@ namespace Perception.ZENLELIX.HarmonicAnalysis
 
             // Two fonts are derived from the base: one with bold removed and one with bold added.
             // These are then used to compare against and set each cell.
-            var fontStyleBold = defaultFont.Style & ~FontStyle.Bold;
-            var fontDefault = new Font(defaultFont, fontStyleBold);
-            var fontStyle = defaultFont.Style | FontStyle.Bold;
-            var fontBold = new Font(defaultFont, fontStyle);
+            var fontDefault = new Font(defaultFont, defaultFont.Style & ~FontStyle.Bold);
+            var fontBold = new Font(defaultFont, defaultFont.Style | FontStyle.Bold);
 
             // Cells are 1-based within the block; the offset row and column hold the gap. Header
             // labels go in the first column and values in the second.
