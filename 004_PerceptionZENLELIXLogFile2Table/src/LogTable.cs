@@ -228,8 +228,8 @@ namespace Perception.ZENLELIX.LogFile2Table
       int aMaxLineFeedCount = 0;
       if (!LogFileHelper.ReadAvailableLogFields(aFileName, out aUsedHeaderStrArray, out aMaxLineFeedCount)) { return false; }
 
-      // Headers.Count is used as the table column count below, not as a row count.
-      int NumRows = m_LogTableSetup.Headers.Count;
+      // Headers.Count is the table column count.
+      int nNumColumns = m_LogTableSetup.Headers.Count;
 
       //get data for each row in advance
       if (m_LogTableSetup.Rows == null) return false;
@@ -333,7 +333,7 @@ namespace Perception.ZENLELIX.LogFile2Table
       // makes 16.
       int NumRows_for_data = (lSelDataList.Count) * NumRows_per_logline;
       int nNumRows = NumRows_for_data + 1;//add 1 row for column captions
-      Info.Message = string.Format("Set Table Size to {0} rows and {1} columns.", nNumRows, NumRows);
+      Info.Message = string.Format("Set Table Size to {0} rows and {1} columns.", nNumRows, nNumColumns);
       if (BackWorker != null)
       {
         if (BackWorker.CancellationPending) return false; ;
@@ -343,8 +343,8 @@ namespace Perception.ZENLELIX.LogFile2Table
       }
       // Off the UI thread the resize is only posted, so this loop waits until the UI thread has
       // applied both counts before any cell is written.
-      SetTableRowandColumnCount(LogTable, nNumRows, NumRows);
-      while (LogTable.TableRowCount != nNumRows || LogTable.TableColumnCount != NumRows)
+      SetTableRowandColumnCount(LogTable, nNumRows, nNumColumns);
+      while (LogTable.TableRowCount != nNumRows || LogTable.TableColumnCount != nNumColumns)
       {
         System.Threading.Thread.Sleep(100);
       }
