@@ -214,8 +214,7 @@ namespace Perception.ZENLELIX.LogFile2Table
         try
         {
           Info.nStep = 0;
-          int prog = 0;
-          BackWorker.ReportProgress(prog, Info);
+          BackWorker.ReportProgress(0, Info);
         }
         catch
         {
@@ -337,8 +336,7 @@ namespace Perception.ZENLELIX.LogFile2Table
       if (BackWorker != null)
       {
         if (BackWorker.CancellationPending) return false; ;
-        int prog = 0;
-        BackWorker.ReportProgress(prog, Info);
+        BackWorker.ReportProgress(0, Info);
         System.Threading.Thread.Sleep(100);
       }
       // Off the UI thread the resize is only posted, so this loop waits until the UI thread has
@@ -353,8 +351,7 @@ namespace Perception.ZENLELIX.LogFile2Table
       if (BackWorker != null)
       {
         if (BackWorker.CancellationPending) return false;
-        int prog = 0;
-        BackWorker.ReportProgress(prog);
+        BackWorker.ReportProgress(0);
       }
 
       Info.nTotalSteps = nNumRows;
