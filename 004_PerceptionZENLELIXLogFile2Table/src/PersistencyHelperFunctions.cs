@@ -242,14 +242,14 @@ namespace Perception.ZENLELIX.LogFile2Table
                         // -99 is a marker for "no WidthInPixels element". The code then looks for
                         // a "Width" element, with -100 as its own marker for absent.
                         int WidthInPixels = XmlHelper.GetElement(ColumnNode, "WidthInPixels", -99);
-                        bool bFixColumnWidthBug = false;
+                        bool bWidthFromLegacyElement = false;
                         if (WidthInPixels == -99)
                         {
                             int nWidth = XmlHelper.GetElement(ColumnNode, "Width", -100);
                             if (nWidth != -100)
                             {
                                 col.Width = nWidth;
-                                bFixColumnWidthBug = true;
+                                bWidthFromLegacyElement = true;
                             }
                             else
                             {
@@ -258,7 +258,7 @@ namespace Perception.ZENLELIX.LogFile2Table
                                 WidthInPixels = aUserTable.dataGridView.Columns[colInd].Width;
                             }
                         }
-                        if (!bFixColumnWidthBug)
+                        if (!bWidthFromLegacyElement)
                         {
                             aUserTable.dataGridView.Columns[colInd].Width = WidthInPixels;
                         }
