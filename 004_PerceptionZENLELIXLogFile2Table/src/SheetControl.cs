@@ -181,8 +181,7 @@ namespace Perception.ZENLELIX.LogFile2Table
 
             // The name is assigned before registering the inner table. CleanUp removes the same
             // table again.
-            string UName = m_iProgram.ComponentManager.CreateUniqueName("Logfile Table");
-            logTable1.table1.UserName = UName;
+            logTable1.table1.UserName = m_iProgram.ComponentManager.CreateUniqueName("Logfile Table");
             m_iProgram.ComponentManager.Add(logTable1.table1);
 
             m_InitializeState = InitializeState.Initialized;
