@@ -93,19 +93,19 @@ namespace Perception.ZENLELIX.LogFile2Table
             FontStyle style = ElementFont.Style;
             // Style bits are 2 bold, 4 italic, 8 underline and 16 strikeout. GetElement decodes
             // the same bits.
-            int num = 0;
+            int styleBits = 0;
             if ((style & FontStyle.Bold) != FontStyle.Regular)
-                num += 2;
+                styleBits += 2;
             if ((style & FontStyle.Italic) != FontStyle.Regular)
-                num += 4;
+                styleBits += 4;
             if ((style & FontStyle.Underline) != FontStyle.Regular)
-                num += 8;
+                styleBits += 8;
             if ((style & FontStyle.Strikeout) != FontStyle.Regular)
-                num += 16;
+                styleBits += 16;
             // Bold 9-point Arial gives "[Font: Name=Arial, Size=9, Style=2, GraphicsUnit=Point]".
             // GetPropValue cuts each value at the next comma or closing bracket, so values must
             // contain neither.
-            string str = "[Font: Name=" + ElementFont.FontFamily.Name + ", Size=" + XmlConvert.ToString(ElementFont.Size) + ", Style=" + num.ToString() + ", GraphicsUnit=" + ElementFont.Unit.ToString() + "]";
+            string str = "[Font: Name=" + ElementFont.FontFamily.Name + ", Size=" + XmlConvert.ToString(ElementFont.Size) + ", Style=" + styleBits.ToString() + ", GraphicsUnit=" + ElementFont.Unit.ToString() + "]";
             element.InnerText = str;
         }
         #endregion
@@ -280,16 +280,16 @@ namespace Perception.ZENLELIX.LogFile2Table
             if (!GetPropValue(cString, "Font", "Style", out s1))
                 return dElementValue;
             // A non-numeric Style is not caught and throws FormatException.
-            int num1 = int.Parse(s1);
-            if ((num1 & 1) != 0)
+            int styleBits = int.Parse(s1);
+            if ((styleBits & 1) != 0)
                 fontStyle |= FontStyle.Regular;
-            if ((num1 & 2) != 0)
+            if ((styleBits & 2) != 0)
                 fontStyle |= FontStyle.Bold;
-            if ((num1 & 4) != 0)
+            if ((styleBits & 4) != 0)
                 fontStyle |= FontStyle.Italic;
-            if ((num1 & 8) != 0)
+            if ((styleBits & 8) != 0)
                 fontStyle |= FontStyle.Underline;
-            if ((num1 & 16) != 0)
+            if ((styleBits & 16) != 0)
                 fontStyle |= FontStyle.Strikeout;
             GraphicsUnit unit;
             if (!GetPropValue(cString, "Font", "GraphicsUnit", out s1))

@@ -89,16 +89,16 @@ namespace Perception.Common
             XmlElement element = xmlDoc.CreateElement(ElementName);
             xmlNodeParent.AppendChild((XmlNode)element);
             FontStyle style = ElementFont.Style;
-            int num = 0;
+            int styleBits = 0;
             if ((style & FontStyle.Bold) != FontStyle.Regular)
-                num += 2;
+                styleBits += 2;
             if ((style & FontStyle.Italic) != FontStyle.Regular)
-                num += 4;
+                styleBits += 4;
             if ((style & FontStyle.Underline) != FontStyle.Regular)
-                num += 8;
+                styleBits += 8;
             if ((style & FontStyle.Strikeout) != FontStyle.Regular)
-                num += 16;
-            string str = "[Font: Name=" + ElementFont.FontFamily.Name + ", Size=" + ElementFont.Size.ToString("R", CultureInfo.InvariantCulture) + ", Style=" + num.ToString() + ", GraphicsUnit=" + ElementFont.Unit.ToString() + "]";
+                styleBits += 16;
+            string str = "[Font: Name=" + ElementFont.FontFamily.Name + ", Size=" + ElementFont.Size.ToString("R", CultureInfo.InvariantCulture) + ", Style=" + styleBits.ToString() + ", GraphicsUnit=" + ElementFont.Unit.ToString() + "]";
             element.InnerText = str;
         }
         #endregion
@@ -182,14 +182,14 @@ namespace Perception.Common
             }
             if (!GetPropValue(cString, "Font", "Style", out s1))
                 return dElementValue;
-            int num1 = int.Parse(s1);
-            if ((num1 & 2) != 0)
+            int styleBits = int.Parse(s1);
+            if ((styleBits & 2) != 0)
                 fontStyle |= FontStyle.Bold;
-            if ((num1 & 4) != 0)
+            if ((styleBits & 4) != 0)
                 fontStyle |= FontStyle.Italic;
-            if ((num1 & 8) != 0)
+            if ((styleBits & 8) != 0)
                 fontStyle |= FontStyle.Underline;
-            if ((num1 & 16) != 0)
+            if ((styleBits & 16) != 0)
                 fontStyle |= FontStyle.Strikeout;
             GraphicsUnit unit;
             if (!GetPropValue(cString, "Font", "GraphicsUnit", out s1))
