@@ -261,26 +261,26 @@ namespace Perception.ZENLELIX.LogFile2Table
             // default font. An unknown GraphicsUnit falls back to Point instead.
             string cString = xmlNode1.InnerText;
             FontStyle fontStyle = FontStyle.Regular;
-            string cOutVal;
-            if (!GetPropValue(cString, "Font", "Name", out cOutVal))
+            string fontName;
+            if (!GetPropValue(cString, "Font", "Name", out fontName))
                 return dElementValue;
-            string s1;
-            if (!GetPropValue(cString, "Font", "Size", out s1))
+            string value;
+            if (!GetPropValue(cString, "Font", "Size", out value))
                 return dElementValue;
             float sizeInPoints;
             try
             {
                 // XmlConvert reads the culture-independent form that is written for Size.
-                sizeInPoints = XmlConvert.ToSingle(s1);
+                sizeInPoints = XmlConvert.ToSingle(value);
             }
             catch
             {
                 return dElementValue;
             }
-            if (!GetPropValue(cString, "Font", "Style", out s1))
+            if (!GetPropValue(cString, "Font", "Style", out value))
                 return dElementValue;
             // A non-numeric Style is not caught and throws FormatException.
-            int styleBits = int.Parse(s1);
+            int styleBits = int.Parse(value);
             if ((styleBits & 1) != 0)
                 fontStyle |= FontStyle.Regular;
             if ((styleBits & 2) != 0)
@@ -292,20 +292,20 @@ namespace Perception.ZENLELIX.LogFile2Table
             if ((styleBits & 16) != 0)
                 fontStyle |= FontStyle.Strikeout;
             GraphicsUnit unit;
-            if (!GetPropValue(cString, "Font", "GraphicsUnit", out s1))
+            if (!GetPropValue(cString, "Font", "GraphicsUnit", out value))
                 return dElementValue;
             try
             {
                 // Enum.Parse takes the name written by Unit.ToString, e.g. "Point", and also a
                 // numeric string.
-                unit = (GraphicsUnit)Enum.Parse(typeof(GraphicsUnit), s1);
+                unit = (GraphicsUnit)Enum.Parse(typeof(GraphicsUnit), value);
             }
             catch
             {
                 unit = GraphicsUnit.Point;
             }
             // sizeInPoints is in the parsed unit, which need not be points.
-            return new Font(cOutVal, sizeInPoints, fontStyle, unit);
+            return new Font(fontName, sizeInPoints, fontStyle, unit);
         }
         #endregion
         #region Private methods

@@ -165,24 +165,24 @@ namespace Perception.Common
                 return dElementValue;
             string cString = xmlNode1.InnerText;
             FontStyle fontStyle = FontStyle.Regular;
-            string cOutVal;
-            if (!GetPropValue(cString, "Font", "Name", out cOutVal))
+            string fontName;
+            if (!GetPropValue(cString, "Font", "Name", out fontName))
                 return dElementValue;
-            string s1;
-            if (!GetPropValue(cString, "Font", "Size", out s1))
+            string value;
+            if (!GetPropValue(cString, "Font", "Size", out value))
                 return dElementValue;
             float sizeInPoints;
             try
             {
-                sizeInPoints = float.Parse(s1, CultureInfo.InvariantCulture);
+                sizeInPoints = float.Parse(value, CultureInfo.InvariantCulture);
             }
             catch
             {
                 return dElementValue;
             }
-            if (!GetPropValue(cString, "Font", "Style", out s1))
+            if (!GetPropValue(cString, "Font", "Style", out value))
                 return dElementValue;
-            int styleBits = int.Parse(s1);
+            int styleBits = int.Parse(value);
             if ((styleBits & 2) != 0)
                 fontStyle |= FontStyle.Bold;
             if ((styleBits & 4) != 0)
@@ -192,17 +192,17 @@ namespace Perception.Common
             if ((styleBits & 16) != 0)
                 fontStyle |= FontStyle.Strikeout;
             GraphicsUnit unit;
-            if (!GetPropValue(cString, "Font", "GraphicsUnit", out s1))
+            if (!GetPropValue(cString, "Font", "GraphicsUnit", out value))
                 return dElementValue;
             try
             {
-                unit = (GraphicsUnit)Enum.Parse(typeof(GraphicsUnit), s1);
+                unit = (GraphicsUnit)Enum.Parse(typeof(GraphicsUnit), value);
             }
             catch
             {
                 unit = GraphicsUnit.Point;
             }
-            return new Font(cOutVal, sizeInPoints, fontStyle, unit);
+            return new Font(fontName, sizeInPoints, fontStyle, unit);
         }
         #endregion
         #region Private methods
