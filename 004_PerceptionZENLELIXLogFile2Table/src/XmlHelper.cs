@@ -162,10 +162,10 @@ namespace Perception.ZENLELIX.LogFile2Table
         {
             // Only a missing element yields the default. Present text that Convert.ToBoolean
             // cannot read ("True" or "False", any case) throws FormatException.
-            XmlNode xmlNode1 = xmlNode.SelectSingleNode(ElementName);
-            if (xmlNode1 == null)
+            XmlNode element = xmlNode.SelectSingleNode(ElementName);
+            if (element == null)
                 return bElementValue;
-            return Convert.ToBoolean(xmlNode1.InnerText);
+            return Convert.ToBoolean(element.InnerText);
         }
 
         /// <summary>
@@ -177,11 +177,11 @@ namespace Perception.ZENLELIX.LogFile2Table
         /// <returns>Xml node value</returns>
         public static char GetElement(XmlNode xmlNode, string ElementName, char cElementValue)
         {
-            XmlNode xmlNode1 = xmlNode.SelectSingleNode(ElementName);
-            if (xmlNode1 == null)
+            XmlNode element = xmlNode.SelectSingleNode(ElementName);
+            if (element == null)
                 return cElementValue;
             // Convert.ToChar needs exactly one character; empty or longer text throws.
-            return Convert.ToChar(xmlNode1.InnerText);
+            return Convert.ToChar(element.InnerText);
         }
 
         /// <summary>
@@ -193,11 +193,11 @@ namespace Perception.ZENLELIX.LogFile2Table
         /// <returns>Xml node value</returns>
         public static short GetElement(XmlNode xmlNode, string ElementName, short sElementValue)
         {
-            XmlNode xmlNode1 = xmlNode.SelectSingleNode(ElementName);
-            if (xmlNode1 == null)
+            XmlNode element = xmlNode.SelectSingleNode(ElementName);
+            if (element == null)
                 return sElementValue;
             // Text outside -32768..32767, e.g. "40000", throws OverflowException.
-            return Convert.ToInt16(xmlNode1.InnerText);
+            return Convert.ToInt16(element.InnerText);
         }
 
         /// <summary>
@@ -209,10 +209,10 @@ namespace Perception.ZENLELIX.LogFile2Table
         /// <returns>Xml node value</returns>
         public static int GetElement(XmlNode xmlNode, string ElementName, int iElementValue)
         {
-            XmlNode xmlNode1 = xmlNode.SelectSingleNode(ElementName);
-            if (xmlNode1 == null)
+            XmlNode element = xmlNode.SelectSingleNode(ElementName);
+            if (element == null)
                 return iElementValue;
-            return Convert.ToInt32(xmlNode1.InnerText);
+            return Convert.ToInt32(element.InnerText);
         }
 
         /// <summary>
@@ -224,9 +224,9 @@ namespace Perception.ZENLELIX.LogFile2Table
         /// <returns>Xml node value</returns>
 		public static double GetElement(XmlNode xmlNode, string ElementName, double dElementValue)
 		{
-			var xmlNode1 = xmlNode.SelectSingleNode(ElementName);
+			var element = xmlNode.SelectSingleNode(ElementName);
 
-			return xmlNode1 == null ? dElementValue : XmlConvert.ToDouble(xmlNode1.InnerText);
+			return element == null ? dElementValue : XmlConvert.ToDouble(element.InnerText);
 		}
 
         /// <summary>
@@ -238,11 +238,11 @@ namespace Perception.ZENLELIX.LogFile2Table
         /// <returns>Xml node value</returns>
         public static string GetElement(XmlNode xmlNode, string ElementName, string strElementValue)
         {
-            XmlNode xmlNode1 = xmlNode.SelectSingleNode(ElementName);
-            if (xmlNode1 == null)
+            XmlNode element = xmlNode.SelectSingleNode(ElementName);
+            if (element == null)
                 return strElementValue;
             // An empty element returns "" rather than the default.
-            return xmlNode1.InnerText;
+            return element.InnerText;
         }
 
         /// <summary>
@@ -254,12 +254,12 @@ namespace Perception.ZENLELIX.LogFile2Table
         /// <returns>Xml node value</returns>
         public static Font GetElement(XmlNode xmlNode, string ElementName, Font dElementValue)
         {
-            XmlNode xmlNode1 = xmlNode.SelectSingleNode(ElementName);
-            if (xmlNode1 == null)
+            XmlNode element = xmlNode.SelectSingleNode(ElementName);
+            if (element == null)
                 return dElementValue;
             // A missing Name, Size, Style or GraphicsUnit, or an unreadable Size, returns the
             // default font. An unknown GraphicsUnit falls back to Point instead.
-            string cString = xmlNode1.InnerText;
+            string cString = element.InnerText;
             FontStyle fontStyle = FontStyle.Regular;
             string fontName;
             if (!GetPropValue(cString, "Font", "Name", out fontName))

@@ -110,48 +110,48 @@ namespace Perception.Common
         /// </summary>
         public static bool GetElement(XmlNode xmlNode, string ElementName, bool bElementValue)
         {
-            XmlNode xmlNode1 = xmlNode.SelectSingleNode(ElementName);
-            if (xmlNode1 == null)
+            XmlNode element = xmlNode.SelectSingleNode(ElementName);
+            if (element == null)
                 return bElementValue;
-            return Convert.ToBoolean(xmlNode1.InnerText);
+            return Convert.ToBoolean(element.InnerText);
         }
 
         public static int GetElement(XmlNode xmlNode, string ElementName, int iElementValue)
         {
-            XmlNode xmlNode1 = xmlNode.SelectSingleNode(ElementName);
-            if (xmlNode1 == null)
+            XmlNode element = xmlNode.SelectSingleNode(ElementName);
+            if (element == null)
                 return iElementValue;
-            return Convert.ToInt32(xmlNode1.InnerText);
+            return Convert.ToInt32(element.InnerText);
         }
 
         public static double GetElement(XmlNode xmlNode, string ElementName, double dElementValue)
         {
-            var xmlNode1 = xmlNode.SelectSingleNode(ElementName);
+            var element = xmlNode.SelectSingleNode(ElementName);
 
-            return xmlNode1 == null ? dElementValue : XmlConvert.ToDouble(xmlNode1.InnerText);
+            return element == null ? dElementValue : XmlConvert.ToDouble(element.InnerText);
         }
 
         public static float GetElement(XmlNode xmlNode, string ElementName, float fElementValue)
         {
-            var xmlNode1 = xmlNode.SelectSingleNode(ElementName);
+            var element = xmlNode.SelectSingleNode(ElementName);
 
-            return xmlNode1 == null ? fElementValue : XmlConvert.ToSingle(xmlNode1.InnerText);
+            return element == null ? fElementValue : XmlConvert.ToSingle(element.InnerText);
         }
 
         public static string GetElement(XmlNode xmlNode, string ElementName, string strElementValue)
         {
-            XmlNode xmlNode1 = xmlNode.SelectSingleNode(ElementName);
-            if (xmlNode1 == null)
+            XmlNode element = xmlNode.SelectSingleNode(ElementName);
+            if (element == null)
                 return strElementValue;
-            return xmlNode1.InnerText;
+            return element.InnerText;
         }
 
         public static Color GetElement(XmlNode xmlNode, string ElementName, Color cElementValue)
         {
-            XmlNode xmlNode1 = xmlNode.SelectSingleNode(ElementName);
-            if (xmlNode1 == null)
+            XmlNode element = xmlNode.SelectSingleNode(ElementName);
+            if (element == null)
                 return cElementValue;
-            return Color.FromArgb(XmlConvert.ToInt32(xmlNode1.InnerText));
+            return Color.FromArgb(XmlConvert.ToInt32(element.InnerText));
         }
 
         /// <summary>
@@ -160,10 +160,10 @@ namespace Perception.Common
         /// </summary>
         public static Font GetElement(XmlNode xmlNode, string ElementName, Font dElementValue)
         {
-            XmlNode xmlNode1 = xmlNode.SelectSingleNode(ElementName);
-            if (xmlNode1 == null)
+            XmlNode element = xmlNode.SelectSingleNode(ElementName);
+            if (element == null)
                 return dElementValue;
-            string cString = xmlNode1.InnerText;
+            string cString = element.InnerText;
             FontStyle fontStyle = FontStyle.Regular;
             string fontName;
             if (!GetPropValue(cString, "Font", "Name", out fontName))
