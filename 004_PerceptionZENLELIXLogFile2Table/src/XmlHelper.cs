@@ -316,38 +316,37 @@ namespace Perception.ZENLELIX.LogFile2Table
             // cProperty.
             if (string.IsNullOrEmpty(cString) || string.IsNullOrEmpty(cClass) || !cString.Contains(cClass))
                 return false;
-            int startIndex1;
             if (string.IsNullOrEmpty(cProperty))
             {
-                startIndex1 = cString.IndexOf(" [");
-                if (startIndex1 < 1)
+                int openBracketIndex = cString.IndexOf(" [");
+                if (openBracketIndex < 1)
                     return false;
                 int index = cString.IndexOf("]");
-                if (startIndex1 < 1)
+                if (openBracketIndex < 1)
                     return false;
-                cOutVal = cString.Substring(startIndex1 + 2, index - startIndex1 - 2);
+                cOutVal = cString.Substring(openBracketIndex + 2, index - openBracketIndex - 2);
                 return true;
             }
-            string str = cProperty + "=";
+            string key = cProperty + "=";
             // The first occurrence of "Name=" is used, and a match at index 0 counts as not found.
             // Written strings always start with "[Font:", so no property sits at index 0.
-            int startIndex2 = cString.IndexOf(str);
-            if (startIndex2 < 1)
+            int keyIndex = cString.IndexOf(key);
+            if (keyIndex < 1)
                 return false;
             // For "Size=9, Style=2" this yields "9". The last property has no comma after it and
             // ends at "]" instead.
-            startIndex1 = cString.IndexOf(",", startIndex2 + 1);
-            if (startIndex1 > startIndex2)
+            int commaIndex = cString.IndexOf(",", keyIndex + 1);
+            if (commaIndex > keyIndex)
             {
-                int startIndex3 = startIndex2 + str.Length;
-                cOutVal = cString.Substring(startIndex3, startIndex1 - startIndex3);
+                int valueStart = keyIndex + key.Length;
+                cOutVal = cString.Substring(valueStart, commaIndex - valueStart);
                 return true;
             }
-            int num = cString.IndexOf("]", startIndex2 + 1);
-            if (num <= startIndex2)
+            int closeBracketIndex = cString.IndexOf("]", keyIndex + 1);
+            if (closeBracketIndex <= keyIndex)
                 return false;
-            int startIndex4 = startIndex2 + str.Length;
-            cOutVal = cString.Substring(startIndex4, num - startIndex4);
+            int lastValueStart = keyIndex + key.Length;
+            cOutVal = cString.Substring(lastValueStart, closeBracketIndex - lastValueStart);
             return true;
         }
         #endregion

@@ -214,22 +214,22 @@ namespace Perception.Common
             cOutVal = "";
             if (string.IsNullOrEmpty(cString) || string.IsNullOrEmpty(cClass) || !cString.Contains(cClass))
                 return false;
-            string str = cProperty + "=";
-            int startIndex2 = cString.IndexOf(str);
-            if (startIndex2 < 1)
+            string key = cProperty + "=";
+            int keyIndex = cString.IndexOf(key);
+            if (keyIndex < 1)
                 return false;
-            int startIndex1 = cString.IndexOf(",", startIndex2 + 1);
-            if (startIndex1 > startIndex2)
+            int commaIndex = cString.IndexOf(",", keyIndex + 1);
+            if (commaIndex > keyIndex)
             {
-                int startIndex3 = startIndex2 + str.Length;
-                cOutVal = cString.Substring(startIndex3, startIndex1 - startIndex3);
+                int valueStart = keyIndex + key.Length;
+                cOutVal = cString.Substring(valueStart, commaIndex - valueStart);
                 return true;
             }
-            int num = cString.IndexOf("]", startIndex2 + 1);
-            if (num <= startIndex2)
+            int closeBracketIndex = cString.IndexOf("]", keyIndex + 1);
+            if (closeBracketIndex <= keyIndex)
                 return false;
-            int startIndex4 = startIndex2 + str.Length;
-            cOutVal = cString.Substring(startIndex4, num - startIndex4);
+            int lastValueStart = keyIndex + key.Length;
+            cOutVal = cString.Substring(lastValueStart, closeBracketIndex - lastValueStart);
             return true;
         }
         #endregion
