@@ -34,7 +34,7 @@ namespace Perception.Common
         public static XmlNode GetNode(XmlNode xmlParent, string strName)
         {
             if (string.IsNullOrEmpty(strName))
-                return (XmlNode)null;
+                return null;
             return xmlParent.SelectSingleNode(strName);
         }
         #endregion
@@ -47,28 +47,28 @@ namespace Perception.Common
         public static void CreateAndFillElement(XmlDocument xmlDoc, XmlNode xmlNodeParent, string ElementName, object ElementValue)
         {
             XmlElement element = xmlDoc.CreateElement(ElementName);
-            xmlNodeParent.AppendChild((XmlNode)element);
+            xmlNodeParent.AppendChild(element);
             element.InnerText = ElementValue.ToString();
         }
 
         public static void CreateAndFillElement(XmlDocument xmlDoc, XmlNode xmlNodeParent, string ElementName, double ElementValue)
         {
             XmlElement element = xmlDoc.CreateElement(ElementName);
-            xmlNodeParent.AppendChild((XmlNode)element);
+            xmlNodeParent.AppendChild(element);
             element.InnerText = XmlConvert.ToString(ElementValue);
         }
 
         public static void CreateAndFillElement(XmlDocument xmlDoc, XmlNode xmlNodeParent, string ElementName, float ElementValue)
         {
             XmlElement element = xmlDoc.CreateElement(ElementName);
-            xmlNodeParent.AppendChild((XmlNode)element);
+            xmlNodeParent.AppendChild(element);
             element.InnerText = XmlConvert.ToString(ElementValue);
         }
 
         public static void CreateAndFillElement(XmlDocument xmlDoc, XmlNode xmlNodeParent, string ElementName, int ElementValue)
         {
             XmlElement element = xmlDoc.CreateElement(ElementName);
-            xmlNodeParent.AppendChild((XmlNode)element);
+            xmlNodeParent.AppendChild(element);
             element.InnerText = XmlConvert.ToString(ElementValue);
         }
 
@@ -87,7 +87,7 @@ namespace Perception.Common
         public static void CreateAndFillElement(XmlDocument xmlDoc, XmlNode xmlNodeParent, string ElementName, Font ElementFont)
         {
             XmlElement element = xmlDoc.CreateElement(ElementName);
-            xmlNodeParent.AppendChild((XmlNode)element);
+            xmlNodeParent.AppendChild(element);
             FontStyle style = ElementFont.Style;
             int styleBits = 0;
             if ((style & FontStyle.Bold) != FontStyle.Regular)
