@@ -98,8 +98,7 @@ namespace Perception.Common
                 styleBits += 8;
             if ((style & FontStyle.Strikeout) != FontStyle.Regular)
                 styleBits += 16;
-            string str = "[Font: Name=" + ElementFont.FontFamily.Name + ", Size=" + ElementFont.Size.ToString("R", CultureInfo.InvariantCulture) + ", Style=" + styleBits.ToString() + ", GraphicsUnit=" + ElementFont.Unit.ToString() + "]";
-            element.InnerText = str;
+            element.InnerText = "[Font: Name=" + ElementFont.FontFamily.Name + ", Size=" + ElementFont.Size.ToString("R", CultureInfo.InvariantCulture) + ", Style=" + styleBits.ToString() + ", GraphicsUnit=" + ElementFont.Unit.ToString() + "]";
         }
         #endregion
         #region Get Elements
