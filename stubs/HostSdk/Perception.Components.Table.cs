@@ -196,10 +196,10 @@ namespace Perception.Components
             }
         }
 
-        private class List1<T> : IRows, IColumns where T : class
+        private class OneBasedList<T> : IRows, IColumns where T : class
         {
             private readonly List<T> m_Items;
-            public List1(List<T> items) { m_Items = items; }
+            public OneBasedList(List<T> items) { m_Items = items; }
             public int Count => m_Items.Count;
             private T Get(int index) => index >= 1 && index <= m_Items.Count ? m_Items[index - 1] : null;
             IRow IRows.this[int index] => Get(index) as IRow;
@@ -219,8 +219,8 @@ namespace Perception.Components
 
         public int RowCount { get { lock (m_Rows) return m_Rows.Count; } }
         public int ColumnCount { get { lock (m_Rows) return m_Columns.Count; } }
-        public IRows Rows => new List1<Row>(m_Rows);
-        public IColumns Columns => new List1<Column>(m_Columns);
+        public IRows Rows => new OneBasedList<Row>(m_Rows);
+        public IColumns Columns => new OneBasedList<Column>(m_Columns);
 
         public IRow AddRow() => InsertRow(RowCount + 1);
 
