@@ -16,8 +16,8 @@ namespace Perception
         public HostProgram()
         {
             ComponentManager = new ComponentManagerImpl();
-            SheetManager = new SheetManagerImpl { ProgramOf = this };
-            Workbench = new WorkbenchImpl { ProgramOf = this };
+            SheetManager = new SheetManagerImpl { Owner = this };
+            Workbench = new WorkbenchImpl { Owner = this };
         }
 
         public IComponentManager ComponentManager { get; }
@@ -104,19 +104,19 @@ namespace Perception
 
         private class SheetManagerImpl : Manager<ISheet>, ISheetManager
         {
-            internal HostProgram ProgramOf;
+            internal HostProgram Owner;
             protected override string NameOf(ISheet item) => item.UserName;
 
             public override void Add(ISheet item)
             {
                 base.Add(item);
-                ProgramOf?.SheetAdded?.Invoke(item);
+                Owner?.SheetAdded?.Invoke(item);
             }
         }
 
         private class WorkbenchImpl : IWorkbench
         {
-            internal HostProgram ProgramOf;
+            internal HostProgram Owner;
             public string CurrentVwb { get; set; } = "";
 
             public bool SaveData(string file, string name, Stream stream)
@@ -165,14 +165,14 @@ namespace Perception
 
             public void DeleteSheet(ISheet sheet)
             {
-                ProgramOf?.SheetDeleteRequested?.Invoke(sheet);
+                Owner?.SheetDeleteRequested?.Invoke(sheet);
             }
 
             public void MoveSheetToParent(ISheet sheet, ISheet parent) { }
 
             public void ToggleTabVisibility(ISheet sheet, bool visible)
             {
-                ProgramOf?.SheetVisibilityRequested?.Invoke(sheet, visible);
+                Owner?.SheetVisibilityRequested?.Invoke(sheet, visible);
             }
         }
     }
