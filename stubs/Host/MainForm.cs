@@ -33,7 +33,7 @@ namespace Perception.Host
 
         private readonly HostProgram m_Program = new HostProgram();
         private readonly MenuStrip m_Menu = new MenuStrip();
-        private readonly ToolStrip m_Tools = new ToolStrip();
+        private readonly ToolStrip m_ToolBar = new ToolStrip();
         private readonly TabControl m_Tabs = new TabControl { Dock = DockStyle.Fill };
         private readonly ListBox m_PoolList = new ListBox { Dock = DockStyle.Fill, SelectionMode = SelectionMode.MultiExtended, IntegralHeight = false };
         private readonly ToolStripStatusLabel m_Status = new ToolStripStatusLabel("No recording loaded");
@@ -99,7 +99,7 @@ namespace Perception.Host
             var status = new StatusStrip();
             status.Items.Add(m_Status);
             Controls.Add(split);
-            Controls.Add(m_Tools);
+            Controls.Add(m_ToolBar);
             Controls.Add(m_Menu);
             Controls.Add(status);
             MainMenuStrip = m_Menu;
@@ -306,12 +306,12 @@ namespace Perception.Host
             if (active is ISheet sheet)
             {
                 Borrow(sheet.GetDynamicMenu(), m_Menu);
-                Borrow(sheet.GetDynamicToolBar(), m_Tools);
+                Borrow(sheet.GetDynamicToolBar(), m_ToolBar);
             }
             else if (active is ISheetComponent component)
             {
                 Borrow(component.GetDynamicMenu(), m_Menu);
-                Borrow(component.GetDynamicToolBar(), m_Tools);
+                Borrow(component.GetDynamicToolBar(), m_ToolBar);
             }
         }
 
