@@ -67,10 +67,9 @@ namespace Perception.Host
             file.DropDownItems.Add(new ToolStripSeparator());
             file.DropDownItems.Add("E&xit", null, (s, e) => Close());
 
-            foreach (CommonOption o in new[] { CommonOption.Copy, CommonOption.Cut, CommonOption.Paste, CommonOption.Default, CommonOption.Print })
+            foreach (CommonOption option in new[] { CommonOption.Copy, CommonOption.Cut, CommonOption.Paste, CommonOption.Default, CommonOption.Print })
             {
-                CommonOption option = o;
-                var item = new ToolStripMenuItem(o.ToString(), null, (s, e) => ExecuteCommon(option)) { Tag = option };
+                var item = new ToolStripMenuItem(option.ToString(), null, (s, e) => ExecuteCommon(option)) { Tag = option };
                 m_EditMenu.DropDownItems.Add(item);
             }
             m_EditMenu.DropDownOpening += (s, e) =>
@@ -136,13 +135,11 @@ namespace Perception.Host
                 if (provider != null && typeof(ISheet).IsAssignableFrom(t))
                 {
                     var info = (ISheetInformationProvider)Activator.CreateInstance(provider.ProviderType);
-                    Type type = t;
-                    m_SheetsMenu.DropDownItems.Add(info.Name, null, (s, e) => OpenSheet(type));
+                    m_SheetsMenu.DropDownItems.Add(info.Name, null, (s, e) => OpenSheet(t));
                 }
                 else if (ComponentTypes.TryGetValue(t.FullName, out string name))
                 {
-                    Type type = t;
-                    m_SheetsMenu.DropDownItems.Add(name, null, (s, e) => OpenComponent(type));
+                    m_SheetsMenu.DropDownItems.Add(name, null, (s, e) => OpenComponent(t));
                 }
             }
             m_SheetsMenu.DropDownItems.Add(new ToolStripSeparator());
@@ -162,9 +159,8 @@ namespace Perception.Host
         /// <summary>Run and Configure of each script action of the parts, and the remote-call box.</summary>
         private void BuildToolsMenu(Type[] partTypes)
         {
-            foreach (Type t in partTypes.Where(t => typeof(IScriptAction).IsAssignableFrom(t) && t.GetConstructor(Type.EmptyTypes) != null))
+            foreach (Type type in partTypes.Where(t => typeof(IScriptAction).IsAssignableFrom(t) && t.GetConstructor(Type.EmptyTypes) != null))
             {
-                Type type = t;
                 string name = (Activator.CreateInstance(type) as IScriptActionInfo)?.Text ?? type.Name;
                 m_ToolsMenu.DropDownItems.Add("Run '" + name + "'", null, (s, e) => RunScriptAction(type));
                 if (typeof(IConfigurable).IsAssignableFrom(type))
