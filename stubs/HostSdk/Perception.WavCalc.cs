@@ -524,9 +524,8 @@ namespace Perception.WavCalc
             var c = new double[m_nLast, 2];
             for (int k = Math.Max(m_nFirst, 1); k <= m_nLast; k++)
             {
-                int n = k;
-                c[k - 1, 0] = 2 / span * WindowSamples.Integrate(t, x, (ti, xi) => xi * Math.Cos(n * w * (ti - m_dBegin)));
-                c[k - 1, 1] = 2 / span * WindowSamples.Integrate(t, x, (ti, xi) => xi * Math.Sin(n * w * (ti - m_dBegin)));
+                c[k - 1, 0] = 2 / span * WindowSamples.Integrate(t, x, (ti, xi) => xi * Math.Cos(k * w * (ti - m_dBegin)));
+                c[k - 1, 1] = 2 / span * WindowSamples.Integrate(t, x, (ti, xi) => xi * Math.Sin(k * w * (ti - m_dBegin)));
             }
             FourrierCoefficients = c;
             return Done();
