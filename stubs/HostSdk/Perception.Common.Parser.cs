@@ -26,9 +26,7 @@ namespace Perception.Common
             Subfolder = string.Empty;
             ShowHeader = false;
             ShowSubheader = false;
-            string format;
-            bool units;
-            return Split(PlaceHolder, out DataSource, out format, out units);
+            return Split(PlaceHolder, out DataSource, out _, out _);
         }
 
         /// <summary>The text with each placeholder replaced by its value.</summary>
