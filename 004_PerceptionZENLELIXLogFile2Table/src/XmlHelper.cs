@@ -40,7 +40,7 @@ namespace Perception.ZENLELIX.LogFile2Table
             // A null or empty name returns null without running a query. Otherwise the first XPath
             // match is returned, or null if nothing matches.
             if (string.IsNullOrEmpty(strName))
-                return (XmlNode)null;
+                return null;
             return xmlParent.SelectSingleNode(strName);
         }
         #endregion
@@ -58,7 +58,7 @@ namespace Perception.ZENLELIX.LogFile2Table
             // Every call appends a new element, so two calls with the same name leave two siblings
             // and readers see only the first. CreateOrReplaceElement overwrites instead.
             XmlElement element = xmlDoc.CreateElement(ElementName);
-            xmlNodeParent.AppendChild((XmlNode)element);
+            xmlNodeParent.AppendChild(element);
             // The element is appended before ToString runs, so a null ElementValue throws and
             // leaves an empty element behind. Int, float and other numeric arguments bind to the
             // double overload; bool and enum values are written by name, e.g. "True".
@@ -75,7 +75,7 @@ namespace Perception.ZENLELIX.LogFile2Table
         public static void CreateAndFillElement(XmlDocument xmlDoc, XmlNode xmlNodeParent, string ElementName, double ElementValue)
         {
             XmlElement element = xmlDoc.CreateElement(ElementName);
-            xmlNodeParent.AppendChild((XmlNode)element);
+            xmlNodeParent.AppendChild(element);
             element.InnerText = XmlConvert.ToString(ElementValue);
         }
 
@@ -89,7 +89,7 @@ namespace Perception.ZENLELIX.LogFile2Table
         public static void CreateAndFillElement(XmlDocument xmlDoc, XmlNode xmlNodeParent, string ElementName, Font ElementFont)
         {
             XmlElement element = xmlDoc.CreateElement(ElementName);
-            xmlNodeParent.AppendChild((XmlNode)element);
+            xmlNodeParent.AppendChild(element);
             FontStyle style = ElementFont.Style;
             // Style bits are 2 bold, 4 italic, 8 underline and 16 strikeout. GetElement decodes
             // the same bits.
@@ -105,8 +105,7 @@ namespace Perception.ZENLELIX.LogFile2Table
             // Bold 9-point Arial gives "[Font: Name=Arial, Size=9, Style=2, GraphicsUnit=Point]".
             // GetPropValue cuts each value at the next comma or closing bracket, so values must
             // contain neither.
-            string str = "[Font: Name=" + ElementFont.FontFamily.Name + ", Size=" + XmlConvert.ToString(ElementFont.Size) + ", Style=" + styleBits.ToString() + ", GraphicsUnit=" + ElementFont.Unit.ToString() + "]";
-            element.InnerText = str;
+            element.InnerText = "[Font: Name=" + ElementFont.FontFamily.Name + ", Size=" + XmlConvert.ToString(ElementFont.Size) + ", Style=" + styleBits.ToString() + ", GraphicsUnit=" + ElementFont.Unit.ToString() + "]";
         }
         #endregion
         #region Create and Replace Elements
@@ -125,7 +124,7 @@ namespace Perception.ZENLELIX.LogFile2Table
             XmlNode xmlNode = xmlNodeParent.SelectSingleNode(ElementName);
             if (xmlNode == null)
             {
-                xmlNode = (XmlNode)xmlDoc.CreateElement(ElementName);
+                xmlNode = xmlDoc.CreateElement(ElementName);
                 xmlNodeParent.AppendChild(xmlNode);
             }
             xmlNode.InnerText = ElementValue.ToString();
@@ -143,7 +142,7 @@ namespace Perception.ZENLELIX.LogFile2Table
             XmlNode xmlNode = xmlNodeParent.SelectSingleNode(ElementName);
             if (xmlNode == null)
             {
-                xmlNode = (XmlNode)xmlDoc.CreateElement(ElementName);
+                xmlNode = xmlDoc.CreateElement(ElementName);
                 xmlNodeParent.AppendChild(xmlNode);
             }
             xmlNode.InnerText = XmlConvert.ToString(ElementValue);
