@@ -385,7 +385,15 @@ namespace Perception.ZENLELIX.LogFile2Table
           else
           {
             logFieldValue = logFieldValue.Replace('E','e');   // Use a lower case exponent marker.
-            logFormat = Perception.Common.Parser.GetFormatedValue(XmlConvert.ToDouble(logFieldValue), formatting, "");  // Used this method to format the value
+            try
+            {
+              logFormat = Perception.Common.Parser.GetFormatedValue(XmlConvert.ToDouble(logFieldValue), formatting, "");  // Used this method to format the value
+            }
+            catch (FormatException)
+            {
+              // A missing or non-numeric value is shown as it is.
+              logFormat = logFieldValue;
+            }
           }
 
           // The formatted value stands for the whole first {...} definition; ParsedString keeps

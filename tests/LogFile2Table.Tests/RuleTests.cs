@@ -35,6 +35,7 @@ namespace LogFile2Table.Tests
             Assert.Equal("{Weight}", LogFileHelper.ParseText("{Weight}", null));
             Assert.Equal(new DateTime(2024, 3, 1).ToShortDateString(), LogFileHelper.ParseText("{Date!Value,DATI-sd-bl}", R1));
             Assert.Equal("", LogFileHelper.ParseText("{Missing}", R1));
+            Assert.Equal("R1", LogFileHelper.ParseText("{Recording_ID!Value,0.0}", R1));
         }
 
         [Fact]
