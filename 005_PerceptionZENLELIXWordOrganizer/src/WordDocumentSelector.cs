@@ -840,7 +840,7 @@ namespace Perception.ZENLELIX.WordOrganizer
                   {
                        bool bOk = true;
                        // An older PDF at the target path is removed first; if it is locked, the
-                       // PDF save is skipped but the path is still recorded below.
+                       // PDF save is skipped, no path is recorded and false is returned.
                        if (File.Exists(cPdfFile))
                        {
                              try
@@ -855,8 +855,8 @@ namespace Perception.ZENLELIX.WordOrganizer
                        if (bOk)
                        {  
                              Word.SaveAsPdf(cPdfFile);
+                             cCreatedDocument = cPdfFile;
                        } 
-                       cCreatedDocument = cPdfFile;
                        Word.CloseDocument(TheDoc);        
                        Word.Visible = false;
 
@@ -898,7 +898,7 @@ namespace Perception.ZENLELIX.WordOrganizer
                          Properties.Settings.Default.Save();
                   }
                    
-                  return true;
+                  return ! string.IsNullOrEmpty(cCreatedDocument);
        
             }
             finally 
