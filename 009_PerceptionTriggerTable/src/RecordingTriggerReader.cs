@@ -396,20 +396,24 @@ namespace Perception.TriggerTable
         {
             // IsDirty is cleared before the read, so a flag set during the read causes another
             // read on a later tick. The menu rebuild is requested at most once per pass.
+            // m_Lock keeps a closing recording from disposing the channels during the pass.
             bool bAskDynamicMenuUpdate = true;
-            if (m_Channels == null) return;
-            for (int i = 0; i < m_Channels.Count; i++)
+            lock (m_Lock)
             {
-                if (m_Channels[i].IsDirty)
+                if (m_Channels == null) return;
+                for (int i = 0; i < m_Channels.Count; i++)
                 {
-                    m_Channels[i].IsDirty = false;
-                    m_Channels[i].GetTimeMarkers(Double.MinValue, Double.MaxValue);
-                    if (bAskDynamicMenuUpdate)
+                    if (m_Channels[i].IsDirty)
                     {
-                        bAskDynamicMenuUpdate = false;
-                        UpdateDynamicMenuStatus();
-                    }
+                        m_Channels[i].IsDirty = false;
+                        m_Channels[i].GetTimeMarkers(Double.MinValue, Double.MaxValue);
+                        if (bAskDynamicMenuUpdate)
+                        {
+                            bAskDynamicMenuUpdate = false;
+                            UpdateDynamicMenuStatus();
+                        }
 
+                    }
                 }
             }
         }
@@ -434,27 +438,31 @@ namespace Perception.TriggerTable
         private void ClearChannelsList()
         {
             // Channels are disposed last to first. The list is cleared even when a Dispose throws.
-            if (this.m_Channels == null) return;
-            if (m_Channels.Count < 1) return;
-            try
+            // m_Lock waits for a running read of the channels to end first.
+            lock (m_Lock)
             {
-                if (m_Channels.Count == 1)
+                if (this.m_Channels == null) return;
+                if (m_Channels.Count < 1) return;
+                try
                 {
-                    ActiveChannel c1 = m_Channels[0];
-                    c1.Dispose();
-                    c1 = null;
-                    m_Channels.Clear();
-                    return;
+                    if (m_Channels.Count == 1)
+                    {
+                        ActiveChannel c1 = m_Channels[0];
+                        c1.Dispose();
+                        c1 = null;
+                        m_Channels.Clear();
+                        return;
+                    }
+                    for (int i = m_Channels.Count -1; i >= 0; i--)
+                    {
+                        ActiveChannel c = m_Channels[i];
+                        c.Dispose();
+                        c = null;
+                    }
                 }
-                for (int i = m_Channels.Count -1; i >= 0; i--)
-                {
-                    ActiveChannel c = m_Channels[i];
-                    c.Dispose();
-                    c = null;
-                }
+                catch { };
+                m_Channels.Clear();
             }
-            catch { };
-            m_Channels.Clear();
         }
 
         //==============================================================
@@ -484,7 +492,7 @@ namespace Perception.TriggerTable
             string cName = string.Empty;
             if ((aMarkerType == TimeMarkType.TimeMarkTypeCross) || (aMarkerType == TimeMarkType.TimeMarkTypeStim))
             {
-                cName = cInfo;
+                cName = cInfo ?? string.Empty;
                 cName = cName.Replace(" ", "_");
                 cName = cName.Replace("-", "_");
             }
@@ -651,8 +659,9 @@ namespace Perception.TriggerTable
         /// Searches from the newest marker backwards and returns true only when both time and type
         /// match exactly. Otherwise it returns where to insert: nNumber is the number of the
         /// nearest earlier marker of the same type plus one, and dPreviousTime is that marker's
-        /// time. Example: Cross #1 at 1.0 and #2 at 3.0, new Cross at 5.0 gives nIndex 2, nNumber
-        /// 3, dPreviousTime 3.0. An empty list gives nIndex -1 and dPreviousTime -1.
+        /// time, or -1 when there is none. Example: Cross #1 at 1.0 and #2 at 3.0, new Cross at 5.0
+        /// gives nIndex 2, nNumber 3, dPreviousTime 3.0. An empty list gives nIndex -1 and
+        /// dPreviousTime -1.
         /// </summary>
         private bool FindTimeMarker(double aTime, TimeMarkType aTimeMarkType, out int nIndex, out int nNumber, out double dPreviousTime)
         {
@@ -684,6 +693,8 @@ namespace Perception.TriggerTable
 
                 if (aTime > m_TimeMarkers[i].Time)
                 {
+                    // A later marker of the same type seen above is no predecessor.
+                    dPreviousTime = -1;
                     for (int j = i; j >= 0; j--)
                     {
                         if (m_TimeMarkers[j].MarkerType == aTimeMarkType)
@@ -876,7 +887,8 @@ namespace Perception.TriggerTable
                     trigger.Info = EventInfo;
                     trigger.EventType = EventType;
                     trigger.Time = aTime;
-                    // dPreviousTime stays -1 when the list is empty, and the delta is then 0.
+                    // dPreviousTime is -1 when no earlier marker of this type exists, and the
+                    // delta is then 0.
                     if (dPreviousTime < 0) trigger.DeltaTime = 0;
                     else trigger.DeltaTime = aTime - dPreviousTime;
                     trigger.MarkerType = aTimeMarkerType;
@@ -903,7 +915,9 @@ namespace Perception.TriggerTable
                             OnTimeMarkerInserted(this, nIndex, nTriggerNumber, trigger);
                         }
                         // Every later marker of the same type moves up by one, so numbers stay
-                        // consecutive per type. Each change is reported with its list index.
+                        // consecutive per type, and its delta is taken from the marker before it.
+                        // Each change is reported with its list index.
+                        double dPrevious = aTime;
                         for (int i = nIndex + 1; i < m_TimeMarkers.Count; i++)
                         {
                             if (m_TimeMarkers[i].MarkerType == aTimeMarkerType)
@@ -916,7 +930,8 @@ namespace Perception.TriggerTable
                                 next.Info = m_TimeMarkers[i].Info;
                                 next.EventType = m_TimeMarkers[i].EventType;
                                 next.Time = m_TimeMarkers[i].Time;
-                                next.DeltaTime = m_TimeMarkers[i].DeltaTime;
+                                next.DeltaTime = next.Time - dPrevious;
+                                dPrevious = next.Time;
                                 next.MarkerType = m_TimeMarkers[i].MarkerType;
                                 next.UTCYear = m_TimeMarkers[i].UTCYear;
                                 next.UTCYearDay = m_TimeMarkers[i].UTCYearDay;
@@ -938,7 +953,7 @@ namespace Perception.TriggerTable
                     // This is a copy of the struct; the change reaches the list only through the
                     // write-back below.
                     var trigger = m_TimeMarkers[nIndex];
-                    if (trigger.Info.Equals(EventInfo))
+                    if (string.Equals(trigger.Info, EventInfo))
                     {
                         return;
                     }
@@ -970,9 +985,12 @@ namespace Perception.TriggerTable
         private void InternalUpdater(double dStartTime, double dEndTime)
         {
 
-            for (int i = 0; i < m_Channels.Count; i++)
+            lock (m_Lock)
             {
-                m_Channels[i].GetTimeMarkers(dStartTime, dEndTime);
+                for (int i = 0; i < m_Channels.Count; i++)
+                {
+                    m_Channels[i].GetTimeMarkers(dStartTime, dEndTime);
+                }
             }
 
         }

@@ -379,6 +379,7 @@ namespace Perception.TriggerTable
             // NOTE the # is left on purpose or the columns gets hidden
             UserTable.Columns[COL_TIMEMARKER_COUNT].Cells[nRow].OriginalText = TriggerNumber.ToString() + TimeMarker2ShortString(aTimemarker.MarkerType);
             UserTable.Columns[COL_TIMEMARKER_TIME].Cells[nRow].OriginalText = strTime;
+            UserTable.Columns[COL_TIMEMARKER_DELTA_TIME].Cells[nRow].OriginalText = DeltaT2String(aTimemarker.DeltaTime);
             UserTable.Columns[COL_TIMEMARKER_SWEEP].Cells[nRow].OriginalText = Convert.ToString(nSweepID);
             UserTable.Columns[COL_TIMEMARKER_EVENTINFO].Cells[nRow].OriginalText = aTimemarker.Info;
             UserTable.Columns[COL_TIMEMARKER_EVENTTYPE].Cells[nRow].OriginalText = aTimemarker.EventType;

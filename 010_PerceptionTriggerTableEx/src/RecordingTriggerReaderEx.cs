@@ -398,24 +398,28 @@ namespace Perception.TriggerTableEx
         private void GetTriggersIfDirty()
         {
             bool bAskDynamicMenuUpdate = true;
-            if (m_Channels == null)
+            // m_Lock keeps a closing recording from disposing the channels during the pass.
+            lock (m_Lock)
             {
-                return;
-            }
-            for (int i = 0; i < m_Channels.Count; i++)
-            {
-                if (m_Channels[i].IsDirty)
+                if (m_Channels == null)
                 {
-                    // The flag is cleared before reading, so a channel marked dirty again during
-                    // the read is read on the next tick.
-                    m_Channels[i].IsDirty = false;
-                    m_Channels[i].GetTimeMarkers(double.MinValue, double.MaxValue);
-                    // The menu rebuild is requested at most once per tick, and only when some
-                    // channel was dirty.
-                    if (bAskDynamicMenuUpdate)
+                    return;
+                }
+                for (int i = 0; i < m_Channels.Count; i++)
+                {
+                    if (m_Channels[i].IsDirty)
                     {
-                        bAskDynamicMenuUpdate = false;
-                        UpdateDynamicMenuStatus();
+                        // The flag is cleared before reading, so a channel marked dirty again
+                        // during the read is read on the next tick.
+                        m_Channels[i].IsDirty = false;
+                        m_Channels[i].GetTimeMarkers(double.MinValue, double.MaxValue);
+                        // The menu rebuild is requested at most once per tick, and only when some
+                        // channel was dirty.
+                        if (bAskDynamicMenuUpdate)
+                        {
+                            bAskDynamicMenuUpdate = false;
+                            UpdateDynamicMenuStatus();
+                        }
                     }
                 }
             }
@@ -438,33 +442,37 @@ namespace Perception.TriggerTableEx
 
         private void ClearChannelsList()
         {
-            if (m_Channels == null)
+            // m_Lock waits for a running read of the channels to end first.
+            lock (m_Lock)
             {
-                return;
-            }
-            if (m_Channels.Count < 1)
-            {
-                return;
-            }
-            // Channels are disposed from the end. An exception from any Dispose is swallowed, and
-            // the list is still cleared below.
-            try
-            {
-                if (m_Channels.Count == 1)
+                if (m_Channels == null)
                 {
-                    m_Channels[0].Dispose();
-                    m_Channels.Clear();
                     return;
                 }
-                for (int num = m_Channels.Count - 1; num >= 0; num--)
+                if (m_Channels.Count < 1)
                 {
-                    m_Channels[num].Dispose();
+                    return;
                 }
+                // Channels are disposed from the end. An exception from any Dispose is swallowed,
+                // and the list is still cleared below.
+                try
+                {
+                    if (m_Channels.Count == 1)
+                    {
+                        m_Channels[0].Dispose();
+                        m_Channels.Clear();
+                        return;
+                    }
+                    for (int num = m_Channels.Count - 1; num >= 0; num--)
+                    {
+                        m_Channels[num].Dispose();
+                    }
+                }
+                catch
+                {
+                }
+                m_Channels.Clear();
             }
-            catch
-            {
-            }
-            m_Channels.Clear();
         }
 
         public int FindSweepID(Timemarker aTimemarker)
@@ -485,7 +493,7 @@ namespace Perception.TriggerTableEx
             {
                 // Same space and hyphen replacement as GetChannel, so trigger info is compared
                 // with pool names in the same form.
-                cName = cInfo;
+                cName = cInfo ?? string.Empty;
                 cName = cName.Replace(" ", "_");
                 cName = cName.Replace("-", "_");
             }
@@ -633,6 +641,8 @@ namespace Perception.TriggerTableEx
                 }
                 if (aTime > m_TimeMarkers[i].Time)
                 {
+                    // A later marker of the same type seen above is no predecessor.
+                    dPreviousTime = -1.0;
                     for (int j = i; j >= 0; j--)
                     {
                         if (m_TimeMarkers[j].MarkerType == aTimeMarkType)
@@ -797,10 +807,10 @@ namespace Perception.TriggerTableEx
                 switch (c)
                 {
                     default:
-                        // Each literal character is wrapped in a character class so regex symbols
-                        // such as '.' or '+' match themselves. '*' matches any run and '?' one
-                        // character. The pattern is anchored and case-sensitive.
-                        strRegex = strRegex + "[" + c.ToString() + "]";
+                        // Each literal character is escaped and wrapped in a character class so
+                        // regex symbols such as '.', '+', '\' or '^' match themselves. '*' matches
+                        // any run and '?' one character. The pattern is anchored and case-sensitive.
+                        strRegex = strRegex + "[" + Regex.Escape(c.ToString()) + "]";
                         break;
                     case '*':
                         strRegex += ".*";
@@ -917,8 +927,10 @@ namespace Perception.TriggerTableEx
                         m_TimeMarkers.Insert(nIndex, timemarker);
                         OnTimeMarkerInserted?.Invoke(this, nIndex, timemarker.Number, timemarker);
                         // After an insert, every later marker of the same type is replaced by a
-                        // fresh copy with a recomputed sweep number, and each replacement is
-                        // reported at its index after the insert itself is reported.
+                        // fresh copy with a recomputed sweep number and a delta from the marker
+                        // before it, and each replacement is reported at its index after the
+                        // insert itself is reported.
+                        double dPrevious = aTime;
                         for (int j = nIndex + 1; j < m_TimeMarkers.Count; j++)
                         {
                             if (m_TimeMarkers[j].MarkerType == aTimeMarkerType)
@@ -929,7 +941,8 @@ namespace Perception.TriggerTableEx
                                 timemarker2.Time = m_TimeMarkers[j].Time;
                                 timemarker2.StartTime = m_TimeMarkers[j].StartTime;
                                 timemarker2.EndTime = m_TimeMarkers[j].EndTime;
-                                timemarker2.DeltaTime = m_TimeMarkers[j].DeltaTime;
+                                timemarker2.DeltaTime = timemarker2.Time - dPrevious;
+                                dPrevious = timemarker2.Time;
                                 timemarker2.MarkerType = m_TimeMarkers[j].MarkerType;
                                 timemarker2.UTCYear = m_TimeMarkers[j].UTCYear;
                                 timemarker2.UTCYearDay = m_TimeMarkers[j].UTCYearDay;
@@ -947,7 +960,7 @@ namespace Perception.TriggerTableEx
                 else
                 {
                     Timemarker timemarker3 = m_TimeMarkers[nIndex];
-                    if (!timemarker3.Info.Equals(EventInfo))
+                    if (!string.Equals(timemarker3.Info, EventInfo))
                     {
                         if (!string.IsNullOrEmpty(EventInfo))
                         {
@@ -998,9 +1011,12 @@ namespace Perception.TriggerTableEx
 
         private void InternalUpdater(double dStartTime, double dEndTime)
         {
-            for (int i = 0; i < m_Channels.Count; i++)
+            lock (m_Lock)
             {
-                m_Channels[i].GetTimeMarkers(dStartTime, dEndTime);
+                for (int i = 0; i < m_Channels.Count; i++)
+                {
+                    m_Channels[i].GetTimeMarkers(dStartTime, dEndTime);
+                }
             }
         }
 

@@ -426,6 +426,7 @@ namespace Perception.TriggerTableEx
 			{
 				UserTable.Columns[COL_TIMEMARKER_COUNT].Cells[nRow].OriginalText = TriggerNumber.ToString() + TimeMarker2ShortString(aTimemarker.MarkerType);
 				UserTable.Columns[COL_TIMEMARKER_TIME].Cells[nRow].OriginalText = strTime;
+				UserTable.Columns[COL_TIMEMARKER_DELTA_TIME].Cells[nRow].OriginalText = DeltaT2String(aTimemarker.DeltaTime);
 				UserTable.Columns[COL_TIMEMARKER_SWEEP].Cells[nRow].OriginalText = SweepId < 0 ? "" : SweepId.ToString();
 				UserTable.Columns[COL_TIMEMARKER_EVENTINFO].Cells[nIndex + 2].OriginalText = aTimemarker.Info;
 				UserTable.Columns[COL_TIMEMARKER_EVENTTYPE].Cells[nIndex + 2].OriginalText = aTimemarker.EventType;

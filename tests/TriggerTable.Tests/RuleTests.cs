@@ -25,6 +25,8 @@ namespace Perception.TriggerTable.Tests
                 Assert.Equal(new[] { "1 ", "1T", "2T", "3T", "4T", "2 " }, Column(t, 1));
                 Assert.Equal(new[] { 0, 0.5, 4.5, 6, 8.25, 10 }.Select(s => Local(s)), Column(t, 2));
                 Assert.Equal(new[] { "1", "1", "2", "2", "3", "2" }, Column(t, 4));
+                // The mark after the inserted one takes its ΔT from it.
+                Assert.Equal(new[] { 0, 0, 4, 1.5, 2.25, 10 }.Select(s => s.ToString("F4")), Column(t, 3));
                 // Row k is marker k, which a double-click relies on.
                 Assert.Equal(Column(t, 2), Reader.TimeMarkers.Select(m => Local(m.Time)));
                 // A mark outside every sweep gets an empty sweep cell for the sweep timer, not -1.
@@ -32,6 +34,11 @@ namespace Perception.TriggerTable.Tests
                 MarksEntry.OnTimeMarkersAdded(7, 7);
                 WaitRows(t, 7);
                 Assert.Equal(new[] { "1", "1", "", "2", "2", "3", "2" }, Column(t, 4));
+                // A mark before the first of its type has no predecessor: ΔT 0, not negative.
+                Marks.AddMark(0.25, "trigger", "Ch_A2");
+                MarksEntry.OnTimeMarkersAdded(8, 8);
+                WaitRows(t, 8);
+                Assert.Equal(new[] { "0.0000", "0.0000", "250.0000m" }, Column(t, 3).Take(3));
             });
         }
 

@@ -34,6 +34,7 @@ namespace Perception.TriggerTableEx.Tests
             Assert.False(Passes("Trig.A", "Trig A"));
             Assert.False(Passes("trig a", "Trig A"));
             Assert.False(Passes("Trig", "Trig A"));
+            Assert.True(Passes(@"a\b^c", @"a\b^c"));
         }
 
         [Fact]
@@ -52,6 +53,8 @@ namespace Perception.TriggerTableEx.Tests
                 Assert.Equal(new[] { "A", "B", "X", "C" }, TestKit.Column(t, 6));
                 Assert.Equal(new[] { "1", "2", "", "3" }, TestKit.Column(t, 4));
                 Assert.Equal(new[] { "1T", "2T", "-1T", "3T" }, TestKit.Column(t, 1));
+                // X's ΔT is taken from B, the marker inserted before it.
+                Assert.Equal(new[] { 0, 2, 1, 1 }.Select(s => s.ToString("F4")), TestKit.Column(t, 3));
             }, csv);
         }
 
