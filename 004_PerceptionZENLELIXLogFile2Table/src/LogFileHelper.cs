@@ -51,9 +51,7 @@ namespace Perception.ZENLELIX.LogFile2Table
           if (childNode.ChildNodes.Count != 0)
           {
             aCount++ ;
-            // The field list comes from the record with the most children. aMaxFields holds the
-            // non-unit count, so a later record can replace it with as many children as the best
-            // record's value fields.
+            // The field list comes from the record with the most children, units included.
             if (childNode.ChildNodes.Count > aMaxFields)
             {
               aList.Clear();
@@ -65,7 +63,7 @@ namespace Perception.ZENLELIX.LogFile2Table
                 else
                   aListUnit.Add(xmlNode.Name);
               }
-              aMaxFields = aList.Count;
+              aMaxFields = childNode.ChildNodes.Count;
             }
           }
         }
@@ -138,7 +136,7 @@ namespace Perception.ZENLELIX.LogFile2Table
         if (aCloseCurly > aOpenCurly)
         {
           // An empty "{}" receives the name; otherwise the text between the first braces is
-          // replaced wherever it occurs in cText.
+          // replaced, and the text around them is kept.
           if (aCloseCurly == (aOpenCurly + 1))
           {
             // "{}" exists.  Put the log field name between the curlys.
@@ -148,7 +146,7 @@ namespace Perception.ZENLELIX.LogFile2Table
           {
             // Make sure {XXX} is replaced with cFieldName.
             string aOrigName = cText.Substring(aOpenCurly + 1, aCloseCurly - aOpenCurly - 1);
-            cText = cText.Replace(aOrigName, cFieldName);    // Update the field name
+            cText = cText.Remove(aOpenCurly + 1, aOrigName.Length).Insert(aOpenCurly + 1, cFieldName);    // Update the field name
           }
         }
         else
@@ -184,9 +182,9 @@ namespace Perception.ZENLELIX.LogFile2Table
           {
             // a log field with possible some format text might exists between the {}
             int aOpenBang = cText.IndexOf(FIELD_SEPARATOR, aOpenCurly);
-            if (aOpenBang < 0)
+            if (aOpenBang < 0 || aOpenBang > aCloseCurly)
             {
-              // No '!' was found in the cText string.  Insert one just before the '}' and put the cFormatString
+              // No '!' was found between the braces.  Insert one just before the '}' and put the cFormatString
               if (!String.IsNullOrEmpty(cFormatString))
                 cText = cText.Replace("}", FIELD_SEPARATOR + cFormatString + "}");
 

@@ -39,11 +39,28 @@ namespace LogFile2Table.Tests
         }
 
         [Fact]
+        public void FieldAndFormatEdits_KeepLabelText()
+        {
+            string text = "Time {T}";
+            LogFileHelper.AddOrReplaceFieldInText(ref text, "P");
+            Assert.Equal("Time {P}", text);
+            text = "{Speed} Warning!";
+            LogFileHelper.AddOrReplaceFormatFieldInText(ref text, "Value,0.0");
+            Assert.Equal("{Speed!Value,0.0} Warning!", text);
+        }
+
+        [Fact]
         public void ReadAvailableLogFields_Units()
         {
             Assert.True(LogFileHelper.ReadAvailableLogFields(LogFile, out string[] fields, out int rows));
             Assert.Equal(new[] { "Recording_ID", "Date", "Weight;Weight_Units", "Operator" }, fields);
             Assert.Equal(3, rows);
+
+            // A later record with fewer children does not replace the one with the most.
+            string mixed = Path.Combine(Ui.TempDir(), "mixed.xml");
+            File.WriteAllText(mixed, "<LogFile><R><A>1</A><A_Units>V</A_Units><B>2</B><B_Units>s</B_Units><C>x</C></R><R><A>1</A><A_Units>V</A_Units><B>2</B><B_Units>s</B_Units></R></LogFile>");
+            Assert.True(LogFileHelper.ReadAvailableLogFields(mixed, out fields, out rows));
+            Assert.Equal(new[] { "A;A_Units", "B;B_Units", "C" }, fields);
 
             string other = Path.Combine(Ui.TempDir(), "other.xml");
             File.WriteAllText(other, "<Other><A><B>1</B></A></Other>");
