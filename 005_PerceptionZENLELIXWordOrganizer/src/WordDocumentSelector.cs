@@ -258,8 +258,9 @@ namespace Perception.ZENLELIX.WordOrganizer
 
                         strExt = strExt.ToUpper();
                         
-                        // Files without an extension are skipped.
-                        if  (strExt.Length > 0 && cExtensions.Contains(strExt)) // valid extension
+                        // Files without an extension are skipped, and so are Word's "~" owner
+                        // files, as in the browser.
+                        if  (strExt.Length > 0 && cExtensions.Contains(strExt) && !strFilename.Contains("~")) // valid extension
                         {
                                 ListViewItem item=new ListViewItem(strFilename,1);
                                 item.Tag=strFile;

@@ -181,6 +181,7 @@ namespace Perception.ZENLELIX.WordOrganizer.Tests
                 WordDocumentSelector selector = sheet.selector;
                 Button insert = TestKit.Find<Button>(selector, "btnInsertDoc");
                 Assert.True(insert.Enabled);
+                File.WriteAllText(Path.Combine(folder, "~$apter1.docx"), "owner file of an open chapter");
                 insert.PerformClick();
                 ListView list = selector.listView1;
                 Assert.Equal(new[] { "chapter1.docx", "chapter2.rtf", "master.docx", "picture.png" }, Fx.Names(list).OrderBy(n => n));
