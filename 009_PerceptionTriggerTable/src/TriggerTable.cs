@@ -227,8 +227,10 @@ namespace Perception.TriggerTable
 
         private void OnClearTimeMarkerTable(object sender, EventArgs e)
         {
-            if (this.InvokeRequired)
-                this.BeginInvoke(new EventHandler(OnClearTimeMarkerTable), new object[] { sender, e });
+            // The clear is posted even on the UI thread, so rows the reader posted before it are
+            // cleared too.
+            if (this.IsHandleCreated)
+                this.BeginInvoke(new MethodInvoker(ClearTriggerTable));
             else
             {
                 ClearTriggerTable();

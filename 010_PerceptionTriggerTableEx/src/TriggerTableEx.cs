@@ -244,9 +244,11 @@ namespace Perception.TriggerTableEx
 
 		private void OnClearTimeMarkerTable(object sender, EventArgs e)
 		{
-			if (InvokeRequired)
+			// The clear is posted even on the UI thread, so rows the reader posted before it are
+			// cleared too.
+			if (IsHandleCreated)
 			{
-				BeginInvoke(new EventHandler(OnClearTimeMarkerTable), new object[] { sender, e });
+				BeginInvoke(new MethodInvoker(ClearTriggerTable));
 				return;
 			}
 			ClearTriggerTable();
@@ -436,16 +438,16 @@ namespace Perception.TriggerTableEx
 		}
 
 		/// <summary>
-		/// Keeps rows ordered by time by inserting before the first marker that is strictly later.
-		/// Markers with equal times go after existing ones. When no later marker exists, the marker
-		/// is appended instead.
+		/// Keeps rows ordered by time by inserting before the first marker that is not earlier.
+		/// Markers with equal times go before existing ones, as in the reader's list. When no such
+		/// marker exists, the marker is appended instead.
 		/// </summary>
 		internal void InsertTrigger(int nIndex, int TriggerNumber, Timemarker aTimemarker)
 		{
 			int nRow = -1;
 			for (int nCount = 0; nCount < m_RowTimeMarkers.Count; ++nCount)
 			{
-				if (m_RowTimeMarkers[nCount].Time > aTimemarker.Time)
+				if (m_RowTimeMarkers[nCount].Time >= aTimemarker.Time)
 				{
 					nRow = nCount + 2; // Due to the column titles
 					break;

@@ -54,6 +54,23 @@ namespace Perception.TriggerTableEx.Tests
         }
 
         [Fact]
+        public void RefreshWhileFilling_ListsEachMarkOnce()
+        {
+            string csv = Fx.Csv(Enumerable.Range(1, 60).Select(i => (i * 0.05).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + ",trigger,M" + i).ToArray());
+            Sta.Run(() =>
+            {
+                using (var form = new Form())
+                {
+                    TriggerTableEx t = Fx.Show(form, TestKit.NewProgram(csv));
+                    Assert.True(Sta.PumpUntil(() => t.UserTable.RowCount > 5, 10000));
+                    TestKit.Click(t, "dymi_Refresh");
+                    TestKit.WaitRows(t, 60);
+                    t.Dispose();
+                }
+            });
+        }
+
+        [Fact]
         public void DialogChangesFormatsAndShowsEvents()
         {
             Fx.Job((t, p) =>

@@ -59,6 +59,20 @@ namespace Perception.TriggerTableEx.Tests
         }
 
         [Fact]
+        public void MarkAtTimeOfOtherTypeKeepsRowsInReaderOrder()
+        {
+            string csv = Fx.Csv("0.5,trigger,A", "2.5,ChannelOverload,ovl", "2.5,trigger,B", "4.5,trigger,C", "0.7,trigger,Z");
+            Fx.Job((t, p) =>
+            {
+                Fx.Properties(t, d => TestKit.Ctl<System.Windows.Forms.CheckBox>(d, "chkShowEventMarks").Checked = true);
+                TestKit.WaitRows(t, 5);
+                var reader = TestKit.Field<RecordingTriggerReaderEx>(t, "m_RecTrgReader");
+                Assert.Equal(reader.TimeMarkers.Select(m => m.Info), TestKit.Column(t, 6));
+                Assert.Contains("ovl", TestKit.Column(t, 6));
+            }, csv);
+        }
+
+        [Fact]
         public void MarkOutsideSweepLeavesSweepEmpty()
         {
             var rec = Perception.ILO.Engine.RmOpenRecordings.Read(Fx.Sample);
